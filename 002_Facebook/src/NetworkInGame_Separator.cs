@@ -1,0 +1,49 @@
+using System;
+using ProtoHeaderPackage;
+using ProtoBufInGame_Separator;
+using ProtoCommon;
+using Option;
+
+public class NetworkInGame_Separator : Singleton<NetworkInGame_Separator>
+{
+	#region Public Functions
+	public void Initialize()
+	{
+	}
+
+	public void DeInitialize()
+	{
+
+	}
+
+	public void MessageProcess(ProtoHeader proto)
+	{
+		bool bResult;
+		ProtoInGame_Separator recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Separator>(proto, ProtoHeaderPackage.EnumPacketGroup.PK_GROUP_INGAME_SEPARATOR, out bResult);
+		if (bResult)
+		{
+			switch (recv.packet_index)
+			{
+			case (int)ProtoBufInGame_Separator.ProtoInGame_Separator.EnumPacketIndex.PK_PROTO_START_MULLIGAN_NOTI:
+					if (StaticVariable.isReplay == false)
+					{
+						SingletonMonoBehaviour<ArenaCommon>.Instance.mulliganTime = DateTime.Now;
+						SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti>(
+						   (_protoNoti) =>
+						   {
+							   if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(_protoNoti.user_game_uuid) && StaticVariable.isEndGame == false)
+							   {
+								   SingletonMonoBehaviour<ArenaUIMain>.Instance.uiMulligan.Activation(_protoNoti);
+							   }
+						   }, recv.proto_start_mulligan_noti));
+					}
+					break;
+
+				default:
+				break;
+			}
+			return;
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using ProtoHeaderPackage;
+using ProtoBufInGame_Unit;
+using ProtoCommon;
+using Option;
+
+public class NetworkInGame_Unit : Singleton<NetworkInGame_Unit>
+{
+	#region Public Functions
+	public void Initialize()
+	{
+	}
+
+	public void DeInitialize()
+	{
+	}
+
+	public void MessageProcess(ProtoHeader proto)
+	{
+		bool bResult;
+		ProtoInGame_Unit recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Unit>(proto, ProtoHeaderPackage.EnumPacketGroup.PK_GROUP_INGAME_UNIT, out bResult);
+		if (bResult)
+		{
+			switch (recv.packet_index)
+			{
+                case (int)ProtoInGame_Unit.EnumPacketIndex.PK_PROTO_SUMMON_UNIT_NOTI:
+                    {
+	                ProtoBufInGame_Unit.ProtoInGame_Unit.ProtoSummonUnit_Noti.EnumResult summonUnitResult = recv.proto_summon_unit_noti.result;
+                        if (summonUnitResult != ProtoBufInGame_Unit.ProtoInGame_Unit.ProtoSummonUnit_Noti.EnumResult.SUCCESS)
+                            return;
+
+                        eCamp userCamp = eCamp.Camp1;
+		                if (!SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(recv.proto_summon_unit_noti.user_game_uuid))
+			                userCamp = eCamp.Camp2;
+
+		                if (userCamp != eCamp.Camp1 || recv.proto_summon_unit_noti.summon_state == ProtoCommon.EnumSummonState.DRAW || StaticVariable.isReplay || StaticVariable.isObserve)
+		                {
+			                SingletonMonoBehaviour<CardManager>.Instance.PutCard2(
+				                recv.proto_summon_unit_noti.card_index,
+				                userCamp,
+				                recv.proto_summon_unit_noti.line,
+				                recv.proto_summon_unit_noti.position_idx,
+				                recv.proto_summon_unit_noti.at,
+				                recv.proto_summon_unit_noti.hp,
+				                recv.proto_summon_unit_noti.cost,
+				                recv.proto_summon_unit_noti.card_uuid);
+		                }
+
+		                Singleton<TurnManager>.Instance.CheckUserLongTime();
+	                }
+	                break;
+
+                case (int)ProtoInGame_Unit.EnumPacketIndex.PK_PROTO_GENERAL_ATTACK_NOTI:
+                    {
+	                ProtoBufInGame_Unit.ProtoInGame_Unit.ProtoGeneralAttack_Noti.EnumResult generalAttackResult = recv.proto_general_attack_noti.result;
+	                
+                        if (generalAttackResult != ProtoBufInGame_Unit.ProtoInGame_Unit.ProtoGeneralAttack_Noti.EnumResult.SUCCESS)
+                            return;
+
+                        if (StaticVariable.isReplay)
+		                {
+			                SingletonMonoBehaviour<SequenceManager>.Instance.AddDelayTime(0.5f);
+		                }
+
+		                SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjNormalAttack(recv.proto_general_attack_noti));
+
+		                Singleton<TurnManager>.Instance.CheckUserLongTime();
+	                }
+	                break;
+
+                case (int)ProtoInGame_Unit.EnumPacketIndex.PK_PROTO_UNIT_DIE_LIST_NOTI:
+                    {
+	                SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<List<string>>(SingletonMonoBehaviour<UnitManager>.Instance.ClearUnit, recv.proto_unit_die_list_noti.unit_uuid));
+                    }
+                    break;
+
+                case (int)ProtoInGame_Unit.EnumPacketIndex.PK_PROTO_STATUS_CHANGE_NOTI:
+                    {
+	                StatusChangeInfo info = new StatusChangeInfo();
+	                info.unitUUID = recv.proto_status_change_noti.status_change.unit_uuid;
+	                info.statusSeq = recv.proto_status_change_noti.status_change.status_seq;
+	                info.senderUnitIndex = recv.proto_status_change_noti.status_change.sender_user_index;
+	                info.when = recv.proto_status_change_noti.status_change.when;
+	                info.how = recv.proto_status_change_noti.status_change.how;
+	                info.command = recv.proto_status_change_noti.status_change.command;
+
+	                SingletonMonoBehaviour<UnitManager>.Instance.unitStatusChanges.Add(info);
+	                }
+	                break;
+	            }
+            return;
+		}
+	}
+	#endregion 
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PopupBase : MonoBehaviour 
+{
+	public void Init()
+	{
+	} // end Init
+	
+} // end PopupBase

@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class PopupTerms : MonoBehaviour
+{
+    public static void Popup()
+    {
+        GameObject loadedObject = ResourceLoader.Load<GameObject>("UI", "UI/Lobby", "Popup_Canvas_Terms.prefab");
+        GameObject o = Instantiate(loadedObject);
+        ExObject.SetActive(o, true);
+        PopupTerms term = o.AddComponent<PopupTerms>(); 
+        term.Init();
+    }
+
+    private bool BackButton()
+    {
+        return false;
+    }
+
+    private void Init()
+    {
+        Button button = ExObject.GetComponentInChild<Button>(gameObject, "Button_Terms_Of_Service", false);
+        Button button2 = ExObject.GetComponentInChild<Button>(gameObject, "Button_Privacy_Policy", false);
+        Button button3 = ExObject.GetComponentInChild<Button>(gameObject, "Button_Agree", false);
+        button.onClick.AddListener(() => {
+            if (Application.systemLanguage.ToString() == "Korean")
+            {
+                Application.OpenURL(string.Format(GameDefine.TermsOfServiceURL, "kr"));
+            }
+            else
+            {
+                Application.OpenURL(string.Format(GameDefine.TermsOfServiceURL, "en"));
+            }
+        });
+        button2.onClick.AddListener(() => {
+            if (Application.systemLanguage.ToString() == "Korean")
+            {
+                Application.OpenURL(string.Format(GameDefine.PrivacyPolicyURL, "kr"));
+            }
+            else
+            {
+                Application.OpenURL(string.Format(GameDefine.PrivacyPolicyURL, "en"));
+            }
+        });
+        button3.onClick.AddListener(() => {
+            ExPlayerPrefs.SetInt("TermsOfService", 1);
+            ExPlayerPrefs.SetInt("PrivacyPolicy", 1);
+            SingletonMonoBehaviour<Scenes>.Instance.RemoveTopBackAction();
+            Destroy(gameObject);
+        });
+        SingletonMonoBehaviour<Scenes>.Instance.PushBackAction(new Scenes.DelgateBackAction(BackButton));
+    }    
+}

@@ -1,0 +1,6 @@
+public abstract class SequenceInfoBase
+{
+    public int queueIdx;
+
+    public abstract void Action();
+}

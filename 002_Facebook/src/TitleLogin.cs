@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using GameEnums;
+using UnityEngine.SceneManagement;
+using ICSharpCode.SharpZipLib.Zip;
+using EBPacketData;
+using UnityEngine.Events;
+using DG.Tweening;
+using System.Net.Sockets;
+
+public class TitleLogin : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using GameEnums;
+
+public class TitleMain : MonoBehaviour
+{
+}

@@ -1,0 +1,13 @@
+///////////////////////////////////////////////////////////////////////////////
+/// \file eTribe.cs
+///////////////////////////////////////////////////////////////////////////////
+public enum eTribe
+{
+    /// <summary>
+    /// None is 0 and the tribes start at 101, so a default value means no tribe.
+    /// </summary>
+    None = 0, //없
+    Beast = 101, //비
+    Undead = 102, //언
+    Devil = 103, //악
+}
