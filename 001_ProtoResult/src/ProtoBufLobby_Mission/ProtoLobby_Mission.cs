@@ -9,7 +9,6 @@
  * the field is written. Every class implements IExtensible, so fields this code does not know
  * survive a decode and re-encode.
  */
-using Currency;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

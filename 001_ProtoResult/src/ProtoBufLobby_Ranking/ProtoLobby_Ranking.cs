@@ -100,10 +100,10 @@ namespace ProtoBufLobby_Ranking
         [System.Serializable, ProtoContract(Name = @"ProtoPlayerRankInfo_Res")]
         public class ProtoPlayerRankInfo_Res : IExtensible
         {
-            private ProtoBufResult.ProtoResult.ProtoResultCode _result;
+            private ProtoResult.ProtoResultCode _result;
             private int? _user_rank;
             [ProtoMember(1, IsRequired = true, Name = @"result", DataFormat = DataFormat.Default)]
-            public ProtoBufResult.ProtoResult.ProtoResultCode result
+            public ProtoResult.ProtoResultCode result
             {
                 get { return _result; }
                 set { _result = value; }
@@ -166,9 +166,9 @@ namespace ProtoBufLobby_Ranking
         [System.Serializable, ProtoContract(Name = @"ProtoPlayerRanking_Res_v14")]
         public class ProtoPlayerRanking_Res_v14 : IExtensible
         {
-            private ProtoBufResult.ProtoResult.ProtoResultCode _result;
+            private ProtoResult.ProtoResultCode _result;
             [ProtoMember(1, IsRequired = true, Name = @"result", DataFormat = DataFormat.Default)]
-            public ProtoBufResult.ProtoResult.ProtoResultCode result
+            public ProtoResult.ProtoResultCode result
             {
                 get { return _result; }
                 set { _result = value; }
@@ -351,9 +351,9 @@ namespace ProtoBufLobby_Ranking
         [System.Serializable, ProtoContract(Name = @"ProtoClanRanking_Res")]
         public class ProtoClanRanking_Res : IExtensible
         {
-            private ProtoBufResult.ProtoResult.ProtoResultCode _result;
+            private ProtoResult.ProtoResultCode _result;
             [ProtoMember(1, IsRequired = true, Name = @"result", DataFormat = DataFormat.Default)]
-            public ProtoBufResult.ProtoResult.ProtoResultCode result
+            public ProtoResult.ProtoResultCode result
             {
                 get { return _result; }
                 set { _result = value; }

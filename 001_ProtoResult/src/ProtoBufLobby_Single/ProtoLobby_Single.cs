@@ -171,6 +171,9 @@ namespace ProtoBufLobby_Single
                     => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
             }
 
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         }
 
         [global::ProtoBuf.ProtoContract(Name = @"EnumPacketIndex")]

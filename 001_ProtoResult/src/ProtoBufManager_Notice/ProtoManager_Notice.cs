@@ -313,6 +313,9 @@ namespace ProtoBufManager_Notice
                     => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
             }
 
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         }
 
         [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"ProtoChangeKey_Req")]
