@@ -1,0 +1,7 @@
+// Part of the headless stand-in for the Unity engine: UnityEngine.MonoBehaviour.
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+	}
+}

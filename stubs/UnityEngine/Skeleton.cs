@@ -1,1 +1,0 @@
-namespace UnityEngine { public class Object {} public class Component : Object {} public class Behaviour : Component {} public class MonoBehaviour : Behaviour {} public class GameObject : Object {} public class Transform : Component {} }
