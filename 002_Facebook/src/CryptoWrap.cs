@@ -29,7 +29,6 @@ using System.Security.Cryptography;
       rijndaelManaged.IV = System.Text.Encoding.ASCII.GetBytes(iv);
       rijndaelManaged.Padding = PaddingMode.PKCS7;
       rijndaelManaged.Mode = CipherMode.CBC;
-      rijndaelManaged.FeedbackSize = 1;
     }
     
     public string EncryptWithBase64(string plainText)

@@ -25,7 +25,7 @@ public static class ExEnum {
 	/// <summary>
 	/// Enum 값에 정의된 StringValue Attribute의 값을 리턴
 	/// </summary>
-	public static string GetStringValue( Enum value ) {
+	public static string GetStringValue( this Enum value ) {
 		string output = null;
 		Type type = value.GetType();
 		// Looks up the member field by the value's name.

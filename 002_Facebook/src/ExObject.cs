@@ -5,9 +5,9 @@
  */
 using UnityEngine;
 
-public class ExObject {
+public static class ExObject {
 	
-	public static GameObject FindChild(GameObject parent, string childName, bool includeInActive = false )
+	public static GameObject FindChild(this GameObject parent, string childName, bool includeInActive = false )
 	{
 		// GetComponentsInChildren includes the parent itself, so a parent with childName is
 		// returned; the first match in hierarchy order wins.
@@ -31,7 +31,7 @@ public class ExObject {
 		return null;
 	}
 	
-	public static T GetComponentInChild<T>(GameObject parent, string childName, bool includeInActive = false ) {
+	public static T GetComponentInChild<T>(this GameObject parent, string childName, bool includeInActive = false ) {
 		GameObject obj = FindChild (parent, childName, includeInActive);
 		if(obj != null) {
 			return obj.GetComponent<T>();
@@ -52,7 +52,7 @@ public class ExObject {
 		go.SetActive (value);
 	}
 
-	public static void SetLayer( GameObject go, int layer ) {
+	public static void SetLayer( this GameObject go, int layer ) {
 		// Without includeInactive, inactive descendants are skipped and keep their layer.
 		Transform[] ts = go.GetComponentsInChildren<Transform>();
 		foreach(Transform t in ts) {

@@ -127,7 +127,7 @@ public class Scenes : SingletonMonoBehaviour<Scenes>
         parameters.Add(paramKey, paramValue);
     }
 
-    public T GetParam<T>(string paramKey, T defaultValue)
+    public T GetParam<T>(string paramKey, T defaultValue = default(T))
     {
         if (string.IsNullOrEmpty(paramKey))
             return defaultValue;
