@@ -8,7 +8,6 @@ using UnityEngine;
 using System;
 using ProtoCommon;
 using ProtoGameRoom;
-using ProtoBufDef;
 using ProtoHeaderPackage;
 
 public class ArenaCommon : SingletonMonoBehaviour<ArenaCommon> {
@@ -64,7 +63,7 @@ public class ArenaCommon : SingletonMonoBehaviour<ArenaCommon> {
 		// Replays skip everything here, so neither the guide nor the arena request is sent.
 		if(!StaticVariable.isReplay) {
 			ProtoLobby_GameRoom.ProtoStartGame_Res startGameParam = (ProtoLobby_GameRoom.ProtoStartGame_Res)StaticVariable.startGameParam;
-			if(StaticVariable.playMode == EnumBattleType.BATTLETYPE_SINGLE) {
+			if(StaticVariable.playMode == EnumBattleType.eSingle) {
 				SingletonMonoBehaviour<Scenes>.Instance.AddParam("TargetView", LobbyMain.eTargetView.SingleMode);
 				// stage_param needs at least two entries, with difficulty first and index second.
 				int difficulty = startGameParam.stage_param[0];
@@ -94,20 +93,20 @@ public class ArenaCommon : SingletonMonoBehaviour<ArenaCommon> {
 	void IntoTheArena() {
 		// ROOM->인게임
 		ProtoBufInGame_Manager.ProtoInGame_Manager protocol = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-		protocol.packet_index = (int)ProtoBufInGame_Manager.ePacketIndex_InGame_Manager.PACKET_INDEX_INTO_THE_ARENA_REQ;
+		protocol.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eInto_The_Arena;
 		protocol.proto_into_the_arena_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoIntoTheArena_Req();
 		protocol.proto_into_the_arena_req.req = 1;
-		FreeNet.CPacket packet = ProtocolUtility.MakePacket((EnumPacketGroup)EnumPacketGroup.GROUP_ID_INGAME_MANAGER, protocol);
+		FreeNet.CPacket packet = ProtocolUtility.MakePacket((EnumPacketGroup)EnumPacketGroup.ePacket_Group_InGame_Manager, protocol);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);		
 	}
 	public void ChangeScene() {
 		// Outside network play nothing is sent.
 		if(StaticVariable.isNet) {
 			ProtoBufInGame_Manager.ProtoInGame_Manager protocol = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-			protocol.packet_index = (int)ProtoBufInGame_Manager.ePacketIndex_InGame_Manager.PACKET_INDEX_CHANGE_SCENE_REQ;
+			protocol.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eChange_Scene;
 			protocol.proto_change_scene_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoChangeScene_Req();
 			protocol.proto_change_scene_req.req = 1;
-			FreeNet.CPacket packet = ProtocolUtility.MakePacket((EnumPacketGroup)EnumPacketGroup.GROUP_ID_INGAME_MANAGER, protocol);
+			FreeNet.CPacket packet = ProtocolUtility.MakePacket((EnumPacketGroup)EnumPacketGroup.ePacket_Group_InGame_Manager, protocol);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
 		}	
 	}

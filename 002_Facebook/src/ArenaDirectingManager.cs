@@ -1,4 +1,3 @@
-using MaraJade;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -287,8 +287,8 @@ public class ArenaMain : MonoBehaviour
             CampController.Instance.SetElixir(userCamp, startGameParam.user_info[i].first_elixir, startGameParam.user_info[i].max_elixir);
             CampController.Instance.SetSpellPoint(userCamp, startGameParam.user_info[i].first_spell_point, startGameParam.user_info[i].first_spell_point);
 
-            if (startGameParam.play_mode == ProtoCommon.EnumBattleType.STAGE ||
-                startGameParam.play_mode == ProtoCommon.EnumBattleType.TUTORIAL)
+            if (startGameParam.play_mode == ProtoCommon.EnumBattleType.eSingle ||
+                startGameParam.play_mode == ProtoCommon.EnumBattleType.eTutorial)
             {
                 if (userCamp == eCamp.Camp2)
                 {
@@ -321,7 +321,7 @@ public class ArenaMain : MonoBehaviour
         }
 
         StaticVariable.playMode = startGameParam.play_mode;
-        if (StaticVariable.playMode == ProtoCommon.EnumBattleType.STAGE)
+        if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eSingle)
         {
             if (startGameParam.stage_param.Count > 1)
             {
@@ -332,25 +332,25 @@ public class ArenaMain : MonoBehaviour
 
         if (StaticVariable.isObserve)
         {
-            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.USER_OBSERVE_3;
+            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eObserve;
         }
         else if (StaticVariable.isReplay)
         {
-            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.USER_REPLAY_3;
+            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eReplay;
         }
-        else if (StaticVariable.playMode == ProtoCommon.EnumBattleType.STAGE ||
-                 StaticVariable.playMode == ProtoCommon.EnumBattleType.TUTORIAL)
+        else if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eSingle ||
+                 StaticVariable.playMode == ProtoCommon.EnumBattleType.eTutorial)
         {
-            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.USER_GAME_2;
+            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eBattle_Single;
         }
         else
         {
-            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.USER_PLAY_1;
+            StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eBattle;
         }
 
         ChangeConnectionState.Change(StaticVariable.lobbyState);
 
-        if (startGameParam.play_mode == ProtoCommon.EnumBattleType.TUTORIAL)
+        if (startGameParam.play_mode == ProtoCommon.EnumBattleType.eTutorial)
         {
             SingletonMonoBehaviour<Scenes>.Instance.AddParam("TargetView", LobbyMain.eTargetView.SingleMode_First);
 
@@ -375,11 +375,11 @@ public class ArenaMain : MonoBehaviour
             SoundManager.PlayBGM(StaticVariable.mapIndex);
 
             var request = new ProtoBufInGame_Info.ProtoInGame_Info();
-            request.packet_index = (short)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.PROTO_GAME_INFO_REQ;
+            request.packet_index = (short)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eGame_Info;
             request.proto_game_info_req = new ProtoBufInGame_Info.ProtoInGame_Info.ProtoGameInfo_Req();
-            request.proto_game_info_req.req = (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumGameInfoReq.WHOLE_WAITING_LIST;
+            request.proto_game_info_req.req = 1;
 
-            FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.INGAME_2, request);
+            FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, request);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
         }
         else

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using UnityEngine.Events;
 
 public class DirectingManager : MonoBehaviour {

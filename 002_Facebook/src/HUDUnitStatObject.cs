@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using NGUI2UI;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

@@ -3,22 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ProtoBufInGame_Action;
-using ProtoBufInGame_Rule;
-using ProtoBufInGame_Battle;
-using ProtoBufInGame_Spell;
-using ProtoBufInGame_Trigger;
 using ProtoBufInGame_Mulligan;
 using ProtoBufInGame_Turn;
 using ProtoBufInGame_Unit;
 using ProtoBufInGame_Manager;
-using ProtoBufInGame_Combine;
 using ProtoBufInGame_Separator;
 using ProtoHeaderPackage;
 using ProtoCommon;
-using PopupManager;
-using Option;
-using Coffee.UIExtensions;
 
 public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 {

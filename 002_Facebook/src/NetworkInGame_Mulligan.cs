@@ -1,7 +1,6 @@
 using ProtoHeaderPackage;
 using ProtoBufInGame_Mulligan;
 using ProtoCommon;
-using Option;
 
 public class NetworkInGame_Mulligan : Singleton<NetworkInGame_Mulligan>
 {

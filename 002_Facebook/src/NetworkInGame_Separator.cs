@@ -2,7 +2,6 @@ using System;
 using ProtoHeaderPackage;
 using ProtoBufInGame_Separator;
 using ProtoCommon;
-using Option;
 
 public class NetworkInGame_Separator : Singleton<NetworkInGame_Separator>
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ProtoHeaderPackage;
 using ProtoBufInGame_Turn;
 using ProtoCommon;
-using Option;
 using UnityEngine;
 
 public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ProtoHeaderPackage;
 using ProtoBufInGame_Unit;
 using ProtoCommon;
-using Option;
 
 public class NetworkInGame_Unit : Singleton<NetworkInGame_Unit>
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using NGUI2UI;
 using UnityEngine.UI;
 
 public class Surrender : PopupBase {
