@@ -128,4 +128,31 @@ public partial class ObjectPool<T> where T : Component
 		}
 		return null;
 	}
+
+	public void Push(T returnObject)
+	{
+		if (this.managedObjects.ContainsKey(returnObject.gameObject.GetInstanceID()))
+		{
+			ExObject.SetActive(returnObject.gameObject, false);
+			returnObject.transform.SetParent(this.objectRoot.transform, false);
+			this.objectPool[this.managedObjects[returnObject.gameObject.GetInstanceID()].keyname].Push(returnObject);
+		}
+	}
+
+	private T InstantiateObject(GameObject loadedObject, string keyName, ObjectPool<T>.CreateObject onCreate = null)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(loadedObject);
+		T t = gameObject.GetComponent<T>();
+		if (onCreate != null)
+		{
+			onCreate(t);
+		}
+		gameObject.transform.SetParent(this.objectRoot.transform, false);
+		this.managedObjects.Add(gameObject.GetInstanceID(), new ObjectPool<T>.ManagedObject
+		{
+			keyname = keyName,
+			managedObject = gameObject
+		});
+		return t;
+	}
 }
