@@ -362,7 +362,7 @@ public class LobbyClan :MonoBehaviour
                                 {
                                     fileType = 0;
                                 }
-                                ZipConstants.DefaultCodePage = Encoding.UTF8.CodePage;
+                                ZipStrings.CodePage = Encoding.UTF8.CodePage;
                             }
                             break;
 
@@ -421,7 +421,7 @@ public class LobbyClan :MonoBehaviour
                         {
                             Stream strm = new MemoryStream(recordingData);
                             // create zip file from memory stream
-                            ZipFile zf = new ZipFile(strm);
+                            ICSharpCode.SharpZipLib.Zip.ZipFile zf = new ICSharpCode.SharpZipLib.Zip.ZipFile(strm);
                             // zip contains entries
 
                             foreach (ZipEntry zipEntry in zf)

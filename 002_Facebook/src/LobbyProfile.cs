@@ -907,7 +907,7 @@ public class LobbyProfile : MonoBehaviour
                         else{  // 이전 plain 버전
                             fileType = 0;
                         }
-                        ZipConstants.DefaultCodePage = System.Text.Encoding.UTF8.CodePage;   // zip 파일 한글 깨짐 방지 
+                        ZipStrings.CodePage = System.Text.Encoding.UTF8.CodePage;   // zip 파일 한글 깨짐 방지 
                         break;
                     case (int)EnumResult.REPLAY_CODE_NOFILE:
                         LoadingProgress.Hide();
