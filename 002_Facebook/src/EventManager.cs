@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using ProtoCommon;
 using ProtoGameRoom.ProtoLobby_GameRoom;
-using DG.Tweening;
 using PacketDescription;
 using UnityEngine.SceneManagement;
 

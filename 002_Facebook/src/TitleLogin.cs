@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 using ICSharpCode.SharpZipLib.Zip;
 using EBPacketData;
 using UnityEngine.Events;
-using DG.Tweening;
 using System.Net.Sockets;
 
 public class TitleLogin : MonoBehaviour
