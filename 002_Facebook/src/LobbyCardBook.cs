@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using ProtoTuple;
 using ProtoHeaderPackage;
 using ProtoBufLobby_CardBook;
 using FreeNet;
@@ -174,7 +173,7 @@ public class LobbyCardBook : MonoBehaviour
 	public void Activation()
 	{
 		GoogleAnalyticsHelper.LogScreen( "CardBook" );
-		StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.CARD_BOOK;
+		StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eDeckModify;
 		ExObject.SetActive(uiCardBookObject, true);
 		CNetworkManager.servers[CNetworkManager.eServer.LobbyServer].server.appcallback_on_message_scene_only += on_message;
 
@@ -243,12 +242,12 @@ public class LobbyCardBook : MonoBehaviour
     void on_protobuf_message(ProtoHeader protoHeader)
 	{
 		bool _isProtocolParseOK;
-		var protoServer = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardBook.ProtoLobby_CardBook>(protoHeader, (int)EnumPacketGroup.PKT_GROUP_LOBBY_CARD_BOOK, out _isProtocolParseOK);
+		var protoServer = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardBook.ProtoLobby_CardBook>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Card_Book, out _isProtocolParseOK);
 		if (_isProtocolParseOK)
 		{
-			switch ((ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex)protoServer.packet_index)
+			switch ((ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex)protoServer.packet_index)
 			{
-			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.SC_USER_CARD_LIST_RES:
+			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eUser_Card_List:
 				{
 					for( int i=0; i<protoServer.proto_user_card_list_res.card_list.Count; ++i )
 					{
@@ -274,7 +273,7 @@ public class LobbyCardBook : MonoBehaviour
 					RequestUserCardListInDeck( heroJob, deckSeq );
 					break;
 				}
-			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.SC_MOD_USER_DECK_RES:
+			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eMod_User_Deck:
 				{
 					if( protoServer.proto_mod_user_deck_res.result.result == 1 )
 					{
@@ -288,7 +287,7 @@ public class LobbyCardBook : MonoBehaviour
 					}
 					break;
 				}
-			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.SC_DECK_CARD_LIST_RES:
+			case ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eDeck_Card_List:
 				{
 					orgDeck.Clear();
 
@@ -302,7 +301,7 @@ public class LobbyCardBook : MonoBehaviour
 						cardObject.cardInfo.count = cardInfo[cardIndex].count;
 						cardDeckInfo.Add( cardIndex, new InnerClassCardGameObjectInfo(){ cardIndex = cardIndex, cardElement = cardObject, count = cardCount } );
 
-						if( Singleton<TableManager>.Instance.cardTable[cardIndex].grade == (int)CardInfo.eJobCardGrade.Legend )
+						if( Singleton<TableManager>.Instance.cardTable[cardIndex].grade == (int)eGrade.Legend_1 )
 						{
 							if( cardDeckInfo[cardIndex].count >= (int)CardInfo.eJobCardMaxCount.Legend )
 							{
@@ -340,24 +339,24 @@ public class LobbyCardBook : MonoBehaviour
 	void RequestCardList()
 	{
 		var proto_data = new ProtoBufLobby_CardBook.ProtoLobby_CardBook();
-		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.CS_USER_CARD_LIST_REQ;
+		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eUser_Card_List;
 		proto_data.proto_user_card_list_req = new ProtoLobby_CardBook.ProtoUserCardList_Req ();
 		proto_data.proto_user_card_list_req.page = 1;
 
-		var cpacket = ProtocolUtility.MakePacket((int)ProtoHeaderPackage.EnumPacketGroup.PKT_GROUP_LOBBY_CARD_BOOK, proto_data);
+		var cpacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Book, proto_data);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, cpacket);
 	}
 
 	void RequestUserCardListInDeck( int heroJob, int deckSeq )
 	{
 		var proto_data = new ProtoBufLobby_CardBook.ProtoLobby_CardBook();
-		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.CS_DECK_CARD_LIST_REQ;
+		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eDeck_Card_List;
 		proto_data.proto_deck_card_list_req = new ProtoLobby_CardBook.ProtoDeckCardList_Req ();
 		proto_data.proto_deck_card_list_req.hero_job = heroJob;
 		proto_data.proto_deck_card_list_req.deck_seq = deckSeq;
 		proto_data.proto_deck_card_list_req.deck_index = 0;
 
-		var cpacket = ProtocolUtility.MakePacket((int)ProtoHeaderPackage.EnumPacketGroup.PKT_GROUP_LOBBY_CARD_BOOK, proto_data);
+		var cpacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Book, proto_data);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, cpacket);
 	}
 
@@ -500,7 +499,7 @@ public class LobbyCardBook : MonoBehaviour
 							cardDeckInfo.Add( card.cardInfo.cardIndex, new InnerClassCardGameObjectInfo(){ cardIndex = card.cardInfo.cardIndex, cardElement = cardObject, count = 1 } );
 						}
 
-						if( Singleton<TableManager>.Instance.cardTable[card.cardInfo.cardIndex].grade == (int)CardInfo.eJobCardGrade.Legend )
+						if( Singleton<TableManager>.Instance.cardTable[card.cardInfo.cardIndex].grade == (int)eGrade.Legend_1 )
 						{
 							if( cardDeckInfo[card.cardInfo.cardIndex].count >= (int)CardInfo.eJobCardMaxCount.Legend )
 							{
@@ -719,7 +718,7 @@ public class LobbyCardBook : MonoBehaviour
 	void RequestModifyDeck()
 	{
 		var proto_data = new ProtoBufLobby_CardBook.ProtoLobby_CardBook();
-		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.PacketIndex.CS_MOD_USER_DECK_REQ;
+		proto_data.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eMod_User_Deck;
 		proto_data.proto_mod_user_deck_req = new ProtoLobby_CardBook.ProtoModUserDeck_Req();
 		foreach (KeyValuePair<string, InnerClassCardGameObjectInfo> item in cardDeckInfo)
 		{
@@ -734,7 +733,7 @@ public class LobbyCardBook : MonoBehaviour
 		proto_data.proto_mod_user_deck_req.hero_job = heroJob;
 		proto_data.proto_mod_user_deck_req.deck_seq = deckSeq;
 
-		var cpacket = ProtocolUtility.MakePacket((int)ProtoHeaderPackage.EnumPacketGroup.PKT_GROUP_LOBBY_CARD_BOOK, proto_data);
+		var cpacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Book, proto_data);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, cpacket);
 
 		GoogleAnalyticsHelper.LogEvent( "PlayEvent", "DeckChange", "Job", heroJob );

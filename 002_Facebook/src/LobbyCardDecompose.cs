@@ -123,11 +123,11 @@ public class LobbyCardDecompose : MonoBehaviour
         textNotAvailable = TextBinder.FindObjectByName(cardInfoObject, "Text_Not_Available");
 
         buttonMake = ExObject.GetComponentInChild<Button>(gameObject, "Button_Make");
-        buttonMake.onClick.AddListener(() => { OnButtonProcess(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.Make); });
+        buttonMake.onClick.AddListener(() => { OnButtonProcess(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.eCard_Make); });
         textMakeCost = TextBinder.FindObjectByName(buttonMake.gameObject, "Text_Cost");
 
         buttonDecompose = ExObject.GetComponentInChild<Button>(gameObject, "Button_Decompose");
-        buttonDecompose.onClick.AddListener(() => { OnButtonProcess(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.Decompose); });
+        buttonDecompose.onClick.AddListener(() => { OnButtonProcess(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.eCard_Decompose); });
         textDecomposeCost = TextBinder.FindObjectByName(buttonDecompose.gameObject, "Text_Cost");
 
         textPowder = TextBinder.Find(ExObject.FindChild(gameObject, "Text_Powder"));
@@ -187,7 +187,7 @@ public class LobbyCardDecompose : MonoBehaviour
         cardObject.DisableBorder();
         cardObject.DescriptionActivation(true);       
 
-        if (cardTuple.type == (int)eCardType.Unit)
+        if (cardTuple.type == (int)eCardType.UnitCard)
         {
             cardInfoObject.transform.SetParent(pivotObjectUnit.transform, false);
 
@@ -203,7 +203,7 @@ public class LobbyCardDecompose : MonoBehaviour
             unitAnimationComponent[idleAnimation].wrapMode = WrapMode.Loop;
             unitAnimationComponent.Play(idleAnimation);
         }
-        else if (cardTuple.type == (int)eCardType.Spell)
+        else if (cardTuple.type == (int)eCardType.SpellCard)
         {
             cardInfoObject.transform.SetParent(pivotObjectCard.transform, false);
 
@@ -292,23 +292,23 @@ public class LobbyCardDecompose : MonoBehaviour
     {
         bool success;
 
-        var receiveProto = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.Packet_Group_Lobby_CardMaking, out success);
+        var receiveProto = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, out success);
 
         if (success)
         {
             // 카드 카드프로덕션
-            switch ((PacketDefine.LOBBY_CARD_MAKING_INDEX)receiveProto.packet_index)
+            switch ((ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex)receiveProto.packet_index)
             {
-                case PacketDefine.LOBBY_CARD_MAKING_INDEX.PROTO_CARD_PRODUCTION_RES:
+                case ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eCard_Production:
                     switch (receiveProto.proto_card_production_res.result.result)
                     {
-                        case (int)PacketDefine.eGlobalResult.Shortage_Of_Asset:
+                        case (int)ProtoResult.EnumResult.eCardMaking_Not_Enough_Powder:
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                             Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "card_10005"), Popup.ButtonKind.eOne_Button, null);
 
                             break;
 
-                        case (int)PacketDefine.eGlobalResult.ProductionCost_Is_Zero:
+                        case (int)ProtoResult.EnumResult.eCardMaking_Not_Available:
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                             Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "card_10006"), Popup.ButtonKind.eOne_Button, null);
 
@@ -402,7 +402,7 @@ public class LobbyCardDecompose : MonoBehaviour
     // 제작/분해 확인 팝업
     void OnButtonProcess(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType type)
     {
-        if (type == ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.Make)
+        if (type == ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType.eCard_Make)
         {
             buttonMake.interactable = false;
 
@@ -449,7 +449,7 @@ public class LobbyCardDecompose : MonoBehaviour
     void CardProduct(ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req.EnumProductionType type)
     {
         ProtoBufLobby_CardMaking.ProtoLobby_CardMaking protomsg = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking();
-        protomsg.packet_index = (int)PacketDefine.LOBBY_CARD_MAKING_INDEX.PROTO_CARD_PRODUCTION_REQ;
+        protomsg.packet_index = (int)ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eCard_Production;
         protomsg.proto_card_production_req = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardProduction_Req();
         protomsg.proto_card_production_req.card_index = cardIndex;
         protomsg.proto_card_production_req.type = type;
@@ -457,7 +457,7 @@ public class LobbyCardDecompose : MonoBehaviour
         if (Singleton<TableManager>.Instance.cardTable.ContainsKey(cardIndex))
             GoogleAnalyticsHelper.LogEvent("PlayEvent", "MakeCard", "CardLevel", Singleton<TableManager>.Instance.cardTable[cardIndex].grade);
 
-        CPacket sendMessage = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Packet_Group_Lobby_CardMaking, protomsg);
+        CPacket sendMessage = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, protomsg);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, sendMessage);
 
     }
@@ -482,12 +482,12 @@ public class LobbyCardDecompose : MonoBehaviour
         TextBinder text = TextBinder.FindObjectByName(tooltipObject, "Text_Attack_Type");
         Image attackTypeImage = ExObject.GetComponentInChild<Image>(tooltipObject, "Image_Attack_Type");
 
-        if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eCardAttackType.InRange)
+        if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eAttackType.ShortDistance)
         {
             text.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "attack_type_0");
             attackTypeImage.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0202_1001.png");
         }
-        else if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eCardAttackType.OverObstacle)
+        else if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eAttackType.LongDistance)
         {
             text.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "attack_type_1");
             attackTypeImage.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0202_1002.png");
@@ -554,7 +554,7 @@ public class LobbyCardDecompose : MonoBehaviour
         float x = -300f;
         float y = 190f;
 
-        if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == (int)eCardType.Unit)
+        if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == (int)eCardType.UnitCard)
         {
             ShowAttackType(parent.transform, new Vector3(x, 210f, 0f), 1f, cardIndex);
             y = 230f;
@@ -719,11 +719,11 @@ public class LobbyCardDecomposeAllPopup : Popup
             {
                 // 전체 분해
                 ProtoBufLobby_CardMaking.ProtoLobby_CardMaking protomsg = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking();
-                protomsg.packet_index = (int)PacketDefine.LOBBY_CARD_MAKING_INDEX.PROTO_CARD_DECOMPOSE_ALL_REQ;
+                protomsg.packet_index = (int)ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eCard_Decompose_All;
                 protomsg.proto_card_decompose_all_req = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoCardDecomposeAll_Req();
                 protomsg.proto_card_decompose_all_req.powder = totalPowder;
 
-                CPacket sendMessage = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Packet_Group_Lobby_CardMaking, protomsg);
+                CPacket sendMessage = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, protomsg);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, sendMessage);
             }
         }
@@ -751,16 +751,16 @@ public class LobbyCardDecomposeAllPopup : Popup
     {
         bool success;
 
-        var receiveProto = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.Packet_Group_Lobby_CardMaking, out success);
+        var receiveProto = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, out success);
 
         if (success)
         {
-            switch ((PacketDefine.LOBBY_CARD_MAKING_INDEX)receiveProto.packet_index)
+            switch ((ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex)receiveProto.packet_index)
             {
-                case PacketDefine.LOBBY_CARD_MAKING_INDEX.PROTO_CARD_DECOMPOSE_ALL_RES:
+                case ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eCard_Decompose_All:
                     switch (receiveProto.proto_card_decompose_all_res.result.result)
                     {
-                        case (int)PacketDefine.eGlobalResult.Success:
+                        case (int)ProtoResult.EnumResult.eSuccess:
                             SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
                             SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCardMaking.RequestCardList(true);
                             break;

@@ -152,10 +152,10 @@ public class LobbyCardDetail : MonoBehaviour
         {
             // 새로운 카드 상태 변경 요청
             ProtoBufLobby_CardBook.ProtoLobby_CardBook packet = new ProtoBufLobby_CardBook.ProtoLobby_CardBook();
-            packet.packet_index = (int)ProtoIndex.C2GM.ProtoLobby_CardBook;
+            packet.packet_index = (int)ProtoBufLobby_CardBook.ProtoLobby_CardBook.EnumPacketIndex.eChange_Card_State;
             packet.proto_change_card_state_req = new ProtoBufLobby_CardBook.ProtoLobby_CardBook.ProtoChangeCardState_Req();
             packet.proto_change_card_state_req.card_index = card.cardInfo.cardIndex;
-            FreeNet.CPacket req_packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoGroup.C2GM.Lobby_Card, packet);
+            FreeNet.CPacket req_packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Book, packet);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, req_packet);
 
             card.cardInfo.state = 0;
@@ -200,7 +200,7 @@ public class LobbyCardDetail : MonoBehaviour
 
         SetTooltip(card.cardInfo.cardIndex, cardObject.gameObject);
 
-        if (card.cardInfo.belongTo == CardInfo.BelongTo.Library)
+        if (card.cardInfo.belongTo == CardInfo.BelongTo.CardInventory)
         {
             textYes.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "card_10007");
         }
@@ -284,7 +284,7 @@ public class LobbyCardDetail : MonoBehaviour
 
     void OnButtonYes()
     {
-        if (card.cardInfo.belongTo == CardInfo.BelongTo.Library)
+        if (card.cardInfo.belongTo == CardInfo.BelongTo.CardInventory)
         {
             //추가
             SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCardBook.DropCard(DropZone.eDropZone.ZoneDeck, card);
@@ -316,13 +316,13 @@ public class LobbyCardDetail : MonoBehaviour
         TextBinder atktxt = TextBinder.FindObjectByName(attObj, "Text_Attack_Type", false);
         Image atkImg = ExObject.GetComponentInChild<Image>(attObj, "Image_Attack_Type", false);
 
-        if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)CardInfo.eAttackType.MELEE)
+        if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eAttackType.ShortDistance)
         {
             atktxt.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "attack_type_0");
             atkImg.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0202_1001.png", ResourceLoader.eResourceLocation.External);
 
         }
-        else if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)CardInfo.eAttackType.RANGE)
+        else if (Singleton<TableManager>.Instance.cardTable[identity].attackType == (int)eAttackType.LongDistance)
         {
             atktxt.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "attack_type_1");
             atkImg.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0202_1002.png", ResourceLoader.eResourceLocation.External);

@@ -106,7 +106,7 @@ public class LobbyCardFilter : MonoBehaviour
                             }
                         }
 
-                        if (validData == false && cardTuple.tribe != (int)CardInfo.eTribe.NONE)
+                        if (validData == false && cardTuple.tribe != (int)eTribe.None)
                         {
                             string t = string.Format("tribe_{0}", cardTuple.tribe);
                             string tribeStr = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, t);

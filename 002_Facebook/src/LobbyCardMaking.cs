@@ -217,14 +217,14 @@ public class LobbyCardMaking : MonoBehaviour
 	void on_protobuf_message(ProtoHeader protoHeader)
 	{
 		bool isCorrectPacketGroup;
-		ProtoBufLobby_CardMaking.ProtoLobby_CardMaking protoMessage = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePACKET_GROUP_LOBBY_CARD_MAKING_DECOMPOSE, out isCorrectPacketGroup);
+		ProtoBufLobby_CardMaking.ProtoLobby_CardMaking protoMessage = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, out isCorrectPacketGroup);
 		if (!isCorrectPacketGroup)
 			return;
 
 		switch (protoMessage.packet_index)
 		{
 			case 513:	// card list
-					if (protoMessage.proto_user_card_list_res.result.result != (int)EnumResult.RESULT_SUCCESS)
+					if (protoMessage.proto_user_card_list_res.result.result != (int)ProtoResult.EnumResult.eSuccess)
 							break;
 
 				Powder = protoMessage.proto_user_card_list_res.powder;
@@ -277,7 +277,7 @@ public class LobbyCardMaking : MonoBehaviour
 		sendMessage.proto_user_card_list_req = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoUserCardList_Req();
 		sendMessage.proto_user_card_list_req.refresh = 1;
 
-		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePACKET_GROUP_LOBBY_CARD_MAKING_DECOMPOSE, sendMessage);
+		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Card_Making, sendMessage);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.LobbyServer, pakcet );
 	}
 
