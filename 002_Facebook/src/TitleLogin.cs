@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using GameEnums;
 using UnityEngine.SceneManagement;
 using ICSharpCode.SharpZipLib.Zip;
-using EBPacketData;
 using UnityEngine.Events;
 using System.Net.Sockets;
 
