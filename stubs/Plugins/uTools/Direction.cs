@@ -1,0 +1,9 @@
+// Stand-in for the uTools tween library: uTools.Direction, the way a tween player plays its tweens.
+namespace uTools
+{
+	public enum Direction
+	{
+		Reverse = -1,
+		Forward = 1,
+	}
+}
