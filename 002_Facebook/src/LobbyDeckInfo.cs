@@ -181,12 +181,12 @@ public class LobbyDeckInfo : MonoBehaviour
 			else
 			{
 				var protocol = new ProtoLobby_DeckSkin();
-				protocol.packet_index = (int)ProtoLobby_DeckSkin.Lobby_DeckSkin.PACKET_INDEX.PROTO_CHANGE_DECK_NAME_REQ;
+				protocol.packet_index = (int)ProtoLobby_DeckSkin.EnumPacketIndex.eDeck_Name_Change;
 				protocol.proto_change_deck_name_req = new ProtoLobby_DeckSkin.ProtoChangeDeckName_Req();
 				protocol.proto_change_deck_name_req.hero_job = job;
 				protocol.proto_change_deck_name_req.deck_seq = deckSeq;
 				protocol.proto_change_deck_name_req.deck_name = inputField.text;
-				CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_PROTOCOL_EXTENTION_DEFINE,protocol);
+				CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin,protocol);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 			}
 		}
@@ -205,17 +205,17 @@ public class LobbyDeckInfo : MonoBehaviour
 	void on_protobuf_message(ProtoHeader protoHeader)
 	{
 		bool isSerialized;
-		var protocol = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_DeckSkin>(protoHeader, EnumPacketGroup.LOBBY_PROTOCOL_EXTENTION_DEFINE, out isSerialized);
+		var protocol = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_DeckSkin>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, out isSerialized);
 
 		if (isSerialized == true)
 		{
 			switch (protocol.packet_index)
 			{
-				case (int)ProtoLobby_DeckSkin.Lobby_DeckSkin.PACKET_INDEX.PROTO_CHANGE_DECK_NAME_REQ:
+				case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eDeck_Name_Change:
 					switch (protocol.proto_change_deck_name_res.result.result)
 					{
 
-						case (int)ProtoLobby_DeckSkin.Lobby_DeckSkin.PROTO_RES_RESULT.E_LOBBY_DECK_SKIN_RESULT_SUCCESS:
+						case (int)ProtoResult.EnumResult.eSuccess:
 							
 							textDeckName.text = inputField.text;
 							
@@ -224,7 +224,7 @@ public class LobbyDeckInfo : MonoBehaviour
 
 							break;
 						//중복된 덱이름
-						case (int)ProtoLobby_DeckSkin.Lobby_DeckSkin.PROTO_RES_RESULT.E_LOBBY_DECK_SKIN_RESULT_DECK_NAME_DUPLICATION:
+						case (int)ProtoResult.EnumResult.eInvalid_Text:
 							PopupMessage.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "input_10003"));
 
 							break;

@@ -263,7 +263,7 @@ public class LobbyDeckSkin : MonoBehaviour {
 	public void Activation (bool isRefresh = true, bool keepCursor = false)
 	{
 		GoogleAnalyticsHelper.LogScreen("DeckSkin");
-		StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.DeckSkin;
+		StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eDeckModify;
 
 		ExObject.SetActive (this.gameObject, true);
 		ExObject.SetActive (this.rootDeck, true);
@@ -319,27 +319,27 @@ public class LobbyDeckSkin : MonoBehaviour {
 	void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
 		bool checkResult = false;
-		ProtoLobby_DeckSkin protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_DeckSkin> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, out checkResult);
+		ProtoLobby_DeckSkin protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_DeckSkin> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, out checkResult);
 		if (checkResult) 
 		{
 			switch(protoPacket.packet_index)
 			{
-			case (int)ProtoLobby_DeckSkin.ePacketIndex.Deck_List_Res:
+			case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eDeck_List:
 				if(protoPacket.proto_deck_list_res != null)
 				{
 					this.Restore(protoPacket.proto_deck_list_res);
 				}
 				break;
-			case (int)ProtoLobby_DeckSkin.ePacketIndex.Change_Hero_And_Deck_Res:
-				if( protoPacket.proto_change_hero_and_deck_res.result.result == ProtoDefine.SUCCESS)
+			case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eHero_And_Deck_Change:
+				if( protoPacket.proto_change_hero_and_deck_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
 				{
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 				}
 				break;
-			case (int)ProtoLobby_DeckSkin.ePacketIndex.Hero_Skin_Change_Res:
+			case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eHero_Skin_Change:
 				switch(protoPacket.proto_change_hero_skin_res.result.result)
 				{
-				case ProtoDefine.SUCCESS:
+				case (int)ProtoResult.EnumResult.eSuccess:
 					ProtoDeckList_Res updateList = (ProtoDeckList_Res)protoDeckList;
 					for(int i = 0; i < updateList.job_info.Count; i++)
 					{
@@ -366,8 +366,8 @@ public class LobbyDeckSkin : MonoBehaviour {
 
 				}
 				break;
-				case (int)ProtoLobby_DeckSkin.ePacketIndex.Skin_Info_Res:
-				if( protoPacket.proto_skin_info_res.result.result == ProtoDefine.SUCCESS)
+				case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eSkin_Info:
+				if( protoPacket.proto_skin_info_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
 				{
 					int skin2 = protoPacket.proto_skin_info_res.skins.FindIndex((skin)=>{return skin.hero_job == this.CurJob && skin.hero_skin == 2;});
 					if(skin2 != -1)
@@ -396,10 +396,10 @@ public class LobbyDeckSkin : MonoBehaviour {
 					}
 				}
 				break;
-			case (int)ProtoLobby_DeckSkin.ePacketIndex.Buy_Skin_Res:
+			case (int)ProtoLobby_DeckSkin.EnumPacketIndex.eBuy_Skin:
 				switch( protoPacket.proto_buy_skin_res.result.result)
 				{
-				case ProtoDefine.SUCCESS:
+				case (int)ProtoResult.EnumResult.eSuccess:
 					{
 						string title	= 	Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001");
 						string content	= 	Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10003");
@@ -561,11 +561,11 @@ public class LobbyDeckSkin : MonoBehaviour {
 
 
 		ProtoLobby_DeckSkin sendingProto = new ProtoLobby_DeckSkin();
-		sendingProto.packet_index				= (int)ProtoLobby_DeckSkin.ePacketIndex.Skin_Info_Req;
+		sendingProto.packet_index				= (int)ProtoLobby_DeckSkin.EnumPacketIndex.eSkin_Info;
 		sendingProto.proto_skin_info_req		= new ProtoLobby_DeckSkin.ProtoSkinInfo_Req();
 		sendingProto.proto_skin_info_req.job	= this.CurJob;
 
-		CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, sendingProto);
+		CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, sendingProto);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.LobbyServer, packet);
 
 		SingletonMonoBehaviour<Scenes>.Instance.PushBackAction(new Scenes.DelgateBackAction(_OnButtonBackToDeckSelect));
@@ -623,12 +623,12 @@ public class LobbyDeckSkin : MonoBehaviour {
 			if(ownSkin[this.CurSkin-1] == true)
 			{
 				ProtoLobby_DeckSkin sendingProto = new ProtoLobby_DeckSkin();
-				sendingProto.packet_index								= (int)ProtoLobby_DeckSkin.ePacketIndex.Hero_Skin_Change_Req;
+				sendingProto.packet_index								= (int)ProtoLobby_DeckSkin.EnumPacketIndex.eHero_Skin_Change;
 				sendingProto.proto_change_hero_skin_req					= new ProtoLobby_DeckSkin.ProtoChangeHeroSkin_Req();
 				sendingProto.proto_change_hero_skin_req.hero_job	= this.CurJob;
 				sendingProto.proto_change_hero_skin_req.hero_skin		= this.curSkin;
 	
-				CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, sendingProto);
+				CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, sendingProto);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.LobbyServer, packet);
 			}
 			else
@@ -651,12 +651,12 @@ public class LobbyDeckSkin : MonoBehaviour {
 						{
 							// send
 							ProtoLobby_DeckSkin sendingProto2 = new ProtoLobby_DeckSkin();
-							sendingProto2.packet_index				= (int)ProtoLobby_DeckSkin.ePacketIndex.Buy_Skin_Req;
+							sendingProto2.packet_index				= (int)ProtoLobby_DeckSkin.EnumPacketIndex.eBuy_Skin;
 							sendingProto2.proto_buy_skin_req		= new ProtoLobby_DeckSkin.ProtoBuySkin_Req();
 							sendingProto2.proto_buy_skin_req.job	= this.CurJob;
 							sendingProto2.proto_buy_skin_req.skin	= this.curSkin;
 							
-							CPacket packet2	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, sendingProto2);
+							CPacket packet2	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, sendingProto2);
 							SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.LobbyServer, packet2);
 						}
 					}
@@ -676,13 +676,13 @@ public class LobbyDeckSkin : MonoBehaviour {
 		else
 		{
 			ProtoLobby_DeckSkin sendingProto = new ProtoLobby_DeckSkin();
-			sendingProto.packet_index								= (int)ProtoLobby_DeckSkin.ePacketIndex.Change_Hero_And_Deck_Req;
+			sendingProto.packet_index								= (int)ProtoLobby_DeckSkin.EnumPacketIndex.eHero_And_Deck_Change;
 			sendingProto.proto_change_hero_and_deck_req				= new ProtoLobby_DeckSkin.ProtoChangeHeroAndDeck_Req();
 			sendingProto.proto_change_hero_and_deck_req.hero_job	= this.CurJob;
 			sendingProto.proto_change_hero_and_deck_req.hero_skin	= this.CurSkin;
 			sendingProto.proto_change_hero_and_deck_req.deck_seq	= this.curDeck;
 
-			CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, sendingProto);
+			CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, sendingProto);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.LobbyServer, packet);
 		}
 	}
@@ -793,11 +793,11 @@ public class LobbyDeckSkin : MonoBehaviour {
 	private void RequestDeckList()
 	{
 		ProtoLobby_DeckSkin sendingProto = new ProtoLobby_DeckSkin();
-		sendingProto.packet_index							= (int)ProtoLobby_DeckSkin.ePacketIndex.Deck_List_Req;
+		sendingProto.packet_index							= (int)ProtoLobby_DeckSkin.EnumPacketIndex.eDeck_List;
 		sendingProto.proto_deck_list_req					= new ProtoLobby_DeckSkin.ProtoDeckList_Req();
 		sendingProto.proto_deck_list_req.request			= 1;
 
-		CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GROUP_PROTO_LOBBY_DECK, sendingProto);
+		CPacket packet	= ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, sendingProto);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.LobbyServer, packet);
 	}
 
