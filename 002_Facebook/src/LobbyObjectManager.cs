@@ -63,9 +63,9 @@ public class LobbyObjectManager : Singleton<LobbyObjectManager>
 
     public GameObject PopCard(CardTable.CardTuple entity)
     {
-        if (entity.type == (int)eCardType.UNIT)
+        if (entity.type == (int)eCardType.UnitCard)
         {
-            if (entity.grade == (int)eCardGrade.LEGEND)
+            if (entity.grade == (int)eGrade.Legend_1)
             {
                 return Pop(eObjectType.Card_Unit_Legend);
             }

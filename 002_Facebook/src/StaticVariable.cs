@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using ProtoCommon;
-using ProtoGameRoom.ProtoLobby_GameRoom;
-using PacketDescription;
+using static ProtoGameRoom.ProtoLobby_GameRoom;
 using UnityEngine.SceneManagement;
 
 public class StaticVariable
@@ -89,13 +88,13 @@ public class StaticVariable
 		if (cardElement == null)
 		{
 			cardElement = new Dictionary<int, GameObject>();
-			cardElement.Add((int)eCardType.Unit, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Unit.prefab"));
-			cardElement.Add((int)eCardType.Spell, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Spell.prefab"));
-			cardElement.Add((int)eCardType.Unit_Legend, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Unit_Legend.prefab"));
+			cardElement.Add((int)eCardType.UnitCard, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Unit.prefab"));
+			cardElement.Add((int)eCardType.SpellCard, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Spell.prefab"));
+			cardElement.Add((int)eCardType.UnitCard_Legend, ResourceLoader.Load<GameObject>("UI", "UI/InGame", "UI_Card_Unit_Legend.prefab"));
 		}
 
-		if(entity.type == (int)eCardType.Unit && entity.grade == (int)eCardGrade.Heroic)
-			return cardElement[(int)eCardType.Unit_Legend];
+		if(entity.type == (int)eCardType.UnitCard && entity.grade == (int)eGrade.Legend_1)
+			return cardElement[(int)eCardType.UnitCard_Legend];
 		else
 			return cardElement[(int)entity.type];
 	}
