@@ -1,0 +1,7 @@
+// Part of the headless stand-in for the Unity engine: UnityEngine.UI.MaskableGraphic.
+namespace UnityEngine.UI
+{
+	public abstract class MaskableGraphic : Graphic
+	{
+	}
+}

@@ -1,0 +1,43 @@
+// Part of the headless stand-in for the Unity engine: UnityEngine.UI.ScrollRect. It keeps its
+// content and normalized positions (0..1, 1 = top or right as in Unity); a drag moves the content by
+// the pointer's delta along the enabled axes. There is no view to measure, so the normalized
+// positions do not follow the content's position.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+	{
+		float verticalPosition = 1f;
+		float horizontalPosition;
+		bool dragging;
+
+		public RectTransform content { get; set; }
+		public bool horizontal { get; set; } = true;
+		public bool vertical { get; set; } = true;
+
+		public float verticalNormalizedPosition { get { return verticalPosition; } set { verticalPosition = Mathf.Clamp01(value); } }
+		public float horizontalNormalizedPosition { get { return horizontalPosition; } set { horizontalPosition = Mathf.Clamp01(value); } }
+
+		public virtual void OnBeginDrag(PointerEventData eventData)
+		{
+			if (IsActive())
+				dragging = true;
+		}
+
+		public virtual void OnDrag(PointerEventData eventData)
+		{
+			if (!dragging || !IsActive() || content == null)
+				return;
+			Vector2 delta = eventData.delta;
+			Vector3 position = content.localPosition;
+			if (horizontal)
+				position.x += delta.x;
+			if (vertical)
+				position.y += delta.y;
+			content.localPosition = position;
+		}
+
+		public virtual void OnEndDrag(PointerEventData eventData) { dragging = false; }
+	}
+}
