@@ -250,19 +250,19 @@ public class LobbyShop : MonoBehaviour
     {
         bool isMyGroup;
         ProtoLobby_Shop proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Shop>(protoHeader
-            , ProtoHeaderPackage.EnumPacketGroup.GRUP_ISB
+            , ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Shop
             , out isMyGroup);
 
         if (isMyGroup == false)
             return;
 
-        switch ((ProtoLobby_Shop.ProtoProtocol)proto.packet_index)
+        switch ((ProtoLobby_Shop.EnumPacketIndex)proto.packet_index)
         {
-            case ProtoLobby_Shop.ProtoProtocol.PROTO_CHECK_INVENTORY_RES:
+            case ProtoLobby_Shop.EnumPacketIndex.eCheck_Inventory:
                 {
                     int result = proto.proto_check_inventory_res.result.result;
 
-                    if(result != (int)ProtoLobby_Shop.ProtoCheckInventory_Res.EnumResult.SUCCESS)
+                    if(result != (int)ProtoResult.EnumResult.eSuccess)
                     {
                         return;
                     }
@@ -365,11 +365,11 @@ public class LobbyShop : MonoBehaviour
                     }
                 }
                 break;
-            case ProtoLobby_Shop.ProtoProtocol.PROTO_BUY_CARD_PACK_RES:
+            case ProtoLobby_Shop.EnumPacketIndex.eBuy_Card_Pack:
                 {
-                    switch ((ProtoLobby_Shop.ProtoBuyCardPack_Res.EnumResult)proto.proto_buy_card_pack_res.result.result)
+                    switch ((ProtoResult.EnumResult)proto.proto_buy_card_pack_res.result.result)
                     {
-                        case ProtoLobby_Shop.ProtoBuyCardPack_Res.EnumResult.SUCCESS:
+                        case ProtoResult.EnumResult.eSuccess:
                             GoogleAnalyticsHelper.LogEvent("PlayEvent", "BuyPack", "PackIndex", proto.proto_buy_card_pack_res.product_index);
 
                             GameObject uiEventResource = ResourceLoader.Load<GameObject>("UI", "UI/Event", "UI_Open_Card_Pack.prefab", ResourceLoader.eResourceLocation.External);
@@ -400,13 +400,13 @@ public class LobbyShop : MonoBehaviour
 
                             break;
 
-                        case ProtoLobby_Shop.ProtoBuyCardPack_Res.EnumResult.DUPLICATE_PRODUCT_PACK:
+                        case ProtoResult.EnumResult.eNot_Enough_Jewel:
                             CardPackButtonActivation();
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                                 Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10004"), Popup.ButtonKind.eOne_Button, null);
                             break;
 
-                        case ProtoLobby_Shop.ProtoBuyCardPack_Res.EnumResult.DB_ERROR:
+                        case ProtoResult.EnumResult.eDBError:
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                                 string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), proto.proto_buy_card_pack_res.result.code), Popup.ButtonKind.eOne_Button, null);
                             break;
@@ -480,11 +480,11 @@ public class LobbyShop : MonoBehaviour
         if (b == true)
         {
             ProtoLobby_Shop proto = new ProtoLobby_Shop();
-            proto.packet_index = (int)ProtoLobby_Shop.ProtoProtocol.PROTO_BUY_CARD_PACK_REQ;
+            proto.packet_index = (int)ProtoLobby_Shop.EnumPacketIndex.eBuy_Card_Pack;
             proto.proto_buy_card_pack_req = new ProtoLobby_Shop.ProtoBuyCardPack_Req();
             proto.proto_buy_card_pack_req.product_index = packIndex;
 
-            CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GRUP_ISB, proto);
+            CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Shop, proto);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         }
     }
@@ -558,11 +558,11 @@ public class LobbyShop : MonoBehaviour
     void RequestCheckInventory()
     {
         ProtoLobby_Shop proto = new ProtoLobby_Shop();
-        proto.packet_index = (int)ProtoLobby_Shop.ProtoProtocol.PROTO_CHECK_INVENTORY_REQ;
+        proto.packet_index = (int)ProtoLobby_Shop.EnumPacketIndex.eCheck_Inventory;
         proto.proto_check_inventory_req = new ProtoLobby_Shop.ProtoCheckInventory_Req();
         proto.proto_check_inventory_req.req = 1;
 
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GRUP_ISB, proto);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Shop, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 }

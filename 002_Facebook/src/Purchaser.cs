@@ -232,7 +232,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		protoLobby_InAppPurchase.packet_index = 1537;
 		protoLobby_InAppPurchase.proto_generate_payload_req = new ProtoLobby_InAppPurchase.ProtoGeneratePayload_Req();
 		protoLobby_InAppPurchase.proto_generate_payload_req.req = 1;
-		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_IN_APP_PURCHASE, protoLobby_InAppPurchase);
+		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, protoLobby_InAppPurchase);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 	}
 
@@ -286,7 +286,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 		protoLobby_InAppPurchase.proto_receipt_info_req.transaction_id = string.Empty;
 		protoLobby_InAppPurchase.proto_receipt_info_req.currency_code = Purchaser.product.metadata.isoCurrencyCode;
 		protoLobby_InAppPurchase.proto_receipt_info_req.localized_price = Convert.ToSingle(Purchaser.product.metadata.localizedPrice);
-		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_IN_APP_PURCHASE, protoLobby_InAppPurchase);
+		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, protoLobby_InAppPurchase);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 	}
 
@@ -311,7 +311,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 			protoLobby_InAppPurchase.packet_index = 1025;
 			protoLobby_InAppPurchase.proto_receipt_check_req = new ProtoLobby_InAppPurchase.ProtoReceiptCheck_Req();
 			protoLobby_InAppPurchase.proto_receipt_check_req.receipt_seq = this.receiptSeq;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_IN_APP_PURCHASE, protoLobby_InAppPurchase);
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, protoLobby_InAppPurchase);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 	}
@@ -324,7 +324,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
 	private void on_protobuf_message(ProtoHeader protoHeader)
 	{
 		bool flag = false;
-		ProtoLobby_InAppPurchase protoLobby_InAppPurchase = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_InAppPurchase>(protoHeader, EnumPacketGroup.LOBBY_IN_APP_PURCHASE, out flag);
+		ProtoLobby_InAppPurchase protoLobby_InAppPurchase = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_InAppPurchase>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, out flag);
 		if (flag)
 		{
 			switch (protoLobby_InAppPurchase.packet_index)
