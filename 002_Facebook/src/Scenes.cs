@@ -276,7 +276,7 @@ public class Scenes : SingletonMonoBehaviour<Scenes>
 				{
 					// In battle, a shadow battle returns to the lobby after more than 60 seconds
 					// away, and any other mode after more than 240 seconds.
-					if (StaticVariable.playMode == EnumBattleType.eMode_ShadowBattle)
+					if (StaticVariable.playMode == EnumBattleType.eRankedMatch_AI)
 					{
                         if (timeSpan.TotalSeconds > 60)
                         {
