@@ -488,11 +488,11 @@ public class ArenaUIMain : SingletonMonoBehaviour<ArenaUIMain>
 		if (StaticVariable.isNet)
 		{
 			ProtoBufInGame_Hero.ProtoInGame_Hero packet = new ProtoBufInGame_Hero.ProtoInGame_Hero();
-			packet.packet_index = (int)ProtoHeaderPackage.EnumPacketType.PTYPE_Hero_Message;
+			packet.packet_index = (int)ProtoBufInGame_Hero.ProtoInGame_Hero.EnumPacketIndex.eHero_Message;
 			packet.proto_hero_message_req = new ProtoBufInGame_Hero.ProtoInGame_Hero.ProtoHeroMessage_Req();
 			packet.proto_hero_message_req.message_index = index;
 			
-			FreeNet.CPacket cpacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.InGame_Hero, packet);
+			FreeNet.CPacket cpacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Hero, packet);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cpacket);
 		}
 

@@ -79,11 +79,11 @@ public class NetworkInGame : Singleton<NetworkInGame>
         if (waitForDifferentialPacket == false)
         {
             var protoInfo = new ProtoBufInGame_Info.ProtoInGame_Info();
-            protoInfo.packet_index = (int)ProtocolUtility.ProtoInGame_Info_Index.PROTO_INGUAME_LOST_PACKET_REQ;
+            protoInfo.packet_index = (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eLost_Packet;
             protoInfo.proto_lost_packet_req = new ProtoBufInGame_Info.ProtoInGame_Info.ProtoLostPacket_Req();
             protoInfo.proto_lost_packet_req.message_seq = seq;
 
-            var packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PROTO_PACKAGE_GROUP_INGAME_INFO, protoInfo);
+            var packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, protoInfo);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
 
             waitForDifferentialPacket = true;

@@ -15,7 +15,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
 	public void MessageProcess(ProtoHeaderPackage.ProtoHeader proto)
 	{
 		bool matched;
-		var protoCard = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Card.ProtoInGame_Card>(proto, ProtoHeaderPackage.EnumPacketGroup.PROTO_PACKAGE_GROUP_INGAME_CARD, out matched);
+		var protoCard = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Card.ProtoInGame_Card>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Card, out matched);
 
 		if (matched)
 		{
@@ -23,7 +23,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
 
 			switch (packetIndex)
 			{
-				case (int)ProtocolUtility.ProtoInGame_Card_Index.PROTO_INGAME_PUT_CARD_NOTI:
+				case (int)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.ePut_Card:
 					{
                         if (StaticVariable.isReplay)
                             SingletonMonoBehaviour<SequenceManager>.Instance.AddDelayTime(2f);
@@ -41,7 +41,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
                         Singleton<TurnManager>.Instance.CheckUserLongTime();
                         break;
 					}
-				case (int)ProtocolUtility.ProtoInGame_Card_Index.PROTO_INGAME_GET_CARD_RES:
+				case (int)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.eGet_Card:
 					{
 						SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Card.ProtoInGame_Card>((_protoCard) =>
 						{
@@ -51,7 +51,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
 
                         break;
 					}
-                case (int)ProtocolUtility.ProtoInGame_Card_Index.PROTO_INGAME_CARD_DRAW_NOTI:
+                case (int)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.eDraw_Card:
                     {
                         SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Card.ProtoInGame_Card>(DrawCard, protoCard), 0);
                         Singleton<TurnManager>.Instance.CheckUserLongTime();
@@ -105,7 +105,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
 
 
 
-            if (cardObject.entity.type != (int)eCardType.Spell)
+            if (cardObject.entity.type != (int)eCardType.SpellCard)
             {
                 heroObject.PlayAnimation(eHeroAnimation.Ani_02_01.GetStringValue());
             }

@@ -32,18 +32,18 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
     public void MessageProcess(ProtoHeaderPackage.ProtoHeader proto)
     {
         bool bIsCorrectPacket;
-        ProtoBufInGame_Gesture.ProtoInGame_Gesture protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Gesture.ProtoInGame_Gesture>(proto, ProtoHeaderPackage.EnumPacketGroup.PACKETGROUP_INGAME_GESTURE, out bIsCorrectPacket);
+        ProtoBufInGame_Gesture.ProtoInGame_Gesture protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Gesture.ProtoInGame_Gesture>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, out bIsCorrectPacket);
         if (bIsCorrectPacket == false)
             return;
 
         switch (protoPacket.packet_index)
         {
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_PICK_SOMETHING_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.ePick_Something:
                 if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(protoPacket.proto_pick_something_noti.user_game_uuid) == false)
                 {
                     switch (protoPacket.proto_pick_something_noti.something_type)
                     {
-                        case ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.EST_CARD:
+                        case ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.eCard:
                             CardObject cardObject = SingletonMonoBehaviour<CardManager>.Instance.FindCardWithGuid(protoPacket.proto_pick_something_noti.something_uuid.Trim());
                             if (cardObject != null)
                             {
@@ -52,7 +52,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                                 pickCardEffectObject.transform.position = cardObject.transform.position;
                             }
                             break;
-                        case ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.EST_HERO:
+                        case ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.eUnit:
                             CharacterObject characterObject = SingletonMonoBehaviour<CharacterManager>.Instance.FindCharacterWithGuid(protoPacket.proto_pick_something_noti.something_uuid.Trim());
                             if (characterObject != null)
                             {
@@ -62,7 +62,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                     }
                 }
                 break;
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_TOUCH_START_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eTouch_Start:
                 if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(protoPacket.proto_touch_start_noti.user_game_uuid) == false)
                 {
                     CharacterObject startObject = SingletonMonoBehaviour<CharacterManager>.Instance.FindCharacterWithGuid(protoPacket.proto_touch_start_noti.start_uuid);
@@ -73,26 +73,26 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                     }
                 }
                 break;
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_ALL_CANCEL_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAll_Cancel:
                 if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(protoPacket.proto_all_cancel_noti.user_game_uuid) == false)
                 {
                     AllCancel();
                 }
                 break;
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_AI_CARD_SELECT_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAI_Card_Select:
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAlCardSelect_Noti>(
                     (gesture) =>
                 {
                     ExCoroutine.Instance.StartCoroutine(AICardSelect(gesture));
                 }, protoPacket.proto_ai_card_select));
                 break;
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_AI_UNIT_ATTACK_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAI_Unit_Attack:
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAlUnitAttack_Noti>(
                         (gesture) => {
                             ExCoroutine.Instance.StartCoroutine(AIUnitAttack(gesture));
                         }, protoPacket.proto_ai_unit_attack));
                 break;
-            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.PacketIndex.PI_PROTO_AI_USE_SELECT_TYPE_SPELL_NOTI:
+            case (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAI_Use_Select_Type_Spell:
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAlUseSelectTypeSpell_Noti>(
                         (gesture) => {
                             ExCoroutine.Instance.StartCoroutine(AIUseSelectTypeSpell(gesture));
@@ -138,7 +138,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                 ExObject.SetActive(pickCardEffectObject, true);
                 pickCardEffectObject.transform.position = cardObject.transform.position;
 
-                if (StaticVariable.playMode == EnumBattleType.AT_TUTORIAL)
+                if (StaticVariable.playMode == EnumBattleType.eTutorial)
                     yield return new WaitForSeconds((0.5f));
                 else
                     yield return new WaitForSeconds((1.0f));
@@ -166,7 +166,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                 attackerObject.gesture = true;
                 SingletonMonoBehaviour<InputManager>.Instance.ShowArrowIndicate(attackerObject, targetObject);
 
-                if (StaticVariable.playMode == EnumBattleType.AT_TUTORIAL)
+                if (StaticVariable.playMode == EnumBattleType.eTutorial)
                     yield return new WaitForSeconds((0.5f));
                 else
                     yield return new WaitForSeconds((1.0f));
@@ -196,7 +196,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                 ExObject.SetActive(pickCardEffectObject, true);
                 pickCardEffectObject.transform.position = cardObject.transform.position;
 
-                if (StaticVariable.playMode == EnumBattleType.AT_TUTORIAL)
+                if (StaticVariable.playMode == EnumBattleType.eTutorial)
                     yield return new WaitForSeconds((0.4f));
                 else
                     yield return new WaitForSeconds((0.8f));
@@ -204,7 +204,7 @@ public class NetworkInGame_Gesture : Singleton<NetworkInGame_Gesture>
                 HeroObject hero = SingletonMonoBehaviour<HeroManager>.Instance.GetHero(eCamp.Camp2);
                 SingletonMonoBehaviour<InputManager>.Instance.ShowArrowIndicate(hero, targetObject);
 
-                if (StaticVariable.playMode == EnumBattleType.AT_TUTORIAL)
+                if (StaticVariable.playMode == EnumBattleType.eTutorial)
                     yield return new WaitForSeconds((0.3f));
                 else
                     yield return new WaitForSeconds((0.7f));

@@ -26,13 +26,13 @@ public class NetworkInGame_Hero : Singleton<NetworkInGame_Hero>
     public void MessageProcess(ProtoHeaderPackage.ProtoHeader proto)
     {
         bool bIsCorrectPacket;
-        ProtoBufInGame_Hero.ProtoInGame_Hero protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Hero.ProtoInGame_Hero>(proto, ProtoHeaderPackage.EnumPacketGroup.PACKETGROUP_INGAME_HERO, out bIsCorrectPacket);
+        ProtoBufInGame_Hero.ProtoInGame_Hero protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Hero.ProtoInGame_Hero>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Hero, out bIsCorrectPacket);
         if (bIsCorrectPacket == false)
             return;
 
         switch (protoPacket.packet_index)
         {
-            case (int)ProtoBufInGame_Hero.ProtoInGame_Hero.PacketIndex.PI_PROTO_HERO_ABILITY_NOTI: // 히어로 스킬 사용
+            case (int)ProtoBufInGame_Hero.ProtoInGame_Hero.EnumPacketIndex.eHero_Ability: // 히어로 스킬 사용
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Hero.ProtoInGame_Hero.ProtoHeroAbility_Noti>(
                     (protoNoti) =>
                     {
@@ -41,7 +41,7 @@ public class NetworkInGame_Hero : Singleton<NetworkInGame_Hero>
 
                 Singleton<TurnManager>.Instance.CheckUserLongTime();
                 break;
-            case (int)ProtoBufInGame_Hero.ProtoInGame_Hero.PacketIndex.PI_PROTO_HERO_MESSAGE_NOTI:
+            case (int)ProtoBufInGame_Hero.ProtoInGame_Hero.EnumPacketIndex.eHero_Message:
                 if (StaticVariable.isReplay == true)
                 {
                     SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Hero.ProtoInGame_Hero.ProtoHeroMessage_Noti>((protoNoti) =>

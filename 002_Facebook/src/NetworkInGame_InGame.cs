@@ -25,22 +25,22 @@ public class NetworkInGame_InGame : Singleton<NetworkInGame_InGame>
     public void MessageProcess(ProtoHeaderPackage.ProtoHeader proto)
     {
         bool bIsCorrectPacket;
-        ProtoBufInGame_InGame.ProtoInGame_InGame protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_InGame.ProtoInGame_InGame>(proto, ProtoHeaderPackage.EnumPacketGroup.PACKETGROUP_INGAME_INGAME, out bIsCorrectPacket);
+        ProtoBufInGame_InGame.ProtoInGame_InGame protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_InGame.ProtoInGame_InGame>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_InGame, out bIsCorrectPacket);
         if (bIsCorrectPacket == false)
             return;
 
         switch (protoPacket.packet_index)
         {
-            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.PacketIndex.PI_PROTO_BUFF_INFO_NOTI: // 스페셜 스테이터스 정보
+            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.EnumPacketIndex.eBuff_Info: // 스페셜 스테이터스 정보
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_InGame.ProtoInGame_InGame.ProtoBuffInfo_Noti>(ApplyBuffInfo, protoPacket.proto_buff_info_noti));
                 break;
-            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.PacketIndex.PI_PROTO_SPELL_RESULT_NOTI: // 스펠 발동 결과
+            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.EnumPacketIndex.eSpell_Result: // 스펠 발동 결과
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjApplySpell(protoPacket.proto_spell_result_noti));
                 break;
-            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.PacketIndex.PI_PROTO_SYNC_VALUES_NOTI: // 유닛 값 동기화
+            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.EnumPacketIndex.eUnit_Value_Sync: // 유닛 값 동기화
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_InGame.ProtoInGame_InGame.ProtoSyncValues_Noti>(SetUnitValues, protoPacket.proto_sync_values_noti));
                 break;
-            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.PacketIndex.PI_PROTO_SYNC_POINTS_NOTI: // 영웅 수치 동기화
+            case (int)ProtoBufInGame_InGame.ProtoInGame_InGame.EnumPacketIndex.ePoint_Sync: // 영웅 수치 동기화
                 SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_InGame.ProtoInGame_InGame.ProtoSyncPoints_Noti>((noti) =>
                 {
                     for (int j = 0; j < noti.infos.Count; j++)
@@ -116,7 +116,7 @@ public class NetworkInGame_InGame : Singleton<NetworkInGame_InGame>
                 UnitObject unitObject = characterObject as UnitObject;
                 if (unitObject != null)
                 {
-                    if (noti.units[i].charge == ProtoCommon.EnumCharge.CHARGE_ATTACK_AVAILABLE)
+                    if (noti.units[i].charge == ProtoCommon.EnumCharge.eReady)
                     {
                         unitObject.canAttack = true;
                     }
@@ -136,7 +136,7 @@ public class NetworkInGame_InGame : Singleton<NetworkInGame_InGame>
                 cardObject.baseAT = noti.cards[i].at;
                 cardObject.baseHP = noti.cards[i].hp;
                 cardObject.cost = noti.cards[i].cost;
-                if (noti.cards[i].charge == ProtoCommon.EnumCharge.CHARGE_ATTACK_AVAILABLE)
+                if (noti.cards[i].charge == ProtoCommon.EnumCharge.eReady)
                 {
                     cardObject.isAvailable = true;
                 }

@@ -19,21 +19,21 @@ public class NetworkInGame_Info : Singleton<NetworkInGame_Info>
     public void MessageProcess(ProtoHeaderPackage.ProtoHeader _proto)
     {
         bool bIsCorrectPacket;
-        ProtoBufInGame_Info.ProtoInGame_Info protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Info.ProtoInGame_Info>(_proto, ProtoHeaderPackage.EnumPacketGroup.PACKETGROUP_INGAME_INFO, out bIsCorrectPacket);
+        ProtoBufInGame_Info.ProtoInGame_Info protoPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Info.ProtoInGame_Info>(_proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, out bIsCorrectPacket);
 
         if (bIsCorrectPacket == false)
             return;
 
         switch (protoPacket.packet_index)
         {
-            case (int)ProtoBufInGame_Info.ProtoInGame_Info.PacketIndex.PI_PROTO_OBSERVER_ADMISSION_NOTI:        //관전자 접속
+            case (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eObserver_Admission:        //관전자 접속
                 if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckGameUUID(protoPacket.proto_observer_admission_noti.player_uuid))
                 {
                     SingletonMonoBehaviour<ArenaUIMain>.Instance.SetObserverCount(protoPacket.proto_observer_admission_noti.observer_count);
                 }
                 break;
 
-            case (int)ProtoBufInGame_Info.ProtoInGame_Info.PacketIndex.PI_PROTO_OBSERVER_EXIT_NOTI:             //관전자 나감
+            case (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eObserver_Exit:             //관전자 나감
                 if (StaticVariable.isObserve)
                 {
                     if (StaticVariable.observerUUID.ToString().Equals(protoPacket.proto_observer_exit_noti.observer_uuid))
@@ -60,14 +60,14 @@ public class NetworkInGame_Info : Singleton<NetworkInGame_Info>
                 }
                 break;
 
-            case (int)ProtoBufInGame_Info.ProtoInGame_Info.PacketIndex.PI_PROTO_OBSERVERS_INFO_RES:             //관전자 정보 리스트
+            case (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eObservers_Info:             //관전자 정보 리스트
                 if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckGameUUID(protoPacket.proto_observers_info_res.player_uuid))
                 {
                     SingletonMonoBehaviour<ArenaUIMain>.Instance.SetObserverCount(protoPacket.proto_observers_info_res.observers.Count);
                 }
                 break;
 
-            case (int)ProtoBufInGame_Info.ProtoInGame_Info.PacketIndex.PI_PROTO_GAME_INFO_RES:
+            case (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eGame_Info:
                 // 유닛 라인 카운트 초기화
                 for (int i = 0; i < SingletonMonoBehaviour<UnitManager>.Instance.unitLineCount.Count; i++)
                 {

@@ -26,12 +26,12 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 	public void MessageProcess(ProtoHeader proto)
 	{
 		bool bResult;
-		ProtoInGame_Manager recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Manager>(proto, ProtoHeaderPackage.EnumPacketGroup.PK_GROUP_INGAME_MANAGER, out bResult);
+		ProtoInGame_Manager recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Manager>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, out bResult);
 		if (bResult)
 		{
 			switch (recv.packet_index)
 			{
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_INTO_THE_ARENA_RES:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eInto_The_Arena:
 			{
                     
 				if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(recv.proto_into_the_arena_res.user_game_uuid))
@@ -39,7 +39,7 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 
 			}
 				break;
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_END_GAME_RESULT_NOTI:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eEnd_Game_Result:
 			{
 
 				if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(recv.proto_end_game_result_noti.user_game_uuid))
@@ -49,8 +49,8 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 					{
                         switch (StaticVariable.playMode)
 						{
-							case EnumBattleType.SINGLE:
-							case EnumBattleType.ADVANTURE:
+							case EnumBattleType.eSingle:
+							case EnumBattleType.eTutorial:
                                 GoogleAnalyticsHelper.LogTiming("PlayTiming", (long)ts.TotalSeconds, "Single", "Play");
                                 break;
 							default:
@@ -64,7 +64,7 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 				}
 			}
 				break;
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_EXIT_GAME_NOT:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eExit_Game:
 			{
 				if (StaticVariable.isObserve)
 				{
@@ -150,9 +150,9 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 			}
 				break;
 
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_CHANGE_SCENE_RES:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eChange_Scene:
 				{
-					if (StaticVariable.playMode == EnumBattleType.ADVANTURE || StaticVariable.playMode == EnumBattleType.SINGLE)
+					if (StaticVariable.playMode == EnumBattleType.eTutorial || StaticVariable.playMode == EnumBattleType.eSingle)
 					{
 						if (recv.proto_change_scene_res.result.result == 1)
 						{
@@ -166,10 +166,10 @@ public class NetworkInGame_Manager : Singleton<NetworkInGame_Manager>
 				}
 				break;
 
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_PISODE_TRIGGER_RES:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eFinish_Game:
 				break;
 	
-			case (int)ProtoInGame_Manager.EnumPacketIndex.PK_PROTO_SYNC_SEQUENCE_NOTI:
+			case (int)ProtoInGame_Manager.EnumPacketIndex.eSync_Sequence:
 			{
 					if (recv.proto_sync_sequence_noti.message_seq != Singleton<NetworkInGame>.Instance.messageSeq)
 					{

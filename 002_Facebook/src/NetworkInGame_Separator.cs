@@ -18,12 +18,12 @@ public class NetworkInGame_Separator : Singleton<NetworkInGame_Separator>
 	public void MessageProcess(ProtoHeader proto)
 	{
 		bool bResult;
-		ProtoInGame_Separator recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Separator>(proto, ProtoHeaderPackage.EnumPacketGroup.PK_GROUP_INGAME_SEPARATOR, out bResult);
+		ProtoInGame_Separator recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Separator>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Separator, out bResult);
 		if (bResult)
 		{
 			switch (recv.packet_index)
 			{
-			case (int)ProtoBufInGame_Separator.ProtoInGame_Separator.EnumPacketIndex.PK_PROTO_START_MULLIGAN_NOTI:
+			case (int)ProtoBufInGame_Separator.ProtoInGame_Separator.EnumPacketIndex.eStart_Mulligan:
 					if (StaticVariable.isReplay == false)
 					{
 						SingletonMonoBehaviour<ArenaCommon>.Instance.mulliganTime = DateTime.Now;

@@ -25,12 +25,12 @@ public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>
 	public void MessageProcess(ProtoHeader proto)
 	{
 		bool bResult;
-		ProtoInGame_Turn recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Turn>(proto, ProtoHeaderPackage.EnumPacketGroup.PK_GROUP_INGAME_TURN, out bResult);
+		ProtoInGame_Turn recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoInGame_Turn>(proto, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Turn, out bResult);
 		if (bResult)
 		{
 			switch (recv.packet_index)
 			{
-				case (int)ProtoInGame_Turn.EnumPacketIndex.PK_PROTO_TURN_END_NOTI:
+				case (int)ProtoInGame_Turn.EnumPacketIndex.eTurn_End:
 					{
 						Singleton<TurnManager>.Instance.realTurn = false;
 						if (StaticVariable.isReplay)
@@ -48,7 +48,7 @@ public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>
 					}
 					break;
 
-				case (int)ProtoInGame_Turn.EnumPacketIndex.PK_PROTO_TURN_START_NOTI:
+				case (int)ProtoInGame_Turn.EnumPacketIndex.eTurn_Start:
 					{
 						SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Turn.ProtoInGame_Turn.ProtoTurnStart_Noti>(TurnStart, recv.proto_turn_start_noti));
 
@@ -60,11 +60,11 @@ public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>
                         {
                             switch (StaticVariable.playMode)
                             {
-                                case EnumBattleType.ARENA:
-                                case EnumBattleType.PVP:
-                                case EnumBattleType.RAID:
-                                case EnumBattleType.SIEGE:
-                                case EnumBattleType.DRAFT:
+                                case EnumBattleType.eRankedMatch:
+                                case EnumBattleType.eUnrankedMatch:
+                                case EnumBattleType.eRankedMatch_AI:
+                                case EnumBattleType.eUnrankedMatch_AI:
+                                case EnumBattleType.eFriendlyMatch:
                                     expireTime = recv.proto_turn_start_noti.turn_expire_time;
                                     break;
                             }
@@ -72,7 +72,7 @@ public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>
                     }
                     break;
 
-                case (int)ProtoInGame_Turn.EnumPacketIndex.PK_PROTO_LIMIT_OVER_NOTI:
+                case (int)ProtoInGame_Turn.EnumPacketIndex.eTurn_Limit_Over:
                     {
                         SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Turn.ProtoInGame_Turn.ProtoLimitOver_Noti>((_protoGame) =>
 						{
@@ -81,7 +81,7 @@ public class NetworkInGame_Turn : Singleton<NetworkInGame_Turn>
 					}
 					break;
 
-				case (int)ProtoInGame_Turn.EnumPacketIndex.PK_PROTO_TURN_CHANGE_LIMIT_TIME_NOTI:
+				case (int)ProtoInGame_Turn.EnumPacketIndex.eTurn_Change_Limit_TIme:
 					{
 						expireTime = recv.proto_turn_change_limit_time_noti.expire_time;
 					}

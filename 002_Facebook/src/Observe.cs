@@ -22,21 +22,21 @@ public class Observe : Singleton<Observe>
     {
         //관전정보요청...
         ProtoBufLobby_Observe.ProtoLobby_Observe protoLobby = new ProtoBufLobby_Observe.ProtoLobby_Observe();
-        protoLobby.packet_index = (int)ProtocolUtility.ProtoLobby_Observe_Index.PROTO_LOBBY_OBSERVE_START_INFO_REQ;
+        protoLobby.packet_index = (int)ProtoBufLobby_Observe.ProtoLobby_Observe.EnumPacketIndex.eObserve_Start;
         protoLobby.proto_observe_start_req = new ProtoBufLobby_Observe.ProtoLobby_Observe.ProtoObserveStart_Req();
         protoLobby.proto_observe_start_req.req = 0;
 
-        var packetLobby = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PROTO_PACKAGE_GROUP_OBSERVE, protoLobby);
+        var packetLobby = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Observe, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packetLobby);
 
         //파라미터 인포요청...
         ProtoBufInGame_Info.ProtoInGame_Info proto = new ProtoBufInGame_Info.ProtoInGame_Info();
-        proto.packet_index = (int)ProtocolUtility.ProtoInGame_Info_Index.PROTO_INGAME_OBSERVER_GAME_INFO_REQ;
+        proto.packet_index = (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eObserver_Game_Info;
         proto.proto_observer_game_info_req = new ProtoBufInGame_Info.ProtoInGame_Info.ProtoObserverGameInfo_Req();
         proto.proto_observer_game_info_req.req = 0;
 
 
-        var packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PROTO_PACKAGE_GROUP_INGAME_INFO, proto);
+        var packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
 
 

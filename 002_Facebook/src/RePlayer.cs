@@ -118,7 +118,7 @@ public class Replayer
         ReplayVelo = 1f;
         isPause = false;
 
-        SingletonMonoBehaviour<ArenaUIMain>.Instance.uiMulligan.Activation();
+        SingletonMonoBehaviour<ArenaUIMain>.Instance.uiMulligan.Activation(null);
 
         while (curEventIndex < queueData.Count)
         {

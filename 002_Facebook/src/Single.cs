@@ -165,7 +165,7 @@ public class Single : MonoBehaviour {
 		proto.proto_start_game_req = new ProtoBufInGame_Single.ProtoInGame_Single.ProtoStartGame_Req ();
 		proto.proto_start_game_req.req = 0;
 
-		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.INGAME_SINGLE, proto);
+		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Single, proto);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send (CNetworkManager.eServer.RoomServer, msg);
 		return true;
 	}
@@ -174,7 +174,7 @@ public class Single : MonoBehaviour {
 	}
 	void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader) {
 		bool isValid;
-		ProtoBufInGame_Single.ProtoInGame_Single inGameSingle = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Single.ProtoInGame_Single> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.INGAME_SINGLE, out isValid);
+		ProtoBufInGame_Single.ProtoInGame_Single inGameSingle = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Single.ProtoInGame_Single> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Single, out isValid);
 		if (!isValid)
 			return;
 

@@ -65,14 +65,14 @@ public class Surrender : PopupBase {
 				protocol.packet_index = 2561;
 				protocol.proto_observer_exit_req = new ProtoBufInGame_Info.ProtoInGame_Info.ProtoObserverExit_Req();
 				protocol.proto_observer_exit_req.req = 1;
-				FreeNet.CPacket packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)PacketDescription.PROTO_HEADER_PACKAGE_INFO.PORTOHP_INGAME_INFO_ANSWER, protocol);
+				FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, protocol);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.RoomServer, packet );
 			} else {
 				ProtoBufInGame_Manager.ProtoInGame_Manager protocol = new ProtoBufInGame_Manager.ProtoInGame_Manager();
 				protocol.packet_index = 1537;
 				protocol.proto_exit_game_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req();
-				protocol.proto_exit_game_req._exit_type = (ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType)PacketDescription.PROTO_INGAME_MANAGER_INFO.EXIT_NORMAL_FIGHT_EXIT;
-				FreeNet.CPacket packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)PacketDescription.PROTO_HEADER_PACKAGE_INFO.PORTOHP_INGAME_MANAGER_ANSWER, protocol);
+				protocol.proto_exit_game_req._exit_type = ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.eNormalExit;
+				FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, protocol);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.RoomServer, packet );
 			}
 		}

@@ -187,7 +187,7 @@ public class TurnManager : Singleton<TurnManager>
             proto.proto_turn_end_req.trun = 1;
             proto.proto_turn_end_req.is_turn_expired = 0;
 
-            FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Solo_In_Game, proto);
+            FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Turn, proto);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, sendPacket);
         }
         else
@@ -258,11 +258,11 @@ public class TurnManager : Singleton<TurnManager>
     {
         switch (StaticVariable.playMode)
         {
-            case ProtoCommon.EnumBattleType.PRESET_PVP:
-            case ProtoCommon.EnumBattleType.PRESET_PVP_RATING:
-            case ProtoCommon.EnumBattleType.FREE_PVP:
-            case ProtoCommon.EnumBattleType.FREE_PVP_RATING:
-            case ProtoCommon.EnumBattleType.PRACTICE_PVP:
+            case ProtoCommon.EnumBattleType.eUnrankedMatch:
+            case ProtoCommon.EnumBattleType.eRankedMatch:
+            case ProtoCommon.EnumBattleType.eUnrankedMatch_AI:
+            case ProtoCommon.EnumBattleType.eRankedMatch_AI:
+            case ProtoCommon.EnumBattleType.eFriendlyMatch:
                 {
                     if (!StaticVariable.isReplay && !StaticVariable.isObserve)
                     {
@@ -303,7 +303,7 @@ public class TurnManager : Singleton<TurnManager>
             proto.packet_index = 1025;
             proto.proto_hero_message_req = new ProtoInGame_Hero.ProtoHeroMessage_Req();
             proto.proto_hero_message_req.message_index = 50;
-            FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ProtoInGame_Hero, proto);
+            FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Hero, proto);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, sendPacket);
 
             coroutineUserLongTime = null;

@@ -147,11 +147,11 @@ public class Tutorial : MonoBehaviour {
     public void RequestTutorial()
     {
         ProtoBufInGame_Tutorial.ProtoInGame_Tutorial SendData = new ProtoBufInGame_Tutorial.ProtoInGame_Tutorial();
-        SendData.packet_index = (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.IndexNumbers.ProtoPrepare_Req;
+        SendData.packet_index = (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketIndex.ePrepare;
         SendData.proto_prepare_req = new ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.ProtoPrepare_Req();
-        SendData.proto_prepare_req.req = (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.ProtoPrepare_Req.EnumReq.EnumReq_Start;
+        SendData.proto_prepare_req.req = 1;
 
-        FreeNet.CPacket packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketGroup.Group, SendData);
+        FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Tutorial, SendData);
         CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, packet);
     }
 
@@ -173,10 +173,10 @@ public class Tutorial : MonoBehaviour {
 	IEnumerator DelayEnd(float time) {
 		yield return new WaitForSeconds(time);
 		ProtoBufInGame_Tutorial.ProtoInGame_Tutorial proto = new ProtoBufInGame_Tutorial.ProtoInGame_Tutorial();
-		proto.packet_index = (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.IndexNumbers.ProtoComplete_Req;
+		proto.packet_index = (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketIndex.eComplete;
 		proto.proto_complete_req = new ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.ProtoComplete_Req();
-		proto.proto_complete_req.req = (int)(ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.ProtoComplete_Req.EnumReq.EnumReq_Finish);
-		FreeNet.CPacket msg = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketGroup.Group, proto);
+		proto.proto_complete_req.req = 1;
+		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Tutorial, proto);
 		CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, msg);
 	}
 	
@@ -391,11 +391,11 @@ public class Tutorial : MonoBehaviour {
 	
 	void RequestCard() {
         ProtoBufInGame_Card.ProtoInGame_Card requestMsg = new ProtoBufInGame_Card.ProtoInGame_Card();
-        requestMsg.packet_index = (int)ProtoBufInGame_Card.ProtoInGame_Card.IndexNumbers.ProtoGetCard_Req;
+        requestMsg.packet_index = (int)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.eGet_Card;
         requestMsg.proto_get_card_req = new ProtoBufInGame_Card.ProtoInGame_Card.ProtoGetCard_Req();
-        requestMsg.proto_get_card_req.type=(int)ProtoBufInGame_Card.ProtoInGame_Card.ProtoGetCard_Req.CardType.CardType_random;
+        requestMsg.proto_get_card_req.type=1;
 
-        FreeNet.CPacket msg = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketGroup.Group, requestMsg);
+        FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Card, requestMsg);
         CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, msg);
     }
 	
@@ -452,29 +452,29 @@ public class Tutorial : MonoBehaviour {
 	}
 	void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader) {
 		bool isSuccess;
-		ProtoBufInGame_Tutorial.ProtoInGame_Tutorial Recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Tutorial.ProtoInGame_Tutorial>(protoHeader, (ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketGroup.Group, out isSuccess);
+		ProtoBufInGame_Tutorial.ProtoInGame_Tutorial Recv = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Tutorial.ProtoInGame_Tutorial>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Tutorial, out isSuccess);
 		if(isSuccess == false) {
 			return;
 		}
 		
 		int index = Recv.packet_index;
 		switch (index) {
-		case (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.IndexNumbers.ProtoPrepare_Res:
+		case (int)ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketIndex.ePrepare:
 			break;
 		
-		case (int)(ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.IndexNumbers.ProtoComplete_Res):
+		case (int)(ProtoBufInGame_Tutorial.ProtoInGame_Tutorial.EnumPacketIndex.eComplete):
 			CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_message;
 			ProtoBufInGame_Manager.ProtoInGame_Manager SendData = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-			SendData.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.IndexNumbers.ProtoExitGame_Req; // 나가기 요청
+			SendData.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eExit_Game; // 나가기 요청
 			SendData.proto_exit_game_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req();
-			SendData.proto_exit_game_req._exit_type = ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.EXIT_GAME;
-			FreeNet.CPacket packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketGroup.Group, SendData);
+			SendData.proto_exit_game_req._exit_type = ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.eNormalExit;
+			FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, SendData);
 			CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, packet);
 
 			ProtoBufInGame_Manager.ProtoInGame_Manager tempdtat = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-			tempdtat.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.IndexNumbers.ProtoFinishGame_Req;
+			tempdtat.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eFinish_Game;
 			tempdtat.proto_finish_game_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoFinishGame_Req();
-			FreeNet.CPacket tempNET = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketGroup.Group, tempdtat);
+			FreeNet.CPacket tempNET = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, tempdtat);
 			CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, tempNET);
 
 			StaticVariable.isEndGame = true;

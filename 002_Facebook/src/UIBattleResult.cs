@@ -134,11 +134,11 @@ public class UIBattleResult : MonoBehaviour
     {
         canvasGroup.alpha = 0;
 
-        if (StaticVariable.playMode == ProtoCommon.EnumBattleType.Single)
+        if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eSingle)
         {
             if (SingletonMonoBehaviour<ArenaCommon>.Instance.stageIndex > (int)eStageType.STAGE_7)
             {
-                if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.BLUE)
+                if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.Camp1)
                 {
                     ExObject.SetActive(button_1.gameObject, false);
                     ExObject.SetActive(button_2.gameObject, false);
@@ -155,7 +155,7 @@ public class UIBattleResult : MonoBehaviour
             {
                 ExObject.SetActive(buttonConfirm.gameObject, false);
 
-                if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.BLUE)
+                if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.Camp1)
                 {
                     TextBinder textBinder = TextBinder.FindObjectByName(button_2.gameObject, "Text_Button_2");
                     textBinder.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.InGame, "result_4");
@@ -312,16 +312,16 @@ public class UIBattleResult : MonoBehaviour
                 break;
         }
 
-        if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.BLUE)
+        if (SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.Camp1)
         {
             imageResult.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0604_1001.png", ResourceLoader.eResourceLocation.External);
 
-            if (StaticVariable.playMode == ProtoCommon.EnumBattleType.Single)
+            if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eSingle)
             {
                 GoogleAnalyticsHelper.LogEvent("PlayEvent", "SinglePlayEnd", "Win", (int)StaticVariable.heroJob);
             }
-            else if (StaticVariable.playMode == ProtoCommon.EnumBattleType.Ladder ||
-                StaticVariable.playMode == ProtoCommon.EnumBattleType.LadderPractice)
+            else if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eRankedMatch ||
+                StaticVariable.playMode == ProtoCommon.EnumBattleType.eRankedMatch_AI)
             {
                 GoogleAnalyticsHelper.LogEvent("PlayEvent", "RankedMatch", "Win", (int)StaticVariable.heroJob);
             }
@@ -330,7 +330,7 @@ public class UIBattleResult : MonoBehaviour
         {
             imageResult.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0604_1002.png", ResourceLoader.eResourceLocation.External);
 
-            if (StaticVariable.playMode == ProtoCommon.EnumBattleType.Single)
+            if (StaticVariable.playMode == ProtoCommon.EnumBattleType.eSingle)
             {
                 GoogleAnalyticsHelper.LogEvent("PlayEvent", "SinglePlayEnd", "Lose", (int)StaticVariable.heroJob);
             }
@@ -379,10 +379,10 @@ public class UIBattleResult : MonoBehaviour
 
         {
             var proto = new ProtoBufLobby_Mission.ProtoLobby_Mission();
-            proto.packet_index = (int)ProtoBufLobby_Mission.ProtoLobby_Mission.eINDEX.Lobby_MessageCheck_Req;
+            proto.packet_index = (int)ProtoBufLobby_Mission.ProtoLobby_Mission.EnumPacketIndex.eMessage_Check;
             proto.proto_message_check_req = new ProtoBufLobby_Mission.ProtoLobby_Mission.ProtoMessageCheck_Req();
             proto.proto_message_check_req.req = 1;
-            FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Mission, proto);
+            FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, proto);
             CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         }
 
@@ -475,7 +475,7 @@ public class UIBattleResult : MonoBehaviour
 
     private void OnButtonSingle()
     {
-        if(SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.BLUE)
+        if(SingletonMonoBehaviour<ArenaCommon>.Instance.winnerCamp == eCamp.Camp1)
         {
             if(SingletonMonoBehaviour<ArenaCommon>.Instance.stageIndex > (int)eStageType.STAGE_7)
             {
@@ -488,11 +488,11 @@ public class UIBattleResult : MonoBehaviour
             // 서버에 요청
             {
                 ProtoGameRoom.ProtoLobby_GameRoom proto = new ProtoGameRoom.ProtoLobby_GameRoom();
-                proto.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.eINDEX.Lobby_StartGame_Req;
+                proto.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eStart_Game;
                 proto.proto_start_game_req = new ProtoGameRoom.ProtoLobby_GameRoom.ProtoStartGame_Req();
-                proto.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.Single;
+                proto.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.eSingle;
                 proto.proto_start_game_req.stage = roomManager.stageIndex;
-                FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GameRoom, proto);
+                FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, proto);
                 CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         }
@@ -503,11 +503,11 @@ public class UIBattleResult : MonoBehaviour
 
             {
                 ProtoGameRoom.ProtoLobby_GameRoom proto = new ProtoGameRoom.ProtoLobby_GameRoom();
-                proto.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.eINDEX.Lobby_StartGame_Req;
+                proto.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eStart_Game;
                 proto.proto_start_game_req = new ProtoGameRoom.ProtoLobby_GameRoom.ProtoStartGame_Req();
-                proto.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.Single;
+                proto.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.eSingle;
                 proto.proto_start_game_req.stage = roomManager.stageIndex;
-                FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GameRoom, proto);
+                FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, proto);
                 CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
 
@@ -517,10 +517,10 @@ public class UIBattleResult : MonoBehaviour
     private void RequestExitGame()
     {
         ProtoBufInGame_Manager.ProtoInGame_Manager proto = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-        proto.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.eINDEX.InGame_FinishGame_Req;
+        proto.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eFinish_Game;
         proto.proto_finish_game_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoFinishGame_Req();
         proto.proto_finish_game_req.req = 1;                
-        FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.InGame_ServerManager, proto);
+        FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, proto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, msg);
 
         StaticVariable.isEndGame = true;

@@ -73,7 +73,7 @@ public class UICardHistory : MonoBehaviour
             campObject.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
             campObject.transform.SetParent(cardObject.transform, false);
 
-            if (historyInfo.camp == eCamp.BLUE)
+            if (historyInfo.camp == eCamp.Camp1)
             {
                 campObject.transform.localPosition = new Vector3(0, -285, 0);
             }

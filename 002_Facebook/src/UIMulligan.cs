@@ -135,7 +135,7 @@ public class UIMulligan : MonoBehaviour
 			{
 				var resultMsg = _protoCard.result;
 
-				if (resultMsg.result != (int)eResultCode.RESULT_SUCCESS)
+				if (resultMsg.result != (int)ProtoResult.EnumResult.eSuccess)
 					return;
 
 				int camp = 0;
@@ -149,7 +149,7 @@ public class UIMulligan : MonoBehaviour
 					camp = 1;
 				}
 
-				if (StaticVariable.playMode != ProtoCommon.EnumBattleType.PVP_BATTLE)
+				if (StaticVariable.playMode != ProtoCommon.EnumBattleType.eFriendlyMatch)
 				{
 					expireTime = protoNoti.expire_time;
 					remainTime = DateTimeControl.GetExpireTimeSeconds(DateTimeControl.TimeServer.eRoom, expireTime);
@@ -174,7 +174,7 @@ public class UIMulligan : MonoBehaviour
 						go.transform.SetAsFirstSibling();
 					}
 
-					if(StaticVariable.isReplay == true || StaticVariable.isObserve == true || _protoCard.mulligan_state == ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti.EnumMulliganState.DONE)
+					if(StaticVariable.isReplay == true || StaticVariable.isObserve == true || _protoCard.mulligan_state == ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti.EnumMulliganState.End)
 					{
 						UGUIEventListener.Get(go.gameObject).onDown = null;
 					}
@@ -191,7 +191,7 @@ public class UIMulligan : MonoBehaviour
 
 				}
 
-				if(_protoCard.mulligan_state == ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti.EnumMulliganState.DONE)
+				if(_protoCard.mulligan_state == ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti.EnumMulliganState.End)
 				{
 					CancelInvoke("OnTimer");
 					ExObject.SetActive(objectRemainTime, false);
@@ -244,7 +244,7 @@ public class UIMulligan : MonoBehaviour
 
 		if (StaticVariable.isReplay == true)
 		{
-			ProtoBufInGame_Separator.ProtoInGame_Separator separatorPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Separator.ProtoInGame_Separator>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.INGAME_SEPARATOR, out bIsMatchedPacket);
+			ProtoBufInGame_Separator.ProtoInGame_Separator separatorPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Separator.ProtoInGame_Separator>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Separator, out bIsMatchedPacket);
 
 			if (bIsMatchedPacket == true)
 			{
@@ -252,14 +252,14 @@ public class UIMulligan : MonoBehaviour
 
 				switch (_packetIndex)
 				{
-					case (int)ProtoBuf_PacketIndex.PACKET_INDEX_INGAME_SEPARATOR_START_MULLIGAN:
+					case (int)ProtoBufInGame_Separator.ProtoInGame_Separator.EnumPacketIndex.eStart_Mulligan:
 						{
 							SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti>(
 														   (ProtoBufInGame_Separator.ProtoInGame_Separator.ProtoStartMulligan_Noti _protoCard) =>
 														   {
 															   var resultMsg = _protoCard.result;
 
-															   if (resultMsg.result != (int)eResultCode.RESULT_SUCCESS)
+															   if (resultMsg.result != (int)ProtoResult.EnumResult.eSuccess)
 																   return;
 
 															   int camp = 0;
@@ -307,7 +307,7 @@ public class UIMulligan : MonoBehaviour
 			}
 		}
 
-		ProtoBufInGame_Mulligan.ProtoInGame_Mulligan packet = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Mulligan.ProtoInGame_Mulligan>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.INGAME_MULLIGAN, out bIsMatchedPacket);
+		ProtoBufInGame_Mulligan.ProtoInGame_Mulligan packet = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufInGame_Mulligan.ProtoInGame_Mulligan>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Mulligan, out bIsMatchedPacket);
 
 		if (bIsMatchedPacket == false)
 			return;
@@ -316,7 +316,7 @@ public class UIMulligan : MonoBehaviour
 
 		switch (packetIndex)
 		{
-			case (int)ProtoBuf_PacketIndex.PACKET_INDEX_INGAME_MULLIGAN_CHANGE_CARD:
+			case (int)ProtoBufInGame_Mulligan.ProtoInGame_Mulligan.EnumPacketIndex.eChange_Card_In_Deck:
 				{
 					if (StaticVariable.isReplay == true)
 					{
@@ -366,7 +366,7 @@ public class UIMulligan : MonoBehaviour
 				}
 				break;
 
-			case (int)ProtoBuf_PacketIndex.PACKET_INDEX_INGAME_MULLIGAN_READY_GAME:
+			case (int)ProtoBufInGame_Mulligan.ProtoInGame_Mulligan.EnumPacketIndex.eReady_Game:
 				{
 					SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjSimpleMessageParam<ProtoBufInGame_Mulligan.ProtoInGame_Mulligan.ProtoReadyGame_Noti>(ReadGame, packet.proto_ready_game_noti));
 				}
@@ -422,7 +422,7 @@ public class UIMulligan : MonoBehaviour
 		ExObject.SetActive(objectRemainTime, false);
 		ExObject.SetActive(buttonSubmit.gameObject, false);
 
-		if (_protoCard.proto_change_card_in_deck_noti.result.result != (int)eResultCode.RESULT_SUCCESS)
+		if (_protoCard.proto_change_card_in_deck_noti.result.result != (int)ProtoResult.EnumResult.eSuccess)
 		{
 			DeActivation();
 
@@ -616,7 +616,7 @@ public class UIMulligan : MonoBehaviour
 		List<CardObject> retKeyList = new List<CardObject>(changeCardList.Keys);
 
 		ProtoBufInGame_Mulligan.ProtoInGame_Mulligan packet = new ProtoBufInGame_Mulligan.ProtoInGame_Mulligan();
-		packet.packet_index = (int)ProtoBuf_PacketIndex.PACKET_INDEX_INGAME_MULLIGAN_CHANGE_CARD;
+		packet.packet_index = (int)ProtoBufInGame_Mulligan.ProtoInGame_Mulligan.EnumPacketIndex.eChange_Card_In_Deck;
 		packet.proto_change_card_in_deck_req = new ProtoBufInGame_Mulligan.ProtoInGame_Mulligan.ProtoChangeCardInDeck_Req();
 
 		for (int c = 0; c < retKeyList.Count; c++)
@@ -624,7 +624,7 @@ public class UIMulligan : MonoBehaviour
 			packet.proto_change_card_in_deck_req.hand_card_uuid.Add(retKeyList[c].guid + "");
 		}
 
-		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.INGAME_MULLIGAN, packet);
+		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Mulligan, packet);
 
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, msg);
 
