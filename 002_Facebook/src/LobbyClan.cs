@@ -2,7 +2,6 @@ using ProtoBuf;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Protocol;
 using ProtoBuf.Meta;
 using System.IO;
 using System;
@@ -77,9 +76,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_ClanMemberChat.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_ClanMemberChat.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_ClanMemberChat.EnumIndex.Client_ProtoWriteChat_Req:
+                case ProtoLobby_ClanMemberChat.EnumPacketIndex.eWrite_Chat:
                     buttonChat.interactable = true;
                     switch (package.proto_write_chat_res.result.result)
                     {
@@ -99,7 +98,7 @@ public class LobbyClan :MonoBehaviour
 
                     break;
 
-               case ProtoLobby_ClanMemberChat.EnumIndex.Client_ProtoChatList_Req:
+               case ProtoLobby_ClanMemberChat.EnumPacketIndex.eChat_List_v14:
                     if (package.proto_chat_list_res_v14.result.result == 1)
                     {
                         foreach(Transform trans in scrollClanChat.content)
@@ -261,7 +260,7 @@ public class LobbyClan :MonoBehaviour
         // Lobby_ClanMemberChat
         {
             ProtoLobby_ClanMemberChat package = new ProtoLobby_ClanMemberChat();
-            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumIndex.Client_ProtoReplayView_Req;
+            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumPacketIndex.eReplayView;
             package.proto_replay_view_req = new ProtoLobby_ClanMemberChat.ProtoReplayView_Req();
             package.proto_replay_view_req.seq = recordIndex;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMemberChat, package);
@@ -271,7 +270,7 @@ public class LobbyClan :MonoBehaviour
         // replay server
         {
             ProtoLobby_Replay package = new ProtoLobby_Replay();
-            package.packet_index = (int)ProtoLobby_Replay.EnumIndex.Client_ProtoReplayData_Req;
+            package.packet_index = (int)ProtoLobby_Replay.EnumPacketIndex.eReplay_Data;
             package.proto_replay_data_req = new ProtoLobby_Replay.ProtoReplayData_Req();
             package.proto_replay_data_req.identifier = replayIndex;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_Replay, package);
@@ -300,7 +299,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMemberChat package = new ProtoLobby_ClanMemberChat();
-            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumIndex.Client_ProtoWriteChat_Req;
+            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumPacketIndex.eWrite_Chat;
             package.proto_write_chat_req = new ProtoLobby_ClanMemberChat.ProtoWriteChat_Req();
             package.proto_write_chat_req.msg = message;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMemberChat, package);
@@ -319,7 +318,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMemberChat package = new ProtoLobby_ClanMemberChat();
-            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumIndex.Client_ProtoChatList_Req;
+            package.packet_index = (int)ProtoLobby_ClanMemberChat.EnumPacketIndex.eChat_List_v14;
             package.proto_chat_list_req_v14 = new ProtoLobby_ClanMemberChat.ProtoChatList_Req_v14();
             package.proto_chat_list_req_v14.page = 1;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMemberChat, package);
@@ -335,9 +334,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_Replay.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_Replay.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_Replay.EnumIndex.Response_ProtoReplayDataHeader:
+                case ProtoLobby_Replay.EnumPacketIndex.eReplay_Data_Header:
                     switch(package.proto_replay_data_header_res.result.result) {
 
                         case 1:
@@ -393,7 +392,7 @@ public class LobbyClan :MonoBehaviour
                     
                     break;
 
-                case ProtoLobby_Replay.EnumIndex.Response_ProtoReplayData:
+                case ProtoLobby_Replay.EnumPacketIndex.eReplay_Data:
                     
                     if(recordingData == null)
                     {
@@ -695,9 +694,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_ClanMember.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_ClanMember.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_ClanMember.EnumIndex.Client_ProtoClanInfo_Req:
+                case ProtoLobby_ClanMember.EnumPacketIndex.eClan_Info:
 
                     switch (package.proto_clan_info_res.result.result)
                     {
@@ -750,7 +749,7 @@ public class LobbyClan :MonoBehaviour
 
                     break;
 
-                case ProtoLobby_ClanMember.EnumIndex.Client_ProtoMemberList_Req:
+                case ProtoLobby_ClanMember.EnumPacketIndex.eMember_List_v14:
 
                     if(package.proto_member_list_res_v14.result.result == 1)
                     {
@@ -882,7 +881,7 @@ public class LobbyClan :MonoBehaviour
                     break;
 
 
-                case ProtoLobby_ClanMember.EnumIndex.Client_ProtoDropOut_Req:
+                case ProtoLobby_ClanMember.EnumPacketIndex.eDrop_Out:
                     if (package.proto_drop_out_res.result.result == 1)
                     {
                         StaticVariable.clanName = string.Empty;
@@ -890,7 +889,7 @@ public class LobbyClan :MonoBehaviour
                     }
                     break;
 
-                case ProtoLobby_ClanMember.EnumIndex.Client_ProtoClanList_Req:
+                case ProtoLobby_ClanMember.EnumPacketIndex.eClan_List:
 
                     switch (package.proto_clan_list_res.result.result)
                     {
@@ -939,9 +938,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_ClanMemberManager.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_ClanMemberManager.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_ClanMemberManager.EnumIndex.Client_ProtoKickOut_Req:
+                case ProtoLobby_ClanMemberManager.EnumPacketIndex.eKick_Out:
 
                     if (package.proto_kick_out_res.result.result == 1)
                     {
@@ -971,9 +970,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_ClanMemberState.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_ClanMemberState.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_ClanMemberState.EnumIndex.Client_ProtoCheckMemberState_Req:
+                case ProtoLobby_ClanMemberState.EnumPacketIndex.eCheckMemberState:
                     if (package.proto_check_member_state_res.result.result == 1)
                     {
                         clanMemberState.Clear();
@@ -993,7 +992,7 @@ public class LobbyClan :MonoBehaviour
                     SetMemberState();
                     break;
 
-                case ProtoLobby_ClanMemberState.EnumIndex.Noti_ProtoMemberStateNoti:
+                case ProtoLobby_ClanMemberState.EnumPacketIndex.eMemberState:
                     if (clanMemberState.ContainsKey(package.proto_member_state_noti.name.ToLower()))
                     {
                         clanMemberState[package.proto_member_state_noti.name.ToLower()] = package.proto_member_state_noti.state;
@@ -1005,7 +1004,7 @@ public class LobbyClan :MonoBehaviour
                     SetMemberState();
                     break;
 
-                case ProtoLobby_ClanMemberState.EnumIndex.Client_ProtoMemberList_Req:
+                case ProtoLobby_ClanMemberState.EnumPacketIndex.eRefreshChat:
 
                     if (memberTabs.curTabIndex == 0)
                     {
@@ -1018,7 +1017,7 @@ public class LobbyClan :MonoBehaviour
 
     void OnButtonClanElementMember(string clanName)
     {
-        LobbyClanInfoPopup.Popup(clanName);
+        LobbyClanInfoPopup.Popup(clanName, false);
     }
 
     void RequestMemberList()
@@ -1026,7 +1025,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMember package = new ProtoLobby_ClanMember();
-            package.packet_index = (int)ProtoLobby_ClanMember.EnumIndex.Client_ProtoMemberList_Req;
+            package.packet_index = (int)ProtoLobby_ClanMember.EnumPacketIndex.eMember_List_v14;
             package.proto_member_list_req_v14 = new ProtoLobby_ClanMember.ProtoMemberList_Req_v14();
             package.proto_member_list_req_v14.req = 1;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMember, package);
@@ -1061,7 +1060,7 @@ public class LobbyClan :MonoBehaviour
                 // Req
                 {
                     ProtoLobby_ClanMemberManager package = new ProtoLobby_ClanMemberManager();
-                    package.packet_index = (int)ProtoLobby_ClanMemberManager.EnumIndex.Client_ProtoKickOut_Req;
+                    package.packet_index = (int)ProtoLobby_ClanMemberManager.EnumPacketIndex.eKick_Out;
                     package.proto_kick_out_req = new ProtoLobby_ClanMemberManager.ProtoKickOut_Req();
                     package.proto_kick_out_req.user_name = userName;
                     FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMemberManager, package);
@@ -1078,10 +1077,10 @@ public class LobbyClan :MonoBehaviour
             if (b)
             {
                 ProtoBufManager_Relation.ProtoManager_Relation package = new ProtoBufManager_Relation.ProtoManager_Relation();
-                package.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumIndex.Client_ProtoFriendlyMatchRequest_Req;
+                package.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request;
                 package.proto_friendly_match_request_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Req();
                 package.proto_friendly_match_request_req.name = userName;
-                package.proto_friendly_match_request_req.relation_type = ProtoCommon.EnumRelationType.Clan;
+                package.proto_friendly_match_request_req.relation_type = ProtoCommon.EnumRelationType.eClan;
                 FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_FriendlyMatch, package);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, reqPacket);
 
@@ -1100,10 +1099,10 @@ public class LobbyClan :MonoBehaviour
                     // Req
                     {
                         ProtoBufManager_Relation.ProtoManager_Relation request = new ProtoBufManager_Relation.ProtoManager_Relation();
-                        request.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumIndex.Client_ProtoFriendlyMatchRequestCancel_Req;
+                        request.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request_Cancel;
                         request.proto_friendly_match_request_cancel_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequestCancel_Req();
                         request.proto_friendly_match_request_cancel_req.name = userName;
-                        request.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.Clan;
+                        request.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.eClan;
                         FreeNet.CPacket reqCancelPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_FriendlyMatch, request);
                         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, reqCancelPacket);
                     }
@@ -1138,7 +1137,7 @@ public class LobbyClan :MonoBehaviour
         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(template_msg, userName), Popup.ButtonKind.eTwo_Button, delegate (Popup popup, bool b) {
             if (b)
             {
-                LobbyObserve.StartObserve(userName, ProtoCommon.EnumRelationType.Clan);
+                LobbyObserve.StartObserve(userName, ProtoCommon.EnumRelationType.eClan);
             }
         });
 
@@ -1158,7 +1157,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMember package = new ProtoLobby_ClanMember();
-            package.packet_index = (int)ProtoLobby_ClanMember.EnumIndex.Client_ProtoDropOut_Req;
+            package.packet_index = (int)ProtoLobby_ClanMember.EnumPacketIndex.eDrop_Out;
             package.proto_drop_out_req = new ProtoLobby_ClanMember.ProtoDropOut_Req();
             package.proto_drop_out_req.req = 1;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMember, package);
@@ -1171,7 +1170,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMemberState package = new ProtoLobby_ClanMemberState();
-            package.packet_index = (int)ProtoLobby_ClanMemberState.EnumIndex.Client_ProtoCheckMemberState_Req;
+            package.packet_index = (int)ProtoLobby_ClanMemberState.EnumPacketIndex.eCheckMemberState;
             package.proto_check_member_state_req = new ProtoLobby_ClanMemberState.ProtoCheckMemberState_Req();
             package.proto_check_member_state_req.req = 1;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMemberState, package);
@@ -1203,9 +1202,9 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMember package = new ProtoLobby_ClanMember();
-            package.packet_index = (int)ProtoLobby_ClanMember.EnumIndex.Client_ProtoClanList_Req;
+            package.packet_index = (int)ProtoLobby_ClanMember.EnumPacketIndex.eClan_List;
             package.proto_clan_list_req = new ProtoLobby_ClanMember.ProtoClanList_Req();
-            package.proto_clan_list_req.type = ProtoLobby_ClanMember.EnumListType.SearchClan;
+            package.proto_clan_list_req.type = ProtoLobby_ClanMember.EnumListType.eSearch;
             package.proto_clan_list_req.search_string = memberClanSearchText;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMember, package);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, reqPacket);
@@ -1217,7 +1216,7 @@ public class LobbyClan :MonoBehaviour
         onlineMemberCount = 0;
         foreach(KeyValuePair<string, ProtoCommon.EnumUserConnectionState> info in clanMemberState)
         {
-            if(info.Value != ProtoCommon.EnumUserConnectionState.Normal)
+            if(info.Value != ProtoCommon.EnumUserConnectionState.eOffline)
             {
                 onlineMemberCount++;
             }
@@ -1241,7 +1240,7 @@ public class LobbyClan :MonoBehaviour
                 {
                     switch (clanMemberState[info.Key.ToLower()])
                     {
-                        case ProtoCommon.EnumUserConnectionState.Normal:
+                        case ProtoCommon.EnumUserConnectionState.eOffline:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1251,7 +1250,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.TournamentIng:
+                        case ProtoCommon.EnumUserConnectionState.eBattle:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, true);
@@ -1261,7 +1260,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.SeasonIng:
+                        case ProtoCommon.EnumUserConnectionState.eBattle_Single:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1271,7 +1270,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.Campaign:
+                        case ProtoCommon.EnumUserConnectionState.eUser_Exclusive:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1281,7 +1280,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.Single:
+                        case ProtoCommon.EnumUserConnectionState.eWaitRoom:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1291,7 +1290,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.TutorialIng:
+                        case ProtoCommon.EnumUserConnectionState.eObserve:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1301,7 +1300,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.CampaignIng:
+                        case ProtoCommon.EnumUserConnectionState.eReplay:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1311,7 +1310,7 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.None:
+                        case ProtoCommon.EnumUserConnectionState.eDeckModify:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, false);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1321,8 +1320,8 @@ public class LobbyClan :MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.Offline:
-                        case ProtoCommon.EnumUserConnectionState.Lobby:
+                        case ProtoCommon.EnumUserConnectionState.eOnline:
+                        case ProtoCommon.EnumUserConnectionState.eLobby:
                             {
                                 ExObject.SetActive(info.Value.buttonBattle.gameObject, true);
                                 ExObject.SetActive(info.Value.buttonView.gameObject, false);
@@ -1408,9 +1407,9 @@ public class LobbyClan :MonoBehaviour
 
         if (success)
         {
-            switch ((ProtoLobby_Clan.EnumIndex)package.packet_index)
+            switch ((ProtoLobby_Clan.EnumPacketIndex)package.packet_index)
             {
-                case ProtoLobby_Clan.EnumIndex.Client_ProtoClanList_Req:
+                case ProtoLobby_Clan.EnumPacketIndex.eClan_List:
 
                     switch (package.proto_clan_list_res.result.result)
                     {
@@ -1480,9 +1479,9 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_Clan package = new ProtoLobby_Clan();
-            package.packet_index = (int)ProtoLobby_Clan.EnumIndex.Client_ProtoClanList_Req;
+            package.packet_index = (int)ProtoLobby_Clan.EnumPacketIndex.eClan_List;
             package.proto_clan_list_req = new ProtoLobby_Clan.ProtoClanList_Req();
-            package.proto_clan_list_req.type = ProtoLobby_Clan.EnumListType.SearchClan;
+            package.proto_clan_list_req.type = ProtoLobby_Clan.EnumListType.eSearch;
             package.proto_clan_list_req.search_string = inputSearch.text;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_Clan, package);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, reqPacket);
@@ -1499,9 +1498,9 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_Clan package = new ProtoLobby_Clan();
-            package.packet_index = (int)ProtoLobby_Clan.EnumIndex.Client_ProtoClanList_Req;
+            package.packet_index = (int)ProtoLobby_Clan.EnumPacketIndex.eClan_List;
             package.proto_clan_list_req = new ProtoLobby_Clan.ProtoClanList_Req();
-            package.proto_clan_list_req.type = ProtoLobby_Clan.EnumListType.RecommendedClan;
+            package.proto_clan_list_req.type = ProtoLobby_Clan.EnumListType.eRecommend;
             package.proto_clan_list_req.search_string = string.Empty;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_Clan, package);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, reqPacket);
@@ -1607,7 +1606,7 @@ public class LobbyClan :MonoBehaviour
         // Req
         {
             ProtoLobby_ClanMember package = new ProtoLobby_ClanMember();
-            package.packet_index = (int)ProtoLobby_ClanMember.EnumIndex.Client_ProtoClanInfo_Req;
+            package.packet_index = (int)ProtoLobby_ClanMember.EnumPacketIndex.eClan_Info;
             package.proto_clan_info_req = new ProtoLobby_ClanMember.ProtoClanInfo_Req();
             package.proto_clan_info_req.req = 1;
             FreeNet.CPacket reqPacket = ProtocolUtility.MakePacket(ProtoBufManager.Package.eIndex.Lobby_ClanMember, package);

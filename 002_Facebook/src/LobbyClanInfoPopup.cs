@@ -69,7 +69,7 @@ public class LobbyClanInfoPopup : Popup
 		protoLobby_Clan.packet_index = 2561;
 		protoLobby_Clan.proto_clan_info_req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoClanInfo_Req();
 		protoLobby_Clan.proto_clan_info_req.clan_name = clanName;
-		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.Lobby_Clan, protoLobby_Clan);
+		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		CNetworkManager.servers[CNetworkManager.eServer.LobbyServer].server.appcallback_on_message_scene_only += new CFreeNetUnityService.MessageHandler(this.on_message);
 	}
@@ -90,7 +90,7 @@ public class LobbyClanInfoPopup : Popup
 			ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req protoEnroll_Req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req();
 			protoEnroll_Req.clan_name = this.clanName;
 			protoLobby_Clan.proto_enroll_req = protoEnroll_Req;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.Lobby_Clan, protoLobby_Clan);
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -102,7 +102,7 @@ public class LobbyClanInfoPopup : Popup
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
 		bool flag = false;
-		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.Lobby_Clan, out flag);
+		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out flag);
 		if (flag)
 		{
 			int packet_index = protoLobby_Clan.packet_index;

@@ -131,7 +131,7 @@ public class LobbyClanMakePopup : Popup
 			protoLobby_Clan.proto_make_clan_req.name = this.clanName.text;
 			protoLobby_Clan.proto_make_clan_req.introduce = introduce;
 			protoLobby_Clan.proto_make_clan_req.terms = this.termsTrophy;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.Lobby_Clan, protoLobby_Clan);
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -170,7 +170,7 @@ public class LobbyClanMakePopup : Popup
 			protoModifyInfo_Req.introduce = introduce;
 			protoModifyInfo_Req.terms = this.termsTrophy;
 			protoLobby_ClanMemberManager.proto_modify_info_req = protoModifyInfo_Req;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.Lobby_ClanMemberManager, protoLobby_ClanMemberManager);
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, protoLobby_ClanMemberManager);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -182,7 +182,7 @@ public class LobbyClanMakePopup : Popup
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
 		bool flag = false;
-		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.Lobby_Clan, out flag);
+		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out flag);
 		if (flag)
 		{
 			int packet_index = protoLobby_Clan.packet_index;
@@ -234,7 +234,7 @@ public class LobbyClanMakePopup : Popup
 				}
 			}
 		}
-		ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager protoLobby_ClanMemberManager = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager>(protoHeader, EnumPacketGroup.Lobby_ClanMemberManager, out flag);
+		ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager protoLobby_ClanMemberManager = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, out flag);
 		if (flag)
 		{
 			int packet_index2 = protoLobby_ClanMemberManager.packet_index;

@@ -118,7 +118,7 @@ public class LobbyFriend : MonoBehaviour
                 lobby_Friend.packet_index = 0xc01;
                 lobby_Friend.proto_friend_ban_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendBan_Req();
                 lobby_Friend.proto_friend_ban_req.name = userName;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -144,7 +144,7 @@ public class LobbyFriend : MonoBehaviour
                 lobby_Friend.packet_index = 0x202;
                 lobby_Friend.proto_friend_search_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendSearch_Req_v14();
                 lobby_Friend.proto_friend_search_req_v14.name = inputSearch.text;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 
                 StartCoroutine(CoroutineSearchButtonActive());
@@ -159,7 +159,7 @@ public class LobbyFriend : MonoBehaviour
         {
             if (b)
             {
-                LobbyObserve.StartObserve(userName, ProtoCommon.EnumRelationType.EnumRelationType_friend);
+                LobbyObserve.StartObserve(userName, ProtoCommon.EnumRelationType.eFriend);
             }
         });
     }
@@ -174,8 +174,8 @@ public class LobbyFriend : MonoBehaviour
                 lobby_Friend.packet_index = 0xa01;
                 lobby_Friend.proto_friend_response_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendResponse_Req();
                 lobby_Friend.proto_friend_response_req.name = userName;
-                lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.Accept;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+                lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eAccept;
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -191,8 +191,8 @@ public class LobbyFriend : MonoBehaviour
                 lobby_Friend.packet_index = 0xa01;
                 lobby_Friend.proto_friend_response_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendResponse_Req();
                 lobby_Friend.proto_friend_response_req.name = userName;
-                lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.Refuse;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+                lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eRefuse;
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
 
@@ -209,7 +209,7 @@ public class LobbyFriend : MonoBehaviour
                 lobby_Friend.packet_index = 0x401;
                 lobby_Friend.proto_friend_request_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendRequest_Req();
                 lobby_Friend.proto_friend_request_req.name = userName;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -248,8 +248,8 @@ public class LobbyFriend : MonoBehaviour
                 manager_Relation.packet_index = 0x201;
                 manager_Relation.proto_friendly_match_request_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Req();
                 manager_Relation.proto_friendly_match_request_req.name = userName;
-                manager_Relation.proto_friendly_match_request_req.relation_type = ProtoCommon.EnumRelationType.EnumRelationType_friend;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketRelation, (object)manager_Relation);
+                manager_Relation.proto_friendly_match_request_req.relation_type = ProtoCommon.EnumRelationType.eFriend;
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, (object)manager_Relation);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
                 cancelCoroutine = StartCoroutine(CoroutineClosePopup(20f, userName));
                 ProtoNotice.instance.delegateFriendlyMatchResult = CancelMatch;
@@ -265,8 +265,8 @@ public class LobbyFriend : MonoBehaviour
                     manager_Relation2.packet_index = 0x801;
                     manager_Relation2.proto_friendly_match_request_cancel_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequestCancel_Req();
                     manager_Relation2.proto_friendly_match_request_cancel_req.name = userName;
-                    manager_Relation2.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.EnumRelationType_friend;
-                    CPacket packet2 = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketRelation, (object)manager_Relation2);
+                    manager_Relation2.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.eFriend;
+                    CPacket packet2 = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, (object)manager_Relation2);
                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet2);
                 });
             }
@@ -341,7 +341,7 @@ public class LobbyFriend : MonoBehaviour
     private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool isExecute;
-        ProtoBufLobby_Friend.ProtoLobby_Friend friend = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Friend.ProtoLobby_Friend>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, out isExecute);
+        ProtoBufLobby_Friend.ProtoLobby_Friend friend = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Friend.ProtoLobby_Friend>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, out isExecute);
 
         if (!isExecute)
         {
@@ -433,7 +433,7 @@ public class LobbyFriend : MonoBehaviour
             case 0xa01:
                 if (friend.proto_friend_response_res.result.result == 1)
                 {
-                    if (friend.proto_friend_response_res.type == ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.Accept)
+                    if (friend.proto_friend_response_res.type == ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eAccept)
                     {
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "friend_10007"));
                     }
@@ -650,7 +650,7 @@ public class LobbyFriend : MonoBehaviour
         lobby_Friend.packet_index = 0x802;
         lobby_Friend.proto_friend_list_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendList_Req_v14();
         lobby_Friend.proto_friend_list_req_v14.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         this.CheckFriendState();
     }
@@ -661,7 +661,7 @@ public class LobbyFriend : MonoBehaviour
         lobby_Friend.packet_index = 0x602;
         lobby_Friend.proto_friend_request_list_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendRequestList_Req_v14();
         lobby_Friend.proto_friend_request_list_req_v14.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -671,7 +671,7 @@ public class LobbyFriend : MonoBehaviour
         lobby_Friend.packet_index = 0x2af9;
         lobby_Friend.proto_friend_check_state_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendCheckState_Req();
         lobby_Friend.proto_friend_check_state_req.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PG_ProtoPacketGroupLobbyFriend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -680,7 +680,7 @@ public class LobbyFriend : MonoBehaviour
         this.onlineFriendCount = 0;
         foreach (KeyValuePair<string, ProtoCommon.EnumUserConnectionState> pair in this.friendState)
         {
-            if (pair.Value != ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_Off)
+            if (pair.Value != ProtoCommon.EnumUserConnectionState.eOffline)
             {
                 this.onlineFriendCount++;
             }
@@ -712,7 +712,7 @@ public class LobbyFriend : MonoBehaviour
                     ProtoCommon.EnumUserConnectionState state = this.friendState[pair2.Key.ToLower()];
                     switch (state)
                     {
-                        case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_Off:
+                        case ProtoCommon.EnumUserConnectionState.eOffline:
                             {
                                 KeyValuePair<string, InnerFriendInfo> pair7 = pair2;
                                 ExObject.SetActive(pair7.Value.buttonBattle.gameObject, false);
@@ -735,7 +735,7 @@ public class LobbyFriend : MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_DETAIL_Clan:
+                        case ProtoCommon.EnumUserConnectionState.eBattle:
                             {
                                 KeyValuePair<string, InnerFriendInfo> pair13 = pair2;
                                 ExObject.SetActive(pair13.Value.buttonBattle.gameObject, false);
@@ -754,7 +754,7 @@ public class LobbyFriend : MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_DETAIL_Guild:
+                        case ProtoCommon.EnumUserConnectionState.eBattle_Single:
                             {
                                 KeyValuePair<string, InnerFriendInfo> pair18 = pair2;
                                 ExObject.SetActive(pair18.Value.buttonBattle.gameObject, false);
@@ -773,7 +773,7 @@ public class LobbyFriend : MonoBehaviour
                             }
                             break;
 
-                        case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_Online:
+                        case ProtoCommon.EnumUserConnectionState.eUser_Exclusive:
                             {
                                 KeyValuePair<string, InnerFriendInfo> pair23 = pair2;
                                 ExObject.SetActive(pair23.Value.buttonBattle.gameObject, false);
@@ -794,7 +794,7 @@ public class LobbyFriend : MonoBehaviour
                         default:
                             switch (state)
                             {
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_ACTIVATION_Battle:
+                                case ProtoCommon.EnumUserConnectionState.eWaitRoom:
                                     {
                                         KeyValuePair<string, InnerFriendInfo> pair28 = pair2;
                                         ExObject.SetActive(pair28.Value.buttonBattle.gameObject, false);
@@ -813,7 +813,7 @@ public class LobbyFriend : MonoBehaviour
                                     }
                                     break;
 
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_ACTIVATION_Guild_Raid:
+                                case ProtoCommon.EnumUserConnectionState.eObserve:
                                     {
                                         KeyValuePair<string, InnerFriendInfo> pair33 = pair2;
                                         ExObject.SetActive(pair33.Value.buttonBattle.gameObject, false);
@@ -832,7 +832,7 @@ public class LobbyFriend : MonoBehaviour
                                     }
                                     break;
 
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_ACTIVATION_TowerDefence:
+                                case ProtoCommon.EnumUserConnectionState.eReplay:
                                     {
                                         KeyValuePair<string, InnerFriendInfo> pair38 = pair2;
                                         ExObject.SetActive(pair38.Value.buttonBattle.gameObject, false);
@@ -851,7 +851,7 @@ public class LobbyFriend : MonoBehaviour
                                     }
                                     break;
 
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_ACTIVATION_MultyBattle:
+                                case ProtoCommon.EnumUserConnectionState.eDeckModify:
                                     {
                                         KeyValuePair<string, InnerFriendInfo> pair43 = pair2;
                                         ExObject.SetActive(pair43.Value.buttonBattle.gameObject, false);
@@ -870,8 +870,8 @@ public class LobbyFriend : MonoBehaviour
                                     }
                                     break;
 
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_Lobby:
-                                case ProtoCommon.EnumUserConnectionState.EnumUserConnectionState_DETAIL_Ladder:
+                                case ProtoCommon.EnumUserConnectionState.eLobby:
+                                case ProtoCommon.EnumUserConnectionState.eOnline:
                                     {
                                         KeyValuePair<string, InnerFriendInfo> pair48 = pair2;
                                         ExObject.SetActive(pair48.Value.buttonBattle.gameObject, true);
