@@ -4,7 +4,6 @@ using System.IO;
 using System.Security.Cryptography;
 using ProtoCommon;
 using System.Diagnostics;
-using ProtoProgress;
 
 using Debug = UnityEngine.Debug;
 using UnityEngine.Purchasing;
@@ -83,7 +82,7 @@ public class LobbyMain : MonoBehaviour
 		// 出戰完後,返回大廳藍畫面
 		if (isGameEnd == true)
 		{
-			ChangeConnectionState.Change(ProtoCommon.EnumUserConnectionState.LOGIN_COMPLETE);
+			ChangeConnectionState.Change(ProtoCommon.EnumUserConnectionState.eLobby);
 
 			// 출전후 돌아오는 화면 설정
 			eTargetView param = Scenes.Instance.GetParam<eTargetView>("TargetView");

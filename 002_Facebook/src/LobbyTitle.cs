@@ -276,7 +276,7 @@ public class LobbyTitle : MonoBehaviour
 		approf.proto_enroll_req_v14.accept_privacy_policy = 1;
 		approf.proto_enroll_req_v14.accept_terms_of_service = 1;
 		
-		CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, approf);
+		CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, approf);
 		CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 		
 		if (PlayerPrefs.GetInt("Install_NickName_Send", 0) == 0)
@@ -350,7 +350,7 @@ public class LobbyTitle : MonoBehaviour
 				approf.proto_connect_req_v14.account_type = (int)accountType;
 				approf.proto_connect_req_v14.account_uuid = accountID.ToString();
 
-				CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, approf);
+				CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, approf);
 				CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 				
 				StaticVariable.userName = string.Empty;
@@ -495,7 +495,7 @@ public class LobbyTitle : MonoBehaviour
 						approf.proto_change_server_req = new ProtoLobby_Connect.ProtoChangeServer_Req();
 						approf.proto_change_server_req.req = 1;
 						
-						CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, approf);
+						CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, approf);
 						CNetworkManager.Instance.send(CNetworkManager.eServer.Gateway, sendPacket);
 						// 로비 서버 연결될경우.
 					}
@@ -522,7 +522,7 @@ public class LobbyTitle : MonoBehaviour
 							approf.proto_connect_req_v14.account_type = (int)accountType;
 							approf.proto_connect_req_v14.account_uuid = accountID.ToString();
 
-							CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, approf);
+							CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, approf);
 							CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 							
 							StaticVariable.userName = string.Empty;
@@ -554,7 +554,7 @@ public class LobbyTitle : MonoBehaviour
 		// GW 전용 패킷
 		bool bGWProcessResult = false;
 		ProtoLobby_Connect connRecvPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Connect>(protoHeader,
-			EnumPacketGroup.eLobbyConnect,
+			EnumPacketGroup.ePacket_Group_Lobby_Connect,
 			out bGWProcessResult);
 
 		if (bGWProcessResult)
@@ -611,9 +611,9 @@ public class LobbyTitle : MonoBehaviour
 									ProtoLobby_MainMenu approf = new ProtoLobby_MainMenu();
 									approf.packet_index = 514;
 									approf.proto_main_menu_req_v14 = new ProtoLobby_MainMenu.ProtoMainMenu_Req_v14();
-									approf.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.All;
+									approf.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.eRefresh;
 									
-									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyMainMenu, approf);
+									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, approf);
 									CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 								}
 							}
@@ -689,7 +689,7 @@ public class LobbyTitle : MonoBehaviour
 						{
 							// 방에 못들어간 상태
 							LoadingProgress.Hide();
-							StaticVariable.lobbyState = EnumUserConnectionState.LOBBY;
+							StaticVariable.lobbyState = EnumUserConnectionState.eLobby;
 							ChangeConnectionState.Change(StaticVariable.lobbyState);
 							
 							DeActivation();
@@ -746,7 +746,7 @@ public class LobbyTitle : MonoBehaviour
 		// 로비 서버 패킷
 		bool bLobbyProcessResult = false;
 		ProtoLobby_MainMenu lobbyMainMenu = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_MainMenu>(protoHeader,
-			EnumPacketGroup.eLobbyMainMenu,
+			EnumPacketGroup.ePacket_Group_Lobby_MainMenu,
 			out bLobbyProcessResult);
 		
 		if (bLobbyProcessResult)
@@ -779,10 +779,10 @@ public class LobbyTitle : MonoBehaviour
 									ProtoLobby_GameRoom msg = new ProtoLobby_GameRoom();
 									msg.packet_index = 2049;
 									msg.proto_start_game_req = new ProtoLobby_GameRoom.ProtoStartGame_Req();
-									msg.proto_start_game_req.play_type = EnumBattleType.GAME;
+									msg.proto_start_game_req.play_type = EnumBattleType.eTutorial;
 									msg.proto_start_game_req.stage = 0;
 									
-									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyGameRoom, msg);
+									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Game_Room, msg);
 									CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 								}
 								else
@@ -793,7 +793,7 @@ public class LobbyTitle : MonoBehaviour
 									smsg.proto_room_playing_check_req = new ProtoLobby_Connect.ProtoRoomPlayingCheck_Req();
 									smsg.proto_room_playing_check_req.check = 1;
 									
-									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, smsg);
+									CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, smsg);
 									CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 								}
 							}
@@ -829,7 +829,7 @@ public class LobbyTitle : MonoBehaviour
 			approf.proto_update_user_info_req_v14.store = 201;
 		}
 
-		CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eLobbyConnect, approf);
+		CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect, approf);
 		CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
 	}
 	
@@ -851,7 +851,7 @@ public class LobbyTitle : MonoBehaviour
 					userToGameRoommsg.proto_room_new_connect_req.room_uuid = StaticVariable.roomUUID;
 					userToGameRoommsg.proto_room_new_connect_req.room_key = StaticVariable.gameUUID;
 					
-					CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.eRoomConnect, userToGameRoommsg);
+					CPacket sendPacket = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, userToGameRoommsg);
 					CNetworkManager.Instance.send(CNetworkManager.eServer.RoomServer, sendPacket);
 				}
 				break;
@@ -872,7 +872,7 @@ public class LobbyTitle : MonoBehaviour
 		// GW 전용 패킷
 		bool bGWProcessResult = false;
 		ProtoLobby_GameRoom gameRoomRecvPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_GameRoom>(protoHeader,
-			EnumPacketGroup.eLobbyGameRoom,
+			EnumPacketGroup.ePacket_Group_Lobby_Game_Room,
 			out bGWProcessResult);
 		
 		if (bGWProcessResult)
@@ -899,7 +899,7 @@ public class LobbyTitle : MonoBehaviour
 					{
 						// 강제로 로비로
 						CNetworkManager.Instance.Disconnect(CNetworkManager.eServer.RoomServer);
-						StaticVariable.lobbyState = EnumUserConnectionState.LOBBY;
+						StaticVariable.lobbyState = EnumUserConnectionState.eLobby;
 						ChangeConnectionState.Change(StaticVariable.lobbyState);
 						
 						DeActivation();
