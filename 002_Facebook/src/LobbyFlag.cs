@@ -70,12 +70,12 @@ public class LobbyFlag : MonoBehaviour
     private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool bSuccess;
-        ProtoBufLobby_Profile.ProtoLobby_Profile classproto_stage_update = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Profile.ProtoLobby_Profile>(protoHeader, (ProtoHeaderPackage.EnumPacketGroup)StaticVariable.ePacketGroup.LOBBY_PROFILE, out bSuccess);
+        ProtoBufLobby_Profile.ProtoLobby_Profile classproto_stage_update = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Profile.ProtoLobby_Profile>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Profile, out bSuccess);
         if (bSuccess)
         {
             switch (classproto_stage_update.packet_index)
             {
-                case (int)SERVER_PROTOCOL.LOBBY_CHANGE_FLAG_RES:
+                case (int)ProtoBufLobby_Profile.ProtoLobby_Profile.EnumPacketIndex.eChange_Flag_v14:
                     {
                         // 결과
 
@@ -84,7 +84,7 @@ public class LobbyFlag : MonoBehaviour
 
                         switch (iResult)
                         {
-                            case (int)SERVER_PROTOCOL_RESULT.PACKET_RESULT_SUCCESS:
+                            case (int)ProtoResult.EnumResult.eSuccess:
                                 {
                                     StaticVariable.flag = flagIndex;
                                     LobbyManager.Instance.updateUserFlag(flagIndex);
@@ -152,11 +152,11 @@ public class LobbyFlag : MonoBehaviour
         {
             ProtoBufLobby_Profile.ProtoLobby_Profile ProtoChangFlag_Req = new ProtoBufLobby_Profile.ProtoLobby_Profile();
 
-            ProtoChangFlag_Req.packet_index = (int)ProtocolUtility.PROTOCOL_INDEX.PROTOCOL_LOBBY_CHANGE_FLAG_REQ;
+            ProtoChangFlag_Req.packet_index = (int)ProtoBufLobby_Profile.ProtoLobby_Profile.EnumPacketIndex.eChange_Flag_v14;
             ProtoChangFlag_Req.proto_change_flag_req_v14 = new ProtoBufLobby_Profile.ProtoLobby_Profile.ProtoChangeFlag_Req_v14();
             ProtoChangFlag_Req.proto_change_flag_req_v14.flag_index = flagIndex;
 
-            FreeNet.CPacket msg = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)StaticVariable.ePacketGroup.LOBBY_PROFILE, ProtoChangFlag_Req);
+            FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Profile, ProtoChangFlag_Req);
             CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         }
     }

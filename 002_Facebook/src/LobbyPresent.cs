@@ -162,16 +162,16 @@ public class LobbyPresent : MonoBehaviour
     {
         bool processSuccess = false;
         var recvPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Present.ProtoLobby_Present>(
-            protoHeader, ProtoHeaderPackage.EnumPacketGroup.Lobby_Present, out processSuccess);
+            protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Present, out processSuccess);
         if (processSuccess == false)
             return;
 
         switch (recvPacket.packet_index)
         {
-            case (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.GetPresentList_Res:
+            case (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_List:
                 {
                     int result = recvPacket.proto_present_list_res.result.result;
-                    if (result != (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentList_Res.Result.Success)
+                    if (result != (int)ProtoResult.EnumResult.eSuccess)
                         return;
 
                     bool getEnable = false;
@@ -260,50 +260,50 @@ public class LobbyPresent : MonoBehaviour
 
                         switch (type)
                         {
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.JEWEL:
+                            case (int)PRESENT_TYPE.JEWEL:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0609_1002.png");
                                 image.transform.localScale = Vector3.one;
                                 textName.text = string.Format("<color=#18D5FFFF>X {0}</color>", count);
                                 getEnable = true;
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.POWDER:
+                            case (int)PRESENT_TYPE.POWDER:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0609_1001.png");
                                 image.transform.localScale = Vector3.one;
                                 textName.text = string.Format("<color=#00FF6BFF>X {0}</color>", count);
                                 getEnable = true;
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GENERAL_PACKAGE:
+                            case (int)PRESENT_TYPE.GENERAL_PACKAGE:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1001.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#FFFFFFFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "card_pack_1"));
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.NOBILITY_PACKAGE:
+                            case (int)PRESENT_TYPE.NOBILITY_PACKAGE:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1002.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#ECCF5CFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Occupation, "card_pack_2"));
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_1:
+                            case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_1:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1101.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#ECCF5CFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "shop_102"));
                                 textTitle.text = textName.text;
                                 textContent.text = textName.text;
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_2:
+                            case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_2:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1102.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#ECCF5CFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "shop_106"));
                                 textTitle.text = textName.text;
                                 textContent.text = textName.text;
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_3:
+                            case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_3:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1103.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#ECCF5CFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "shop_104"));
                                 textTitle.text = textName.text;
                                 textContent.text = textName.text;
                                 break;
-                            case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_4:
+                            case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_4:
                                 image.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", "sprite_0607_1104.png");
                                 image.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                                 textName.text = string.Format("<color=#ECCF5CFF>{0}</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "shop_108"));
@@ -327,10 +327,10 @@ public class LobbyPresent : MonoBehaviour
                     buttonPresentGetAll.interactable = getEnable;
                 }
                 break;
-            case (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.PresentGet_Res:
+            case (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_Get:
                 {
                     int result = recvPacket.proto_present_get_res.result.result;
-                    if (result != (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentGet_Res.Result.Success)
+                    if (result != (int)ProtoResult.EnumResult.eSuccess)
                     {
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "present_10002"));
                         return;
@@ -340,15 +340,15 @@ public class LobbyPresent : MonoBehaviour
 
                     switch (presentType)
                     {
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.JEWEL:
+                        case (int)PRESENT_TYPE.JEWEL:
                             StaticVariable.jewelCount = recvPacket.proto_present_get_res.user_jewel_count;
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}\n\n<sprite=5> : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "present_10001"), recvPacket.proto_present_get_res.present_count));
                             break;
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.POWDER:
+                        case (int)PRESENT_TYPE.POWDER:
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}\n\n<sprite=6> : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "present_10001"), recvPacket.proto_present_get_res.present_count));
                             break;
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GENERAL_PACKAGE:
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.NOBILITY_PACKAGE:
+                        case (int)PRESENT_TYPE.GENERAL_PACKAGE:
+                        case (int)PRESENT_TYPE.NOBILITY_PACKAGE:
                             GameObject objectEffect = ResourceLoader.Load<GameObject>("UI", "UI/Event", "UI_Open_Card_Pack.prefab");
                             GameObject goEffect = Instantiate(objectEffect, transform, false);
 
@@ -374,10 +374,10 @@ public class LobbyPresent : MonoBehaviour
 
                             eventManager.PlayEvent();
                             break;
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_1:
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_2:
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_3:
-                        case (int)ProtoBufLobby_Present.ProtoLobby_Present.PRESENT_TYPE.GROWTH_PACKAGE_JOB_4:
+                        case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_1:
+                        case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_2:
+                        case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_3:
+                        case (int)PRESENT_TYPE.GROWTH_PACKAGE_JOB_4:
                             GameObject objectEffect2 = ResourceLoader.Load<GameObject>("UI", "UI/Event", "UI_Open_Card_Pack.prefab");
                             GameObject goEffect2 = Instantiate(objectEffect2, transform, false);
 
@@ -406,10 +406,10 @@ public class LobbyPresent : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.PresentGetAll_Res:
+            case (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_Get_All:
                 {
                     int result = recvPacket.proto_present_get_all_res.result.result;
-                    if (result != (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentGet_Res.Result.Success)
+                    if (result != (int)ProtoResult.EnumResult.eSuccess)
                         return;
 
                     string presentResult = string.Format("{0}\n", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "present_10001"));
@@ -427,7 +427,7 @@ public class LobbyPresent : MonoBehaviour
                     PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), presentResult);
                 }
                 break;
-            case (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.NoticeList_Res:
+            case (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.eNotice_List:
                 {
                     foreach (Transform child in scrollNotice.content)
                     {
@@ -435,7 +435,7 @@ public class LobbyPresent : MonoBehaviour
                     }
 
                     int result = recvPacket.proto_notice_list_res.result.result;
-                    if (result != (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoNoticeList_Res.Result.Success)
+                    if (result != (int)ProtoResult.EnumResult.eSuccess)
                         return;
 
                     for (int i = 0; i < recvPacket.proto_notice_list_res.notice_list.Count; ++i)
@@ -485,10 +485,10 @@ public class LobbyPresent : MonoBehaviour
 
                             switch (type)
                             {
-                                case (int)ProtoBufLobby_Present.ProtoLobby_Present.NOTICE_TYPE.TEXT:
+                                case (int)NOTICE_TYPE.TEXT:
                                     textContent.text = content.Replace("\\n", "\n");
                                     break;
-                                case (int)ProtoBufLobby_Present.ProtoLobby_Present.NOTICE_TYPE.WEB_INLINE:
+                                case (int)NOTICE_TYPE.WEB_INLINE:
                                     string url = content.StartsWith("http") ? content : "http://" + content;
 
                                     webViewObject = (new GameObject("WebViewObject")).AddComponent<WebViewObject>();
@@ -498,7 +498,7 @@ public class LobbyPresent : MonoBehaviour
                                     webViewObject.SetMargins((int)posLeft, (int)posTop, (int)posRight, (int)posBottom);
                                     break;
 
-                                case (int)ProtoBufLobby_Present.ProtoLobby_Present.NOTICE_TYPE.WEB_OUTLINE:
+                                case (int)NOTICE_TYPE.WEB_OUTLINE:
                                     OnButtonCloseDetailPopup();
                                     string url2 = content.StartsWith("http") ? content : "http://" + content;
                                     Application.OpenURL(url2);
@@ -535,20 +535,20 @@ public class LobbyPresent : MonoBehaviour
             {
                 case 0:
                     ProtoBufLobby_Present.ProtoLobby_Present protoPresent = new ProtoBufLobby_Present.ProtoLobby_Present();
-                    protoPresent.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.GetPresentList_Req;
+                    protoPresent.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_List;
                     protoPresent.proto_present_list_req = new ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentList_Req();
-                    protoPresent.proto_present_list_req.req = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentList_Req.Request.Request;
+                    protoPresent.proto_present_list_req.req = 1;
 
-                    FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Lobby_Present, protoPresent);
+                    FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Present, protoPresent);
                     CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
                     break;
                 case 1:
                     ProtoBufLobby_Present.ProtoLobby_Present protoNotice = new ProtoBufLobby_Present.ProtoLobby_Present();
-                    protoNotice.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.NoticeList_Req;
+                    protoNotice.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.eNotice_List;
                     protoNotice.proto_notice_list_req = new ProtoBufLobby_Present.ProtoLobby_Present.ProtoNoticeList_Req();
-                    protoNotice.proto_notice_list_req.req = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoNoticeList_Req.Request.Request;
+                    protoNotice.proto_notice_list_req.req = 1;
 
-                    FreeNet.CPacket sendPacket2 = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Lobby_Present, protoNotice);
+                    FreeNet.CPacket sendPacket2 = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Present, protoNotice);
                     CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket2);
                     break;
             }
@@ -560,23 +560,23 @@ public class LobbyPresent : MonoBehaviour
     private void OnButtonGetPresent(long seq, int type)
     {
         ProtoBufLobby_Present.ProtoLobby_Present proto = new ProtoBufLobby_Present.ProtoLobby_Present();
-        proto.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.PresentGet_Req;
+        proto.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_Get;
         proto.proto_present_get_req = new ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentGet_Req();
         proto.proto_present_get_req.present_seq = seq;
         proto.proto_present_get_req.present_type = type;
 
-        FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Lobby_Present, proto);
+        FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Present, proto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
     }
 
     private void OnButtonGetAllPresent()
     {
         ProtoBufLobby_Present.ProtoLobby_Present proto = new ProtoBufLobby_Present.ProtoLobby_Present();
-        proto.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.ProtoLobby_Present_PacketIndex.PresentGetAll_Req;
+        proto.packet_index = (int)ProtoBufLobby_Present.ProtoLobby_Present.EnumPacketIndex.ePresent_Get_All;
         proto.proto_present_get_all_req = new ProtoBufLobby_Present.ProtoLobby_Present.ProtoPresentGetAll_Req();
         proto.proto_present_get_all_req.req = 1;
 
-        FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.Lobby_Present, proto);
+        FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Present, proto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, sendPacket);
     }
 
