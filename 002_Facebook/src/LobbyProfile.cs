@@ -6,9 +6,6 @@ using System;
 using System.Text;
 using ProtoBuf;
 using ProtoHeaderPackage;
-using ProtoBufAccount;
-using ProtoBufLobby_Top;
-using ProtoBufLobby_GameReword;
 using ProtoCommon;
 using ProtoBufLobby_Profile;
 using ProtoBufLobby_Replay;
@@ -343,17 +340,17 @@ public class LobbyProfile : MonoBehaviour
     private void on_protobuf_message(ProtoHeader protoHeader)
     {
         bool isMine;
-        ProtoLobby_Profile proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Profile>(protoHeader, (EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_PROFILE, out isMine);
+        ProtoLobby_Profile proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Profile>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Profile, out isMine);
 
         if (isMine == false)
             return;
 
-        switch ((ProtoIndexLobby_Profile)proto.packet_index)
+        switch ((ProtoLobby_Profile.EnumPacketIndex)proto.packet_index)
         {
             // data
-            case ProtoIndexLobby_Profile.USER_PROFILE_DATA_RES_v14:
+            case ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Data_v14:
                 {
-                    ProtoUserProfileData_Res_v14 profileData = proto.proto_user_profile_data_res_v14;
+                    ProtoLobby_Profile.ProtoUserProfileData_Res_v14 profileData = proto.proto_user_profile_data_res_v14;
 
                     if (1 != profileData.result.result)
                         break;
@@ -424,7 +421,7 @@ public class LobbyProfile : MonoBehaviour
                 break;
 
             // dack
-            case ProtoIndexLobby_Profile.USER_PROFILE_DECK_RES:
+            case ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Deck:
                 {
                     Dictionary<string, InnerCardInfo>.Enumerator cardEnum = cards.GetEnumerator();
                     while (cardEnum.MoveNext())
@@ -434,7 +431,7 @@ public class LobbyProfile : MonoBehaviour
                     }
                     cards.Clear();                    
 
-                    ProtoUserProfileDeck_Res res = proto.proto_user_profile_deck_res;
+                    ProtoLobby_Profile.ProtoUserProfileDeck_Res res = proto.proto_user_profile_deck_res;
 
                     for (int i = 0; i < res.card_indices.Count; ++i)
                     {
@@ -470,7 +467,7 @@ public class LobbyProfile : MonoBehaviour
             break;
 
             // replay
-            case ProtoIndexLobby_Profile.USER_PROFILE_REPLAY_RES_v14:
+            case ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Replay_v14:
                 {
                     for (int i = 0; i < replayData.Count; ++i)
                     {
@@ -478,7 +475,7 @@ public class LobbyProfile : MonoBehaviour
                     }
                     replayData.Clear();
 
-                    ProtoUserProfileReplay_Res_v14 res = proto.proto_user_profile_replay_res_v14;
+                    ProtoLobby_Profile.ProtoUserProfileReplay_Res_v14 res = proto.proto_user_profile_replay_res_v14;
                     if( 1 != res.result.result )
                         break;
 
@@ -543,7 +540,7 @@ public class LobbyProfile : MonoBehaviour
                 break;
 
             // 덱공개 응답
-            case ProtoIndexLobby_Profile.PUBLIC_DECK_RES_v14:
+            case ProtoLobby_Profile.EnumPacketIndex.ePublic_Deck_v14:
                 {
                     if (proto.proto_public_deck_res_v14.result.result == 1)
                     {
@@ -555,7 +552,7 @@ public class LobbyProfile : MonoBehaviour
         }
     }
 
-    private void SetReplayPlayer(GameObject playerObject, ProtoUserProfileReplay_Res_v14.InnerPlayer player, EnumBattleType battleType)
+    private void SetReplayPlayer(GameObject playerObject, ProtoLobby_Profile.ProtoUserProfileReplay_Res_v14.InnerPlayer player, EnumBattleType battleType)
     {
         TextBinder textName = TextBinder.FindObjectByName(playerObject, "Text_User_Name");
         textName.text = player.name;
@@ -580,8 +577,8 @@ public class LobbyProfile : MonoBehaviour
         }
 
         // arena 가 아니면 box 제거
-        if (battleType != EnumBattleType.BATTLE_TYPE_ATTACK_ARENA &&
-            battleType != EnumBattleType.BATTLE_TYPE_DEFENCE_ARENA)
+        if (battleType != EnumBattleType.eRankedMatch &&
+            battleType != EnumBattleType.eRankedMatch_AI)
         {
             ExObject.SetActive(ExObject.FindChild(playerObject, "Image_Box"), false);
         }
@@ -719,10 +716,10 @@ public class LobbyProfile : MonoBehaviour
         this.currentButton.interactable = false;
         LoadingProgress.Show();
         ProtoLobby_Replay proto = new ProtoLobby_Replay();
-        proto.packet_index = (int)ProtoIndexLobby_Replay.REPLAY_SHARE_REQ;
+        proto.packet_index = (int)ProtoLobby_Replay.EnumPacketIndex.eReplay_Share;
         proto.proto_replay_share_req = new ProtoLobby_Replay.ProtoReplayShare_Req();
         proto.proto_replay_share_req.identifier = data.recordIndex;
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_RE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Replay, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 
         GoogleAnalyticsHelper.LogEvent("PlayEvent", "Replay", "Share", 1);
@@ -736,10 +733,10 @@ public class LobbyProfile : MonoBehaviour
 
         LoadingProgress.Show();
         ProtoLobby_Replay proto = new ProtoLobby_Replay();
-        proto.packet_index = (int)ProtoIndexLobby_Replay.REPLAY_DATA_REQ;
+        proto.packet_index = (int)ProtoLobby_Replay.EnumPacketIndex.eReplay_Data;
         proto.proto_replay_data_req = new ProtoLobby_Replay.ProtoReplayData_Req();
         proto.proto_replay_data_req.identifier = data.rawDataSeq;
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_RE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Replay, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 
         GoogleAnalyticsHelper.LogEvent("PlayEvent", "Replay", "View", 1);
@@ -828,43 +825,43 @@ public class LobbyProfile : MonoBehaviour
     private void OnCheckBoxPublicDeck()
     {
         ProtoLobby_Profile proto = new ProtoLobby_Profile();
-        proto.packet_index = (int)ProtoIndexLobby_Profile.PUBLIC_DECK_REQ_v14;
+        proto.packet_index = (int)ProtoLobby_Profile.EnumPacketIndex.ePublic_Deck_v14;
         proto.proto_public_deck_req_v14 = new ProtoLobby_Profile.ProtoPublicDeck_Req_v14();
 
         // deck open true == 1 , deck close false == 0
         proto.proto_public_deck_req_v14.public_state = isPublicDeck == true ? 0 : 1;
 
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_PROFILE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Profile, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void RequestProfileData()
     {
         ProtoLobby_Profile proto = new ProtoLobby_Profile();
-        proto.packet_index = (int)ProtoIndexLobby_Profile.USER_PROFILE_DATA_REQ_v14;
+        proto.packet_index = (int)ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Data_v14;
         proto.proto_user_profile_data_req_v14 = new ProtoLobby_Profile.ProtoUserProfileData_Req_v14();
         proto.proto_user_profile_data_req_v14.user_name = userName;
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_PROFILE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Profile, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void RequestProfileDeck()
     {
         ProtoLobby_Profile proto = new ProtoLobby_Profile();
-        proto.packet_index = (int)ProtoIndexLobby_Profile.USER_PROFILE_DECK_REQ;
+        proto.packet_index = (int)ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Deck;
         proto.proto_user_profile_deck_req = new ProtoLobby_Profile.ProtoUserProfileDeck_Req();    
         proto.proto_user_profile_deck_req.user_name = userName;
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_PROFILE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Profile, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void RequestProfileReplay()
     {
         ProtoLobby_Profile proto = new ProtoLobby_Profile();
-        proto.packet_index = (int)ProtoIndexLobby_Profile.USER_PROFILE_REPLAY_REQ_v14;
+        proto.packet_index = (int)ProtoLobby_Profile.EnumPacketIndex.eUser_Profile_Replay_v14;
         proto.proto_user_profile_replay_req_v14 = new ProtoLobby_Profile.ProtoUserProfileReplay_Req_v14();
         proto.proto_user_profile_replay_req_v14.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket((EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_PROFILE, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Profile, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -878,17 +875,17 @@ public class LobbyProfile : MonoBehaviour
     public void on_room_server_protobuf_message(ProtoHeader protoHeader)
     {
         bool isMine;
-        ProtoLobby_Replay proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Replay>(protoHeader, (EnumPacketGroup)EnumServerGroupLobby.PKG_LOBBY_RE, out isMine);
+        ProtoLobby_Replay proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Replay>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Replay, out isMine);
 
         if (isMine == false)
             return;
 
-        switch ((ProtoIndexLobby_Replay)proto.packet_index)
+        switch ((ProtoLobby_Replay.EnumPacketIndex)proto.packet_index)
         {
-            case ProtoIndexLobby_Replay.REPLAY_DATA_HEADER_RES:
+            case ProtoLobby_Replay.EnumPacketIndex.eReplay_Data_Header:
                 switch (proto.proto_replay_data_header_res.result.result)
                 {
-                    case (int)EnumResult.REPLAY_CODE_SUCCESS:
+                    case (int)ProtoResult.EnumResult.eSuccess:
                         if (proto.proto_replay_data_header_res.total_size < 0)
                         {
                             OnReplayDataInvalid();
@@ -909,14 +906,14 @@ public class LobbyProfile : MonoBehaviour
                         }
                         ZipStrings.CodePage = System.Text.Encoding.UTF8.CodePage;   // zip 파일 한글 깨짐 방지 
                         break;
-                    case (int)EnumResult.REPLAY_CODE_NOFILE:
+                    case (int)ProtoResult.EnumResult.eProfile_Replay_Data_Not_Found:
                         LoadingProgress.Hide();
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                             Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10007"),
                             Popup.ButtonKind.eOne_Button);
                         currentButton.interactable = true;
                         break;
-                    case (int)EnumResult.REPLAY_CODE_FAILED:
+                    case (int)ProtoResult.EnumResult.eDBError:
                         LoadingProgress.Hide();
                         currentButton.interactable = true;
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
@@ -933,7 +930,7 @@ public class LobbyProfile : MonoBehaviour
                 }
                 break;
 
-            case ProtoIndexLobby_Replay.REPLAY_DATA_BODY_RES:
+            case ProtoLobby_Replay.EnumPacketIndex.eReplay_Data:
                 if (recordingData == null)
                 {
                     return;
@@ -1052,24 +1049,24 @@ public class LobbyProfile : MonoBehaviour
                 }
                 break;
 
-            case ProtoIndexLobby_Replay.REPLAY_SHARE_RES:
+            case ProtoLobby_Replay.EnumPacketIndex.eReplay_Share:
                 switch (proto.proto_replay_share_res.result.result)
                 {
-                    case (int)EnumResult.REPLAY_CODE_SUCCESS:
+                    case (int)ProtoResult.EnumResult.eSuccess:
                         LoadingProgress.Hide();
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                             Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "profile_10001"),
                             Popup.ButtonKind.eOne_Button);
                         ExObject.SetActive(currentButton.gameObject, false);
                         break;
-                    case (int)EnumResult.REPLAY_CODE_NOFILE:
+                    case (int)ProtoResult.EnumResult.eProfile_Replay_Data_Not_Found:
                         LoadingProgress.Hide();
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                             Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10007"),
                             Popup.ButtonKind.eOne_Button);
                         currentButton.interactable = true;
                         break;
-                    case (int)EnumResult.REPLAY_CODE_FAILED:
+                    case (int)ProtoResult.EnumResult.eDBError:
                         LoadingProgress.Hide();
                         currentButton.interactable = true;
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
