@@ -12,7 +12,6 @@ using ProtoBuf;
 using ProtoCommon;
 using ProtoHeaderPackage;
 using ProtoBufLobby_MainMenu;
-using ProtoBufLobby;
 using ProtoBufLobby_Friend;
 
 public class LobbyMainMenu : MonoBehaviour
@@ -352,7 +351,7 @@ public class LobbyMainMenu : MonoBehaviour
         StaticVariable.isTitle = false;
         SingletonMonoBehaviour<Scenes>.Instance.ClearBackAction();
         GoogleAnalyticsHelper.LogScreen("MainMenu");
-        StaticVariable.lobbyState = EnumUserConnectionState.LOBBY_MAIN;
+        StaticVariable.lobbyState = EnumUserConnectionState.eLobby;
 
         ExObject.SetActive(uiMainMenuObject, true);
 
@@ -558,10 +557,10 @@ public class LobbyMainMenu : MonoBehaviour
                 }
 
                 ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-                protoLobby.packet_index = (int)ProtocolID.SHARE_SNS_REQ;
+                protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eShare_Sns;
                 protoLobby.proto_share_sns_req = new ProtoLobby_MainMenu.ProtoShareSns_Req();
                 protoLobby.proto_share_sns_req.type = (int)type;
-                CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+                CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -573,30 +572,30 @@ public class LobbyMainMenu : MonoBehaviour
     private void RequestFirstMenu()
     {
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.MAIN_MENU_FIRST_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_First;
         protoLobby.proto_main_menu_first_req = new ProtoLobby_MainMenu.ProtoMainMenuFirst_Req();
         protoLobby.proto_main_menu_first_req.seq = 1;
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     public void ADComplete()
     {
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.AD_COMPLETE_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eAd_Complete;
         protoLobby.proto_ad_complete_req = new ProtoLobby_MainMenu.ProtoAdComplete_Req();
         protoLobby.proto_ad_complete_req.seq = 1;
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     public void RequestAdState()
     {
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.ADVERTISEMENT_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eAdvertisement;
         protoLobby.proto_advertisement_req = new ProtoLobby_MainMenu.ProtoAdvertisement_Req();
         protoLobby.proto_advertisement_req.seq = 1;
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -620,10 +619,10 @@ public class LobbyMainMenu : MonoBehaviour
         {
             requestChat = true;
             ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-            protoLobby.packet_index = (int)ProtocolID.CHAT_PREVIEW_REQ;
+            protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eChatPreview;
             protoLobby.proto_chat_preview_req = new ProtoLobby_MainMenu.ProtoChatPreview_Req();
             protoLobby.proto_chat_preview_req.seq = 1;
-            CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+            CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         }
     }
@@ -631,19 +630,19 @@ public class LobbyMainMenu : MonoBehaviour
     public void RequestMainMenuInfo(bool serverRefresh)
     {
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.MAIN_MENU_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_v14;
         protoLobby.proto_main_menu_req_v14 = new ProtoLobby_MainMenu.ProtoMainMenu_Req_v14();
 
         if (serverRefresh)
         {
-            protoLobby.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.ALL;
+            protoLobby.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.eRefresh;
         }
         else
         {
-            protoLobby.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.LOBBY;
+            protoLobby.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.eNone;
         }
 
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -683,13 +682,13 @@ public class LobbyMainMenu : MonoBehaviour
     {
         SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 
-        ChangeConnectionState.Change(EnumUserConnectionState.WAIT_BLOCK_3);
+        ChangeConnectionState.Change(EnumUserConnectionState.eWaitRoom);
 
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.BATTLE_JOIN_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eBattle;
         protoLobby.proto_battle_join_req = new ProtoLobby_MainMenu.ProtoBattleJoin_Req();
-        protoLobby.proto_battle_join_req.battle_type = EnumBattleType.RANDOM_MATCH_RANKED;
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        protoLobby.proto_battle_join_req.battle_type = EnumBattleType.eRankedMatch;
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -697,13 +696,13 @@ public class LobbyMainMenu : MonoBehaviour
     {
         SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 
-        ChangeConnectionState.Change(EnumUserConnectionState.WAIT_BLOCK_3);
+        ChangeConnectionState.Change(EnumUserConnectionState.eWaitRoom);
 
         ProtoLobby_MainMenu protoLobby = new ProtoLobby_MainMenu();
-        protoLobby.packet_index = (int)ProtocolID.BATTLE_JOIN_REQ;
+        protoLobby.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eBattle;
         protoLobby.proto_battle_join_req = new ProtoLobby_MainMenu.ProtoBattleJoin_Req();
-        protoLobby.proto_battle_join_req.battle_type = EnumBattleType.RANDOM_MATCH_UNRANKED;
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBY_MAIN, protoLobby);
+        protoLobby.proto_battle_join_req.battle_type = EnumBattleType.eUnrankedMatch;
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_MainMenu, protoLobby);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -844,16 +843,16 @@ public class LobbyMainMenu : MonoBehaviour
     private void on_protobuf_message(ProtoHeader protoHeader)
     {
         bool isOK;
-        ProtoLobby_MainMenu baseC = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_MainMenu>(protoHeader, EnumPacketGroup.LOBBY_MAIN, out isOK);
+        ProtoLobby_MainMenu baseC = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_MainMenu>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, out isOK);
         if (isOK == true)
         {
             switch (baseC.packet_index)
             {
-            case (int)ProtocolID.MAIN_MENU_REQ:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_v14:
                 {
                     bool isError = false;
                     int result = baseC.proto_main_menu_res_v14.result.result;
-                    if (result != ResultCode.SUCCESS)
+                    if (result != (int)ProtoResult.EnumResult.eSuccess)
                     {
                         isError = true;
                     }
@@ -913,7 +912,7 @@ public class LobbyMainMenu : MonoBehaviour
                     MakeMainMenu();
                 }
                 break;
-            case (int)ProtocolID.ADVERTISEMENT_RES:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eAdvertisement:
                 {
                     ExObject.SetActive(objectAD, true);
 
@@ -943,7 +942,7 @@ public class LobbyMainMenu : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ProtocolID.BATTLE_JOIN_RES:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eBattle:
                 {
                     int result = baseC.proto_battle_join_res.result.result;
                     if (result == 1)
@@ -957,7 +956,7 @@ public class LobbyMainMenu : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ProtocolID.CHAT_PREVIEW_RES:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eChatPreview:
                 {
                     requestChat = false;
                     ExObject.SetActive(objectChatPreview, true);
@@ -970,10 +969,10 @@ public class LobbyMainMenu : MonoBehaviour
                     ShowChatMessage();
                 }
                 break;
-                case (int)ProtocolID.AD_COMPLETE_RES:
+                case (int)ProtoLobby_MainMenu.EnumPacketIndex.eAd_Complete:
                 {
                     int result = baseC.proto_ad_complete_res.result.result;
-                    if (result == ResultCode.SUCCESS)
+                    if (result == (int)ProtoResult.EnumResult.eSuccess)
                     {
                         buttonAD.interactable = false;
                         adRemainTime.SetTime(baseC.proto_ad_complete_res.time);
@@ -994,7 +993,7 @@ public class LobbyMainMenu : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ProtocolID.MAIN_MENU_FIRST_RES:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_First:
                 {
                     int result = baseC.proto_main_menu_first_res.result.result;
                     if (result == 1)
@@ -1022,10 +1021,10 @@ public class LobbyMainMenu : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ProtocolID.SHARE_SNS_RES:
+            case (int)ProtoLobby_MainMenu.EnumPacketIndex.eShare_Sns:
                 {
                     int result = baseC.proto_share_sns_res.result.result;
-                    if (result == ResultCode.SUCCESS)
+                    if (result == (int)ProtoResult.EnumResult.eSuccess)
                     { 
                         UpdateJewelCount((int)baseC.proto_share_sns_res.user_jewel); 
 

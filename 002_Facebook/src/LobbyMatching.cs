@@ -122,7 +122,7 @@ public class LobbyMatching : MonoBehaviour
     {
         GoogleAnalyticsHelper.LogScreen("Matching");
 
-        StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eGameMatching;
+        StaticVariable.lobbyState = ProtoCommon.EnumUserConnectionState.eWaitRoom;
 
         startTime = DateTime.Now;
 
@@ -149,7 +149,7 @@ public class LobbyMatching : MonoBehaviour
      
         userInfo[startHeroIndex].textUserName.text = StaticVariable.userName;
         userInfo[startHeroIndex].textClanName.text = StaticVariable.clanName;
-        if (battleType == (int)ProtoCommon.EnumBattleType.eRanking || battleType == (int)ProtoCommon.EnumBattleType.eRankingLowLevel)
+        if (battleType == (int)ProtoCommon.EnumBattleType.eRankedMatch || battleType == (int)ProtoCommon.EnumBattleType.eRankedMatch_AI)
         {
             userInfo[startHeroIndex].textTrophy.text = StaticVariable.userTrophy.ToString();
         }
@@ -206,22 +206,22 @@ public class LobbyMatching : MonoBehaviour
         bool isSuccess = false;
         ProtoGameRoom.ProtoLobby_GameRoom protoResult;
 
-        protoResult = ProtocolUtility.ProtoBufHeaderProcess<ProtoGameRoom.ProtoLobby_GameRoom>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.GameRoomGroup, out isSuccess);
+        protoResult = ProtocolUtility.ProtoBufHeaderProcess<ProtoGameRoom.ProtoLobby_GameRoom>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, out isSuccess);
         if (isSuccess == true)
         {
             int type = protoResult.packet_index;
-            switch ((ProtoGameRoom.ProtoLobby_GameRoom.EnumProtoType)type)
+            switch ((ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex)type)
             {
-                case ProtoGameRoom.ProtoLobby_GameRoom.EnumProtoType.eExitRoom:
+                case ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eExit_Room:
                     {
                         DeActivation();
                         LobbyManager.Instance.lobbyMainMenu.Activation();
                         LobbyHeroController.Instance.RemoveHero(1);
 
-                        ChangeConnectionState.Change(ProtoCommon.EnumUserConnectionState.eLogin);
+                        ChangeConnectionState.Change(ProtoCommon.EnumUserConnectionState.eLobby);
                     }
                     break;
-                case ProtoGameRoom.ProtoLobby_GameRoom.EnumProtoType.eMemberList:
+                case ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eMember_List_v14:
                     {
                         int left = 1;
                         for (int i = 0; i < protoResult.proto_member_list_res_v14.member_list.Count; i++)
@@ -242,7 +242,7 @@ public class LobbyMatching : MonoBehaviour
 
                             userInfo[heroIndex].textUserName.text = protoResult.proto_member_list_res_v14.member_list[i].member_name;
                             userInfo[heroIndex].textClanName.text = protoResult.proto_member_list_res_v14.member_list[i].clan_name;
-                            if (battleType == (int)ProtoCommon.EnumBattleType.eRanking || battleType == (int)ProtoCommon.EnumBattleType.eRankingLowLevel)
+                            if (battleType == (int)ProtoCommon.EnumBattleType.eRankedMatch || battleType == (int)ProtoCommon.EnumBattleType.eRankedMatch_AI)
                             {
                                 userInfo[heroIndex].textTrophy.text = protoResult.proto_member_list_res_v14.member_list[i].trophy.ToString();
                             }
@@ -296,11 +296,11 @@ public class LobbyMatching : MonoBehaviour
         if (buttonCancel.interactable == true)
         {
             ProtoGameRoom.ProtoLobby_GameRoom protoMessage = new ProtoGameRoom.ProtoLobby_GameRoom();
-            protoMessage.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.EnumProtoType.eExitRoom;
+            protoMessage.packet_index = (int)ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eExit_Room;
             protoMessage.proto_exit_room_req = new ProtoGameRoom.ProtoLobby_GameRoom.ProtoExitRoom_Req();
-            protoMessage.proto_exit_room_req.req = (int)ProtoGameRoom.ProtoLobby_GameRoom.ProtoExitRoom_Req.EnumReq.eRequest;
+            protoMessage.proto_exit_room_req.req = 1;
 
-            FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.GameRoomGroup, protoMessage);
+            FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, protoMessage);
             CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             return true;
         }
