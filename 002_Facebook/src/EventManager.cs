@@ -219,23 +219,23 @@ public class EventManager : MonoBehaviour {
             string cardGradeString = string.Empty;
 
             // 브론즈
-            if (cardGradeCount[(int)StaticVariable.cardGrade.grade_c] > 0) {
-                cardGradeString += string.Format(" <color=#d9d9d9>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_02"), cardGradeCount[(int)StaticVariable.cardGrade.grade_c]);
+            if (cardGradeCount[(int)eGrade.Normal] > 0) {
+                cardGradeString += string.Format(" <color=#d9d9d9>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_02"), cardGradeCount[(int)eGrade.Normal]);
             }
 
             // 실버
-            if (cardGradeCount[(int)StaticVariable.cardGrade.grade_b] > 0) {
-                cardGradeString += string.Format(" <color=#5dd9ff>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_03"), cardGradeCount[(int)StaticVariable.cardGrade.grade_b]);
+            if (cardGradeCount[(int)eGrade.Rare] > 0) {
+                cardGradeString += string.Format(" <color=#5dd9ff>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_03"), cardGradeCount[(int)eGrade.Rare]);
             }
 
             // 골드
-            if (cardGradeCount[(int)StaticVariable.cardGrade.grade_a] > 0) {
-                cardGradeString += string.Format(" <color=#a979ff>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_04"), cardGradeCount[(int)StaticVariable.cardGrade.grade_a]);
+            if (cardGradeCount[(int)eGrade.Epic] > 0) {
+                cardGradeString += string.Format(" <color=#a979ff>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_04"), cardGradeCount[(int)eGrade.Epic]);
             }
 
             // 오리
-            if (cardGradeCount[(int)StaticVariable.cardGrade.grade_s] > 0) {
-                cardGradeString += string.Format(" <color=#ffab3f>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_05"), cardGradeCount[(int)StaticVariable.cardGrade.grade_s]);
+            if (cardGradeCount[(int)eGrade.Legend_1] > 0) {
+                cardGradeString += string.Format(" <color=#ffab3f>{0} x{1}</color>", LanguageController.Instance.GetString(eLanguageGroup.Occupation, "card_grade_05"), cardGradeCount[(int)eGrade.Legend_1]);
             }
 
             textResult.text = cardGradeString;

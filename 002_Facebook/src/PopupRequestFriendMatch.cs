@@ -116,21 +116,21 @@ public class PopupRequestFriendMatch : PopupBase
 
         ProtoBufManager_Relation.ProtoManager_Relation req = new ProtoBufManager_Relation.ProtoManager_Relation();
 
-        req.packet_index = (int)eInstant.ePROTO_FRIENDLY_MATCH_RESPONSE_REQ;
+        req.packet_index = (int)ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Response;
         req.proto_friendly_match_response_req = new ProtoManager_Relation.ProtoFriendlyMatchResponse_Req();
-        req.proto_friendly_match_response_req.response = ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.eAccept;
+        req.proto_friendly_match_response_req.response = ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.Accept;
         req.proto_friendly_match_response_req.server_session_id = pack.server_session_id;
         req.proto_friendly_match_response_req.user_session_id = pack.user_session_id;
         req.proto_friendly_match_response_req.user_session_seq = pack.user_session_seq;
 
-        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.PT_Relation, req);
+        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Manager_Relation, req);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
     }
 
     void OnButtonReject()
     {
         ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatch_Noti pack = packFriendlyMatch;
-        Reject(pack.server_session_id, pack.user_session_id, pack.user_session_seq, ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.eReject);
+        Reject(pack.server_session_id, pack.user_session_id, pack.user_session_seq, ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.Refuse);
         RemovePopup(userName);
     }
 
@@ -138,14 +138,14 @@ public class PopupRequestFriendMatch : PopupBase
     {
         ProtoBufManager_Relation.ProtoManager_Relation req = new ProtoBufManager_Relation.ProtoManager_Relation();
 
-        req.packet_index = (int)eInstant.ePROTO_FRIENDLY_MATCH_RESPONSE_REQ;
+        req.packet_index = (int)ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Response;
         req.proto_friendly_match_response_req = new ProtoManager_Relation.ProtoFriendlyMatchResponse_Req();
         req.proto_friendly_match_response_req.response = refuse;
         req.proto_friendly_match_response_req.server_session_id = serverSessionID;
         req.proto_friendly_match_response_req.user_session_id = userSessionID;
         req.proto_friendly_match_response_req.user_session_seq = userSessionSeq;
 
-        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.PT_Relation, req);
+        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Manager_Relation, req);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
     }
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using GameEnums;
 
 public class PopupRewardBox : PopupBase
 {
@@ -191,11 +190,11 @@ public class PopupRewardBox : PopupBase
         req.proto_open_box_req.client_jewel_count = GetOpenCost(rewardBoxes[arrayIndex]);
 
         if(rewardBoxes[arrayIndex].isActive && rewardBoxes[arrayIndex].remainTime.RemainTime() <= 0)
-            req.proto_open_box_req.open_type = ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.REWARD_BOX;
+            req.proto_open_box_req.open_type = ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.eExpired_Time;
         else
-            req.proto_open_box_req.open_type = ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.CASH;
+            req.proto_open_box_req.open_type = ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.eImmediately;
 
-        FreeNet.CPacket packet          = ProtocolUtility.MakePacket(LOBBY_PROTOCOL.REWARD_BOX, req);
+        FreeNet.CPacket packet          = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_RewardBox, req);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
     }
 
@@ -206,7 +205,7 @@ public class PopupRewardBox : PopupBase
         req.packet_index                = 513;
         req.proto_unlock_start_req      = new ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoUnlockStart_Req();
         req.proto_unlock_start_req.product_seq = (int)rewardBoxes[arrayIndex].productSeq;
-        FreeNet.CPacket packet          = ProtocolUtility.MakePacket(LOBBY_PROTOCOL.REWARD_BOX, req);
+        FreeNet.CPacket packet          = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_RewardBox, req);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
     }
 
@@ -226,7 +225,7 @@ public class PopupRewardBox : PopupBase
     {
         bool isProtobuf = false;
 
-        ProtoBufLobby_RewardBox.ProtoLobby_RewardBox netHeader = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_RewardBox.ProtoLobby_RewardBox>(protoHeader, LOBBY_PROTOCOL.REWARD_BOX, out isProtobuf);
+        ProtoBufLobby_RewardBox.ProtoLobby_RewardBox netHeader = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_RewardBox.ProtoLobby_RewardBox>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_RewardBox, out isProtobuf);
         
         if (isProtobuf)
         {
@@ -237,7 +236,7 @@ public class PopupRewardBox : PopupBase
                         int result = netHeader.proto_open_box_res.result.result;
                         switch (result)
                         {
-                            case (int)eResult.OK:
+                            case (int)ProtoResult.EnumResult.eSuccess:
                                 {
                                     int boxIndex = (int)rewardBoxes[arrayIndex].productIndex;
                                     SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
@@ -265,7 +264,7 @@ public class PopupRewardBox : PopupBase
                                     eventManager.PlayEvent(); 
                                 }
                                 break;
-                            case (int)eResult.NOT_ENOUGH_JEWEL:
+                            case (int)ProtoResult.EnumResult.eNot_Enough_Jewel:
                                 {
                                     SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
                                     PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
@@ -281,7 +280,7 @@ public class PopupRewardBox : PopupBase
                         int result = netHeader.proto_unlock_start_res.result.result;
                         switch(result)
                         {
-                            case (int)eResult.OK:
+                            case (int)ProtoResult.EnumResult.eSuccess:
                                 {
                                     SingletonMonoBehaviour<LobbyManager>.Instance.lobbyMainMenu.delegateUpdateRewardProduct(netHeader.proto_unlock_start_res.product_seq, netHeader.proto_unlock_start_res.product_index, netHeader.proto_unlock_start_res.expire_time, true);
                                     SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
