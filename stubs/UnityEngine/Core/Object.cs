@@ -1,17 +1,21 @@
-// Part of the headless stand-in for the Unity engine: UnityEngine.Object.
+// Part of the headless stand-in for the Unity engine: UnityEngine.Object, the base of every engine
+// object. A destroyed object compares equal to null, as in Unity.
+using System;
+
 namespace UnityEngine
 {
 	public class Object
 	{
 		static int nextId = 1;
-		readonly int instanceId = nextId++;
+		int instanceId = nextId++;
 		string objectName = "";
 		internal bool destroyed;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
+		public HideFlags hideFlags { get; set; }
 		public int GetInstanceID() { return instanceId; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-		public override bool Equals(object other) { return ReferenceEquals(this, other); }
+		public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && destroyed); }
 		public override int GetHashCode() { return instanceId; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
@@ -23,5 +27,61 @@ namespace UnityEngine
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
+
+		// A copy of an asset that is neither a GameObject nor a Component (a material, a sprite ...).
+		internal Object CloneAsset()
+		{
+			Object copy = (Object)MemberwiseClone();
+			copy.instanceId = nextId++;
+			copy.destroyed = false;
+			copy.objectName = objectName + "(Clone)";
+			return copy;
+		}
+
+		public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null, false, null, null); }
+		public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent, false, null, null); }
+		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Instantiate(original, null, false, position, rotation); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Instantiate(original, parent, false, position, rotation); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
+		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
+
+		/// <summary>Destroys the object at the end of the frame (or once t seconds have passed).</summary>
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void Destroy(Object obj, float t)
+		{
+			if (IsNull(obj)) return;
+			Engine.MarkForDestroy(obj, t);
+		}
+		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+		{
+			if (IsNull(obj)) return;
+			Engine.DestroyNow(obj);
+		}
+
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject;
+			if (go == null && target is Component) go = ((Component)target).gameObject;
+			if (go == null) return;
+			if (go.transform.parent != null)
+			{
+				Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+				return;
+			}
+			go.dontDestroyOnLoad = true;
+		}
+
+		public static Object FindObjectOfType(Type type) { return Engine.FindObjectOfType(type); }
+		public static T FindObjectOfType<T>() where T : Object { return (T)Engine.FindObjectOfType(typeof(T)); }
+		public static Object[] FindObjectsOfType(Type type) { return Engine.FindObjectsOfType(type).ToArray(); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return Engine.FindObjectsOfType(typeof(T)).ConvertAll(o => (T)o).ToArray(); }
 	}
+
+	[Flags]
+	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -1,0 +1,70 @@
+// Part of the headless stand-in for the Unity engine: UnityEngine.Resources. Load reads the host's
+// resources folder: a file path + .xml/.txt/.csv/.json/.bytes is a TextAsset. Missing art is a blank
+// placeholder (see Placeholders): a missing prefab is a placeholder GameObject, a missing sprite, clip,
+// texture, material ... a new blank object of that type; a missing TextAsset is null, as in Unity.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		static readonly string[] textExtensions = { ".xml", ".txt", ".csv", ".json", ".bytes", ".html", ".htm", ".yaml" };
+		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			string key = systemTypeInstance.FullName + ":" + path;
+			Object found;
+			if (loaded.TryGetValue(key, out found) && found != null) return found;
+			found = Find(path, systemTypeInstance);
+			loaded[key] = found;
+			return found;
+		}
+
+		static Object Find(string path, Type type)
+		{
+			if (type.IsAssignableFrom(typeof(TextAsset)))
+			{
+				foreach (string extension in textExtensions)
+				{
+					string file = Path.Combine(Headless.Host.ResourcesFolder, path + extension);
+					if (File.Exists(file)) return new TextAsset(LastPart(path), File.ReadAllBytes(file));
+				}
+			}
+			return Blank(LastPart(path), type);
+		}
+
+		static string LastPart(string path) { return path.Substring(path.LastIndexOf('/') + 1); }
+
+		/// <summary>The placeholder for a missing asset of that type (null for text, abstract types and non-engine types).</summary>
+		internal static Object Blank(string name, Type type)
+		{
+			if (type == typeof(Object) || type == typeof(GameObject)) return Placeholders.Make(name, true);
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject prefab = Placeholders.Make(name, true);
+				return prefab.GetComponent(type);
+			}
+			if (type == typeof(TextAsset) || !typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
+			Object blank = (Object)Activator.CreateInstance(type, true);
+			blank.name = name;
+			return blank;
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+		public static Object[] LoadAll(string path) { return new Object[0]; }
+
+		public static void UnloadAsset(Object assetToUnload) { }
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation operation = new AsyncOperation();
+			operation.Complete();
+			return operation;
+		}
+	}
+}
