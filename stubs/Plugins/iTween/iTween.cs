@@ -5,12 +5,11 @@
 // ShakePosition (a decaying random shake of "amount" that ends where it began). The length is
 // "time" seconds (1 by default), or the distance over "speed"; "easetype" (an EaseType or its
 // name) shapes the pace, "ignoretimescale" uses unscaled time and "orientToPath" turns a mover to
-// face its way. At the end it calls the method named "oncomplete" on the components of
-// "oncompletetarget" (the target itself by default), with "oncompleteparams" when the method takes
-// a parameter. A new tween of the same kind on an object replaces the one running there.
+// face its way. At the end it sends the message named "oncomplete" to "oncompletetarget" (the
+// target itself by default) with "oncompleteparams". A new tween of the same kind on an object
+// replaces the one running there.
 using System;
 using System.Collections;
-using System.Reflection;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -235,17 +234,6 @@ public class iTween : MonoBehaviour
 		if (string.IsNullOrEmpty(method))
 			return;
 		GameObject receiver = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
-		object parameter = args["oncompleteparams"];
-		foreach (MonoBehaviour behaviour in receiver.GetComponents<MonoBehaviour>())
-		{
-			for (Type type = behaviour.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
-			{
-				MethodInfo info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (info == null)
-					continue;
-				info.Invoke(behaviour, info.GetParameters().Length == 0 ? null : new object[] { parameter });
-				break;
-			}
-		}
+		receiver.SendMessage(method, args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
 	}
 }

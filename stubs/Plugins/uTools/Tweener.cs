@@ -4,8 +4,7 @@
 // seconds of game time (Time.deltaTime, or Time.unscaledDeltaTime when ignoreTimeScale is set),
 // and hands the factor to OnUpdate through Sample. Style Once stops at the end, samples the end
 // state with isFinished set, disables the component and calls onFinished; Loop starts over;
-// PingPong turns round at each end. Update is protected so that the engine finds it from the
-// subclasses.
+// PingPong turns round at each end.
 using System;
 using UnityEngine;
 
@@ -76,7 +75,7 @@ namespace uTools
 			Sample(factor, false);
 		}
 
-		protected void Update()
+		void Update()
 		{
 			float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
 			if (!started)
