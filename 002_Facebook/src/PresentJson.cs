@@ -1,4 +1,3 @@
-using Common;
 using FreeNet;
 using ProtoBufLobby_Present;
 using ProtoHeaderPackage;
