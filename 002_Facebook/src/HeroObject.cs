@@ -248,7 +248,7 @@ public class HeroObject : CharacterObject
             return false;
         }
 
-        if( InputManager.Instance.attackCharacter.spellObject.entity.attackType == (int)eAttackType.Short )
+        if( InputManager.Instance.attackCharacter.spellObject.entity.attackType == (int)eAttackType.ShortDistance )
         {
             // 상대 진영의 공격 유닛이 남아 있는지 체크한다.
             for (int index = 0; 
