@@ -254,7 +254,7 @@ public class BigCardObject : MonoBehaviour
 		if (targetScale == 0f)
 		{
 			targetScale = DEFAULT_TARGET_SCALE;
-			if (spellObject.userCamp.camp == LogicNetwork.eCamp.Me)
+			if (spellObject.userCamp.camp == eCamp.Camp1)
 			{
 				curX = 390f;
 				xPos = -73f;
@@ -307,7 +307,7 @@ public class BigCardObject : MonoBehaviour
 
 				for (int k = 0; k < unitObj.buffInfo[num].commandyList.Count; ++k)
 				{
-					string str = LanguageController.Instance.GetString(eLanguageGroup.BuffDescription, string.Format("buff_{0}", unitObj.buffInfo[num].commandyList[k].command));
+					string str = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("buff_{0}", unitObj.buffInfo[num].commandyList[k].command));
 					if (!string.IsNullOrEmpty(str))
 					{
 						buffDescription[j].description.text += string.Format(str, unitObj.buffInfo[num].commandyList[k].param1, unitObj.buffInfo[num].commandyList[k].param2, unitObj.buffInfo[num].commandyList[k].param3);

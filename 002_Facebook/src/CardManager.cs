@@ -1,4 +1,3 @@
-using Extensions;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using Debug = Plugins.Log.Debug;
 
 public class CardManager : SingletonMonoBehaviour<CardManager>
 {
@@ -340,7 +338,7 @@ public class CardManager : SingletonMonoBehaviour<CardManager>
 	}
 
 	// 전장에 카드 놓기
-	public void PutCard2(string cardIndex, eCamp camp, int line, int positionIndex, int at, int hp, int cost, string guid, bool isSelectingMode)
+	public void PutCard2(string cardIndex, eCamp camp, int line, int positionIndex, int at, int hp, int cost, string guid, bool isSelectingMode = false)
 	{
 		if (Singleton<TableManager>.Instance.cardTable.ContainsKey(cardIndex))
 		{
@@ -375,7 +373,7 @@ public class CardManager : SingletonMonoBehaviour<CardManager>
 			}
 			else
 			{
-				if (camp == eCamp.HOME && Singleton<TableManager>.Instance.heroSpellAction.ContainsKey(cardIndex) && !string.IsNullOrEmpty(Singleton<TableManager>.Instance.heroSpellAction[cardIndex].name))
+				if (camp == eCamp.Camp1 && Singleton<TableManager>.Instance.heroSpellAction.ContainsKey(cardIndex) && !string.IsNullOrEmpty(Singleton<TableManager>.Instance.heroSpellAction[cardIndex].name))
 				{
 					SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence(new SequenceObjHeroSpellAction(cardIndex));
 				}

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 using uTools;
-using Debug = Plugins.Log.Debug;
 
 public class CardObject : EntityBase
 {

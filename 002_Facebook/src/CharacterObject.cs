@@ -2,8 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameDefine;
-using MGServerBridgeForDevelop;
+using static GameDefine;
 
 
 public abstract class CharacterObject : EntityBase

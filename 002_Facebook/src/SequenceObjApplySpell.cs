@@ -36,7 +36,7 @@ public class SequenceObjApplySpell : SequenceInfoBase
         /// 인벤토리에 있는 확인 불필요
         /// </summary>
         if (Singleton<TableManager>.Instance.cardTable.ContainsKey(spellEntity.unitIndex) == false ||
-            Singleton<TableManager>.Instance.cardTable[spellEntity.unitIndex].type == (int)eCardType.Hero)
+            Singleton<TableManager>.Instance.cardTable[spellEntity.unitIndex].type == (int)eCardType.HeroAbility)
         {
             tov = SingletonMonoBehaviour<HeroManager>.Instance.GetHero(camp);
         }

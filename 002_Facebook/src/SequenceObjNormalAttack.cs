@@ -42,7 +42,7 @@ public class SequenceObjNormalAttack : SequenceInfoBase
             splashDamagedUnit.Add(info);
         }
 
-        if (attackNoti.charge == ProtoBufCommon.ProtoCommon.EnumCharge.CHARGE)
+        if (attackNoti.charge == ProtoCommon.EnumCharge.eReady)
         {
             canAttack = true;
         }

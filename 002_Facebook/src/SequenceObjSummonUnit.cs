@@ -84,7 +84,7 @@ public class SequenceObjSummonUnit : SequenceInfoBase {
 			
 			if (materialChanger != null)
 			{
-				materialChanger.Init (unitObject.skinnedMeshRenderer);
+				materialChanger.Init (unitObject.skinnedMeshRenderer, null);
 			}
 
 			ExObject.SetActive (unitObject.hudObject.gameObject, true);
@@ -155,7 +155,7 @@ public class SequenceObjSummonUnit : SequenceInfoBase {
 			}
 			else if (unitCardTuple.grade >= 5)
 			{	
-				if (camp == eCamp.User)
+				if (camp == eCamp.Camp1)
 				{
 					ExObject.SetActive (unitObject.modelPrefab, true);
 					_unitObject = unitObject;

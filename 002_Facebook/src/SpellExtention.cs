@@ -1,4 +1,3 @@
-using PublicEnum;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -29,7 +28,7 @@ public class SpellExtention
 
     public void ApplySpell(SpellObject ownSpellObject, string sender ,SpellTable.SpellTuple entity, SpellObject targetObject, List<string> param, bool isLocal)
     {
-        if (entity.targetType != eTargetType.t0009 && targetObject == null)
+        if (entity.targetType != eSpellTargetType.None && targetObject == null)
             return;
 
         if (ownSpellObject == null || (ownSpellObject.own == null))
@@ -430,7 +429,7 @@ public class SpellExtention
                     {
                         CardTable.CardTuple cardTuple = SingletonMonoBehaviour<CardManager>.Instance.GetRandomCard(delegate (CardTable.CardTuple candidate)
                         {
-                            return candidate.cost == int.Parse(entity.commandParam1) && candidate.type == (int)eCardType.t0001;
+                            return candidate.cost == int.Parse(entity.commandParam1) && candidate.type == (int)eCardType.UnitCard;
                         });
                         SingletonMonoBehaviour<UnitManager>.Instance.SummonUnit(cardTuple.cardIndex, ownSpellObject.own.userCamp.camp, true, false, -1, -1);
                     }
@@ -445,7 +444,7 @@ public class SpellExtention
                     {
                         CardTable.CardTuple cardTuple = SingletonMonoBehaviour<CardManager>.Instance.GetRandomCard(delegate (CardTable.CardTuple candidate)
                         {
-                            return candidate.cost == int.Parse(entity.commandParam1) && candidate.type == (int)eCardType.t0001;
+                            return candidate.cost == int.Parse(entity.commandParam1) && candidate.type == (int)eCardType.UnitCard;
                         });
                         SingletonMonoBehaviour<UnitManager>.Instance.SummonUnit(cardTuple.cardIndex, Singleton<TurnManager>.Instance.GetOpposingTeamActiveCamp(ownSpellObject.own.userCamp.camp), true, false, -1, -1);
                     }
@@ -468,7 +467,7 @@ public class SpellExtention
                     {
                         CardTable.CardTuple cardTuple = SingletonMonoBehaviour<CardManager>.Instance.GetRandomCard(delegate (CardTable.CardTuple candidate)
                         {
-                            return candidate.grade >= 5 && candidate.type == (int)eCardType.t0001;
+                            return candidate.grade >= 5 && candidate.type == (int)eCardType.UnitCard;
                         });
                         SingletonMonoBehaviour<UnitManager>.Instance.SummonUnit(cardTuple.cardIndex, ownSpellObject.own.userCamp.camp, true, false, posX, posY);
                     }

@@ -82,7 +82,7 @@ public class SpellManager : Singleton<SpellManager>
 	}
 
 
-	public void GenerateTrigger(SpellObject ownSpellObject, eSpellTrigger trigger, int triggerParam1, eCamp paramCamp, SpellObject targetObject, bool increaseAttackCount = false)
+	public void GenerateTrigger(SpellObject ownSpellObject, eSpellTrigger trigger, int triggerParam1, eCamp paramCamp, SpellObject targetObject = null, bool increaseAttackCount = false)
 	{
 		if (ownSpellObject == null) return;
 
@@ -364,7 +364,7 @@ public class SpellManager : Singleton<SpellManager>
 							{
 								targetObjects = targetObjects.FindAll(delegate (SpellObject compareCard)
 									{
-										return (compareCard.entity.type == (int)eCardType.UNIT);
+										return (compareCard.entity.type == (int)eCardType.UnitCard);
 									});
 								break;
 							}
@@ -372,7 +372,7 @@ public class SpellManager : Singleton<SpellManager>
 							{
 								targetObjects = targetObjects.FindAll(delegate (SpellObject compareCard)
 									{
-										return (compareCard.entity.type == (int)eCardType.SPELL);
+										return (compareCard.entity.type == (int)eCardType.SpellCard);
 									});
 								break;
 							}

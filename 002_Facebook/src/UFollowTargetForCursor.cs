@@ -24,7 +24,7 @@ public class UFollowTargetForCursor : MonoBehaviour
 	public void SetTargetTransform(Transform trans, eTeam team)
 	{
 		targetTrans = trans;
-		if (team == eTeam.Self)
+		if (team == eTeam.Team1)
 			offset = new Vector3 (0, 3.5f, 0);
 		else
 			offset = new Vector3 (0, 3.8f, 0);

@@ -1304,7 +1304,7 @@ public class UnitObject : CharacterObject
 
         if (Singleton<TurnManager>.Instance.myTurn)
         {
-            if (userCamp.camp == eCamp.Mine)
+            if (userCamp.camp == eCamp.Camp1)
             {
                 if (IsAvailableAttack() && CurHP > 0)
                     UnitEnable();
