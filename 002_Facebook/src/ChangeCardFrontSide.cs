@@ -17,7 +17,7 @@ public class ChangeCardFrontSide : MonoBehaviour
 
     public bool showFontSide;
 
-    public void Init(GameObject cardFrontSide, GameObject cardBackSide, CardObject cardObject)
+    public void Init(GameObject cardFrontSide, GameObject cardBackSide, CardObject cardObject = null)
     {
         this.cardObject = cardObject;
         frontSideTransform = cardFrontSide.transform;

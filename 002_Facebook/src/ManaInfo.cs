@@ -20,7 +20,7 @@ public class ManaInfo : MonoBehaviour {
 		textMana = TextBinder.FindObjectByName (gameObject, "Text_Mana", true);
 	}
 
-	public void SetMana( int mana, eManaInfoColorType type ){
+	public void SetMana( int mana, eManaInfoColorType type = eManaInfoColorType.Type_Normal ){
 		// A call that repeats the stored mana is skipped, color included; since mana starts at 0,
 		// a first call with 0 changes nothing.
 		if (this.mana != mana) {
