@@ -370,11 +370,11 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
         if (GetTouchUp()) {
             if (StaticVariable.isNet && attackCharacter != null && !StaticVariable.isObserve && !StaticVariable.isReplay) {
                 ProtoBufInGame_Gesture.ProtoInGame_Gesture gesture = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-                gesture.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Inform_Gesture;
+                gesture.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAll_Cancel;
                 gesture.proto_all_cancel_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAllCancel_Req();
                 gesture.proto_all_cancel_req.req = 0;
 
-                FreeNet.CPacket packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, gesture);
+                FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, gesture);
                                                                                
 			    SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
             }
@@ -459,12 +459,12 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                         // 공격중 이펙트 보이도록..
 					    if(StaticVariable.isNet && Singleton<TurnManager>.Instance.myTurn && !StaticVariable.isObserve && !StaticVariable.isReplay) {
 						    ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-						    packet.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Pick_Something_Req;
+						    packet.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.ePick_Something;
                             packet.proto_pick_something_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoPickSomething_Req();
-                            packet.proto_pick_something_req.something_type = ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.EnumSomethingType_UNIT;
+                            packet.proto_pick_something_req.something_type = ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.eUnit;
 						    packet.proto_pick_something_req.something_uuid = attackCharacter.guid.ToString();
 						
-						    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket( (ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+						    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket( ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
 						    SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 					    }
                     }
@@ -482,11 +482,11 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                 // 공격 취소 이펙트 보이기
                 if(StaticVariable.isNet && attackCharacter != null && !StaticVariable.isObserve && !StaticVariable.isReplay) {
 					ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-					packet.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Inform_Gesture;
+					packet.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAll_Cancel;
                     packet.proto_all_cancel_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAllCancel_Req();
                     packet.proto_all_cancel_req.req = 0;
 						
-					FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+					FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
 					SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);	
 				}
 
@@ -503,13 +503,13 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                             else if(attackCharacter.IsAvailableAttack()) {
 
 							    ProtoBufInGame_Unit.ProtoInGame_Unit packet = new ProtoBufInGame_Unit.ProtoInGame_Unit();
-							    packet.packet_index = (int) ProtoPacketIndex.Unit.ProtoInGame_Unit.EnumPacketIndex.EnumPacketIndex_Proto_General_Attack_Req;
+							    packet.packet_index = (int) ProtoBufInGame_Unit.ProtoInGame_Unit.EnumPacketIndex.eGeneral_Attack;
                                 packet.proto_general_attack_req = new ProtoBufInGame_Unit.ProtoInGame_Unit.ProtoGeneralAttack_Req();
 							    packet.proto_general_attack_req.attack_unit_uuid = attackCharacter.guid.ToString();
 							    packet.proto_general_attack_req.target_unit_uuid = targetCharacter.guid.ToString();
 
 
-							    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.BattleUnit.PacketIndex.Unit, packet);
+							    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Unit, packet);
 							    SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
                                 this.lastInputState = LastInputState.eAttacked;
 						    }
@@ -543,7 +543,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
 
                         notify.counter_attack = counterAttack;
                         notify.status_seq = 0;
-                        notify.charge = ProtoCommon.EnumCharge.EnumCharge_IGNORE;
+                        notify.charge = ProtoCommon.EnumCharge.eNotReady;
 						
                         SingletonMonoBehaviour<SequenceManager>.Instance.AddSequence( new SequenceObjNormalAttack(notify));
                     }
@@ -591,14 +591,14 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
 
                                   if(!StaticVariable.isObserve && !StaticVariable.isReplay) {
                                         ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-                                        packet.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Req_Touch_Start;
+                                        packet.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eTouch_Start;
                                         packet.proto_touch_start_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoTouchStart_Req();
                                         packet.proto_touch_start_req.start_uuid = attackCharacter.guid.ToString();
                                         packet.proto_touch_start_req.end_uuid = targetCharacter.guid.ToString();
                                         packet.proto_touch_start_req.x = (int)touchPoint.x;
                                         packet.proto_touch_start_req.y = (int)touchPoint.y;
 
-                                        FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+                                        FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
                                         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 
                                         gestureCharacter = targetCharacter;
@@ -709,16 +709,16 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                 {
 
 					ProtoBufInGame_Card.ProtoInGame_Card packet = new ProtoBufInGame_Card.ProtoInGame_Card();
-					packet.packet_index = (int) ProtoPacketIndex.BattleCard.ProtoInGame_Card.EnumPacketIndex.EnumPacketIndex_Proto_Req_Put_Card;
+					packet.packet_index = (int) ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.ePut_Card;
 					packet.proto_put_card_req = new ProtoBufInGame_Card.ProtoInGame_Card.ProtoPutCard_Req();
 					packet.proto_put_card_req.card_uuid = this.preSummonUnit.guid.ToString();
 
                     packet.proto_put_card_req.line = this.positionLine;
                     packet.proto_put_card_req.position_idx = this.positionIdx;
                     packet.proto_put_card_req.target_card_uuid = targetCharacter.guid.ToString();
-                    packet.proto_put_card_req.summon_state = ProtoCommon.EnumSummonState.EnumSummonState_TARGET;
+                    packet.proto_put_card_req.summon_state = ProtoCommon.EnumSummonState.eAlreadySummon;
 					
-					FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.BattleCard.PacketIndex.Card, packet);
+					FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Card, packet);
 					SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 
                 }
@@ -758,11 +758,11 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
 		if(StaticVariable.isNet && cardObject != null && Singleton<TurnManager>.Instance.myTurn && !StaticVariable.isObserve && !StaticVariable.isReplay) {
 				
 				ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-				packet.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Inform_Gesture;
+				packet.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eAll_Cancel;
                 packet.proto_all_cancel_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoAllCancel_Req();
                 packet.proto_all_cancel_req.req = 0;
 						
-				FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+				FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);	
 		}
 
@@ -902,13 +902,13 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
 
                 if (unitSelectType) {
                     ProtoBufInGame_Card.ProtoInGame_Card packet = new ProtoBufInGame_Card.ProtoInGame_Card();
-                    packet.packet_index = (int) ProtoPacketIndex.BattleCard.ProtoInGame_Card.EnumPacketIndex.EnumPacketIndex_Proto_Req_Put_Card;
+                    packet.packet_index = (int) ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.ePut_Card;
                     packet.proto_put_card_req = new ProtoBufInGame_Card.ProtoInGame_Card.ProtoPutCard_Req();
                     packet.proto_put_card_req.card_uuid = this.cardObject.guid.ToString();
 
                     packet.proto_put_card_req.line = this.positionLine;
                     packet.proto_put_card_req.position_idx = this.positionIdx;
-                    packet.proto_put_card_req.summon_state = ProtoCommon.EnumSummonState.EnumSummonState_INFO;
+                    packet.proto_put_card_req.summon_state = ProtoCommon.EnumSummonState.eNeedSummon;
                     if(this.targetCharacter == null) {
                         packet.proto_put_card_req.target_card_uuid = string.Empty;
                     }
@@ -917,7 +917,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                     }
 
 
-                    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.BattleCard.PacketIndex.Card, packet);
+                    FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Card, packet);
                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 
                     lastInputState = LastInputState.ePutCard;
@@ -1035,12 +1035,12 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
         // 카드 누른 상태 이펙트 추가.
 		if(StaticVariable.isNet && Singleton<TurnManager>.Instance.myTurn && !StaticVariable.isObserve && !StaticVariable.isReplay) {
 			ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-			packet.packet_index = (int) ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Pick_Something_Req;
+			packet.packet_index = (int) ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.ePick_Something;
 			packet.proto_pick_something_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoPickSomething_Req();
-            packet.proto_pick_something_req.something_type = ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.EnumSomethingType_CARD;
+            packet.proto_pick_something_req.something_type = ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumSomethingType.eCard;
 			packet.proto_pick_something_req.something_uuid= this.cardObject.guid.ToString();
 			
-			FreeNet.CPacket cPacket = ProtocolUtility.MakePacket( (ProtoHeaderPackage.EnumPacketGroup) ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+			FreeNet.CPacket cPacket = ProtocolUtility.MakePacket( ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 		}
 
@@ -1287,14 +1287,14 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                                             if (!StaticVariable.isObserve && !StaticVariable.isReplay)
                                             {
                                                 ProtoBufInGame_Gesture.ProtoInGame_Gesture packet = new ProtoBufInGame_Gesture.ProtoInGame_Gesture();
-                                                packet.packet_index = (int)ProtoPacketIndex.Gesture.ProtoInGame_Gesture.EnumPacketIndex.EnumPacketIndex_Proto_Req_Touch_Start;
+                                                packet.packet_index = (int)ProtoBufInGame_Gesture.ProtoInGame_Gesture.EnumPacketIndex.eTouch_Start;
                                                 packet.proto_touch_start_req = new ProtoBufInGame_Gesture.ProtoInGame_Gesture.ProtoTouchStart_Req();
                                                 packet.proto_touch_start_req.start_uuid = SingletonMonoBehaviour<HeroManager>.Instance.GetHero(ExtensionCamp.Code(eCamp.Camp1)).guid.ToString();
                                                 packet.proto_touch_start_req.end_uuid = targetCharacter.guid.ToString();
                                                 packet.proto_touch_start_req.x = (int)argEventData.position.x;
                                                 packet.proto_touch_start_req.y = (int)argEventData.position.y;
 
-                                                FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoPacketIndex.Gesture.PacketIndex.Gesture, packet);
+                                                FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Gesture, packet);
                                                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 
                                                 gestureCharacter = targetCharacter;
@@ -1379,10 +1379,10 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
             }
 				
             ProtoBufInGame_Card.ProtoInGame_Card packet = new ProtoBufInGame_Card.ProtoInGame_Card();
-            packet.packet_index = (int)ProtoPacketIndex.BattleCard.ProtoInGame_Card.EnumPacketIndex.EnumPacketIndex_Proto_Get_Card_Req;
+            packet.packet_index = (int)ProtoBufInGame_Card.ProtoInGame_Card.EnumPacketIndex.eGet_Card;
             packet.proto_get_card_req = new ProtoBufInGame_Card.ProtoInGame_Card.ProtoGetCard_Req();
             packet.proto_get_card_req.type = 1;
-            FreeNet.CPacket cPacket = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoPacketIndex.BattleCard.PacketIndex.Card, packet);
+            FreeNet.CPacket cPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Card, packet);
             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, cPacket);
 
 
