@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using FreeMMONetwork;
 using ProtoHeaderPackage;
 
 public class ProtoNotice : MonoBehaviour
@@ -53,12 +52,12 @@ public class ProtoNotice : MonoBehaviour
 			}
 
 			ProtoBufManager_Notice.ProtoManager_Notice protoJobChange = new ProtoBufManager_Notice.ProtoManager_Notice();
-			protoJobChange.packet_index = (int)ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.EnumProtoKeepAlive_Req;
+			protoJobChange.packet_index = (int)ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.eKeepAlive;
 
 			protoJobChange.proto_keep_alive_req = new ProtoBufManager_Notice.ProtoManager_Notice.ProtoKeepAlive_Req();
 			protoJobChange.proto_keep_alive_req.req = 0;
 
-			FreeNet.CPacket packetReq = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.EnumPacketGroup_Notice, protoJobChange);
+			FreeNet.CPacket packetReq = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Notice, protoJobChange);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packetReq);
 			keepAliveCount[CNetworkManager.eServer.LobbyServer]++;
 		}
@@ -71,12 +70,12 @@ public class ProtoNotice : MonoBehaviour
 			}
 
 			ProtoBufManager_Notice.ProtoManager_Notice protoJobChange = new ProtoBufManager_Notice.ProtoManager_Notice();
-			protoJobChange.packet_index = (int)ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.EnumProtoKeepAlive_Req;
+			protoJobChange.packet_index = (int)ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.eKeepAlive;
 
 			protoJobChange.proto_keep_alive_req = new ProtoBufManager_Notice.ProtoManager_Notice.ProtoKeepAlive_Req();
 			protoJobChange.proto_keep_alive_req.req = 1;
 
-			FreeNet.CPacket packetReq = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.EnumPacketGroup_Notice, protoJobChange);
+			FreeNet.CPacket packetReq = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Notice, protoJobChange);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packetReq);
 			keepAliveCount[CNetworkManager.eServer.RoomServer]++;
 		}
@@ -167,18 +166,18 @@ public class ProtoNotice : MonoBehaviour
 	{
 		bool isReceived;
 
-		ProtoBufManager_Notice.ProtoManager_Notice res = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufManager_Notice.ProtoManager_Notice>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.EnumPacketGroup_Notice, out isReceived);
+		ProtoBufManager_Notice.ProtoManager_Notice res = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufManager_Notice.ProtoManager_Notice>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Notice, out isReceived);
 		if (isReceived)
 		{
 			switch ((ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex)res.packet_index)
 			{
-			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.EnumProtoKeepAlive_Res:
+			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.eKeepAlive:
 			{
 				--keepAliveCount[(CNetworkManager.eServer)res.proto_keep_alive_res.res];
 			}
 			break;
 
-			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.EnumProtoAchievementAndMissionInfoListNoti:
+			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.eAvhievement:
 				{
 					for (int i = 0; i < res.proto_achievement_info_noti.achievement_info.Count; i++)
 					{
@@ -252,7 +251,7 @@ public class ProtoNotice : MonoBehaviour
 				break;
 
 
-			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.EnumProtoServerClosedNoti:
+			case ProtoBufManager_Notice.ProtoManager_Notice.EnumPacketIndex.eOut:
 				{
 					SingletonMonoBehaviour<CNetworkManager>.Instance.Disconnect(CNetworkManager.eServer.LobbyServer);
 					if(StaticVariable.isLobby == false)
@@ -268,12 +267,12 @@ public class ProtoNotice : MonoBehaviour
 			}
 		}
 
-		ProtoBufManager_Relation.ProtoManager_Relation res_Relation = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufManager_Relation.ProtoManager_Relation>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.EnumPacketGroup_Relation, out isReceived);
+		ProtoBufManager_Relation.ProtoManager_Relation res_Relation = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufManager_Relation.ProtoManager_Relation>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, out isReceived);
 		if (isReceived)
 		{
 			switch ((ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex)res_Relation.packet_index)
 			{
-			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.EnumProtoFriendlyMatchRequestRes:
+			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request:
 				{
 					if(delegateFriendlyMatchResult != null)
 					{
@@ -283,21 +282,21 @@ public class ProtoNotice : MonoBehaviour
 
 					switch(res_Relation.proto_friendly_match_request_res.result.result)
 					{
-					case (int)ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Res.ResultType.DeckMinimum:
+					case (int)ProtoResult.EnumResult.eDeck_Check:
 						LoadingProgress.Hide();
 						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001")
 										, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "deck_10001")
 										, Popup.ButtonKind.eOne_Button
 										, null);
 						break;
-					case (int)ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Res.ResultType.InvalidFriend:
+					case (int)ProtoResult.EnumResult.eFriendlyMatchRefuse:
 						LoadingProgress.Hide();
 						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001")
 										, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10005")
 										, Popup.ButtonKind.eOne_Button
 										, null);
 						break;
-					case (int)ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Res.ResultType.BattleState:
+					case (int)ProtoResult.EnumResult.eFriendlyMatchImposible:
 						LoadingProgress.Hide();
 						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001")
 										, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10006")
@@ -307,11 +306,11 @@ public class ProtoNotice : MonoBehaviour
 					}
 				}
 				break;
-			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.EnumProtoFriendlyMatchResponseRes:
+			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Response:
 				{
 					switch (res_Relation.proto_friendly_match_response_res.result.result)
 					{
-					case (int)ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Res.ResultType.DeckMinimum:
+					case (int)ProtoResult.EnumResult.eDeck_Check:
 						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001")
 										, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "deck_10001")
 										, Popup.ButtonKind.eOne_Button
@@ -320,19 +319,19 @@ public class ProtoNotice : MonoBehaviour
 					}
 				}
 				break;
-			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.EnumProtoFriendlyMatchNoti:
+			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match:
 				{
-					if(StaticVariable.lobbyState == ProtoCommon.EnumUserConnectionState.Lobby && PopupRequestFriendMatch.PopupCount() == 0)
+					if(StaticVariable.lobbyState == ProtoCommon.EnumUserConnectionState.eLobby && PopupRequestFriendMatch.PopupCount() == 0)
 					{
 						PopupRequestFriendMatch.Popup(res_Relation.proto_friendly_match_noti);
 					}
 					else
 					{
-						PopupRequestFriendMatch.Reject(res_Relation.proto_friendly_match_noti.server_session_id, res_Relation.proto_friendly_match_noti.user_session_id, res_Relation.proto_friendly_match_noti.user_session_seq, ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.Busy);
+						PopupRequestFriendMatch.Reject(res_Relation.proto_friendly_match_noti.server_session_id, res_Relation.proto_friendly_match_noti.user_session_id, res_Relation.proto_friendly_match_noti.user_session_seq, ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchResponse_Req.ResponseType.Impossible);
 					}
 				}
 				break;
-			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.EnumProtoFriendlyMatchRequestCancelReq:
+			case ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request_Cancel:
 				{
 					PopupRequestFriendMatch.RemovePopup(res_Relation.proto_friendly_match_request_cancel_req.name);
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GameEnums;
 
 public class RoomManager : MonoBehaviour
 {
@@ -48,7 +47,7 @@ public class RoomManager : MonoBehaviour
         bool isProtobuf = false;
         
         //게임시작
-        ProtoGameRoom.ProtoLobby_GameRoom message_room_result = ProtocolUtility.ProtoBufHeaderProcess<ProtoGameRoom.ProtoLobby_GameRoom>(protoHeader, PARAM_EXTEND_TYPE.PT_GAME_RESULT, out isProtobuf);        
+        ProtoGameRoom.ProtoLobby_GameRoom message_room_result = ProtocolUtility.ProtoBufHeaderProcess<ProtoGameRoom.ProtoLobby_GameRoom>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, out isProtobuf);        
         if (isProtobuf)
         {
             switch (message_room_result.packet_index)
@@ -59,8 +58,8 @@ public class RoomManager : MonoBehaviour
                         {
                             if (!StaticVariable.isReplay && !StaticVariable.isObserve)
                             {
-                                if (message_room_result.proto_start_game_res.play_mode == ProtoCommon.EnumBattleType.RANK_RANDOM ||
-                                    message_room_result.proto_start_game_res.play_mode == ProtoCommon.EnumBattleType.RANK_MEMORY)
+                                if (message_room_result.proto_start_game_res.play_mode == ProtoCommon.EnumBattleType.eRankedMatch ||
+                                    message_room_result.proto_start_game_res.play_mode == ProtoCommon.EnumBattleType.eRankedMatch_AI)
                                 {
                                     GoogleAnalyticsHelper.LogEvent("PlayEvent", "RankedMatch", "Job", (int)StaticVariable.heroJob);
                                 }
@@ -83,7 +82,7 @@ public class RoomManager : MonoBehaviour
         }
 
         //Room Server 접속
-        ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom message_room_connect = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom>(protoHeader, LOBBY_PROTOCOL.CONNECT_ROOM, out isProtobuf);
+        ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom message_room_connect = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, out isProtobuf);
 
         if (isProtobuf)
         {
@@ -92,7 +91,7 @@ public class RoomManager : MonoBehaviour
                 //게임서버 접속 응답
                 case 1025:
                     {
-                        if(message_room_connect.proto_room_connect_res.result.result == (int)eResult.OK)
+                        if(message_room_connect.proto_room_connect_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
                         {
                             DateTimeControl.SetServerTime(DateTimeControl.TimeServer.eRoom, message_room_connect.proto_room_connect_res.server_time);
                         }
@@ -136,7 +135,7 @@ public class RoomManager : MonoBehaviour
                             req.proto_room_connect_req.stage            = stageIndex;
                             req.proto_room_connect_req.param            = difficulty;
                             
-                            FreeNet.CPacket packet                  = ProtocolUtility.MakePacket(LOBBY_PROTOCOL.CONNECT_ROOM, req);
+                            FreeNet.CPacket packet                  = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, req);
                             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, packet);
                             connectType = ConnectType.None;
                         }
