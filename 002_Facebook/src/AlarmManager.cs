@@ -51,11 +51,11 @@ public class AlarmManager : UnityEngine.MonoBehaviour
     void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool isChecked = false;
-        ProtoLobby_MainMenu result = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_MainMenu>(protoHeader, EnumPacketGroup.PACKET_GROUP_LOBBY_MAINMENU, out isChecked);
+        ProtoLobby_MainMenu result = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_MainMenu>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, out isChecked);
         if (isChecked == true)
         {
                 int packet_idx = result.packet_index;
-                if (packet_idx == (int)EnumPacket1.lobby_mainmenu_packet_index.PROTOCOL_LOBBY_MAIN_MENU_ALARM_RESPONSE)
+                if (packet_idx == (int)ProtoLobby_MainMenu.EnumPacketIndex.eAlarm)
                 {
                     if (delegateAlarm != null)
                         delegateAlarm(result.proto_alarm_list_res);

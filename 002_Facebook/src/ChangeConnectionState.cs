@@ -14,7 +14,7 @@ public class ChangeConnectionState
 		ProtoManager_Notice.packet_index = 1025;
 		ProtoManager_Notice.proto_change_connection_state_req = new ProtoManager_Notice.ProtoChangeConnectionState_Req();
 		ProtoManager_Notice.proto_change_connection_state_req.connect_state = state;
-		FreeNet.CPacket packet = ProtocolUtility.MakePacket(EnumPacketGroup.Manager_Notice, ProtoManager_Notice);
+		FreeNet.CPacket packet = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Manager_Notice, ProtoManager_Notice);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
 	}
 }
