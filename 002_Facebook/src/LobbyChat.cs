@@ -88,7 +88,7 @@ public class LobbyChat : MonoBehaviour
 	void on_protobuf_message(ProtoHeader protoHeader)
 	{
 		bool isCorrectPacketGroup;
-		ProtoBufLobby_Chat.ProtoLobby_Chat protoMessage = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Chat.ProtoLobby_Chat> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePACKET_GROUP_LOBBY_CHAT, out isCorrectPacketGroup);
+		ProtoBufLobby_Chat.ProtoLobby_Chat protoMessage = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Chat.ProtoLobby_Chat> (protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Chat, out isCorrectPacketGroup);
 		if (!isCorrectPacketGroup)
 			return;
 
@@ -99,7 +99,7 @@ public class LobbyChat : MonoBehaviour
 					buttonSend.interactable = true;
 					switch (protoMessage.proto_write_chat_res.result.result)
 					{
-						case (int)ProtoHeaderPackage.EnumResult.RESULT_SUCCESS:
+						case (int)ProtoResult.EnumResult.eSuccess:
 							buttonSend.interactable = true;
 							messageInputField.text = string.Empty;
 							RequestChatList();
@@ -114,7 +114,7 @@ public class LobbyChat : MonoBehaviour
 
 			case 514:	// chat list
 				{
-                    if (protoMessage.proto_chat_list_res_v14.result.result != (int)ProtoHeaderPackage.EnumResult.RESULT_SUCCESS)
+                    if (protoMessage.proto_chat_list_res_v14.result.result != (int)ProtoResult.EnumResult.eSuccess)
                         break;
 
 					float normalized = scrollChat.verticalNormalizedPosition;
@@ -153,7 +153,7 @@ public class LobbyChat : MonoBehaviour
 		sendMessage.proto_chat_list_req_v14 = new ProtoBufLobby_Chat.ProtoLobby_Chat.ProtoChatList_Req_v14();
         sendMessage.proto_chat_list_req_v14.req = 1;
 
-		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePACKET_GROUP_LOBBY_CHAT, sendMessage);
+		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Chat, sendMessage);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.LobbyServer, pakcet );
 	}
 
@@ -195,7 +195,7 @@ public class LobbyChat : MonoBehaviour
 		sendMessage.proto_write_chat_req = new ProtoBufLobby_Chat.ProtoLobby_Chat.ProtoWriteChat_Req();
 		sendMessage.proto_write_chat_req.msg = message;
 
-		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePACKET_GROUP_LOBBY_CHAT, sendMessage);
+		CPacket pakcet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Chat, sendMessage);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.LobbyServer, pakcet );
 	}
 
