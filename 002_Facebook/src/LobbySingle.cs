@@ -108,7 +108,7 @@ public class LobbySingle : MonoBehaviour {
 
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader) {
         bool is_my_protocol;
-        ProtoLobby_Single packet = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Single>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.PHP_GROUP_LOBBY_SINGLE, out is_my_protocol);
+        ProtoLobby_Single packet = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Single>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Single, out is_my_protocol);
         if( false == is_my_protocol ) {
 			return;
         }
@@ -192,7 +192,7 @@ public class LobbySingle : MonoBehaviour {
 
 		packet.proto_stage_info_req = new ProtoLobby_Single.ProtoStageInfo_Req();
 		packet.proto_stage_info_req.req = 1;
-		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PHP_GROUP_LOBBY_SINGLE, packet);
+		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Single, packet);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 	}
 
@@ -203,10 +203,10 @@ public class LobbySingle : MonoBehaviour {
 		packet.packet_index = PacketIndexStartGameReq;
 
 		packet.proto_start_game_req = new ProtoLobby_GameRoom.ProtoStartGame_Req();
-		packet.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.BATTLE_TYPE_LOBBY_SINGLE;
+		packet.proto_start_game_req.play_type = ProtoCommon.EnumBattleType.eSingle;
 		packet.proto_start_game_req.stage = stageIndex;
 
-		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PHP_GROUP_LOBBY_GAMEROOM, packet);
+		FreeNet.CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Game_Room, packet);
 
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 
