@@ -5,10 +5,10 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		bool isEnabled = true;
-		internal bool awoken;      // Awake has been called
-		internal bool started;     // Start has been called
-		internal bool live;        // OnEnable has been called and OnDisable not since
-		internal bool pendingWake; // added while a scene or a clone was being built
+		internal bool awakeCalled;  // Awake has been called
+		internal bool startCalled;  // Start has been called
+		internal bool enableCalled; // OnEnable has been called and OnDisable not since
+		internal bool wakeHeld;     // added while a scene or a clone was being built
 
 		public bool enabled
 		{

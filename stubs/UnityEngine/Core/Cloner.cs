@@ -81,7 +81,7 @@ namespace UnityEngine
 			bool engine = IsEngineType(t);
 			foreach (FieldInfo f in t.GetFields(Declared))
 			{
-				if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
+				if (f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 				if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
 				object value;
 				if (TryCopyValue(f.GetValue(source), f.FieldType, map, depth, out value)) f.SetValue(target, value);

@@ -30,7 +30,7 @@ namespace UnityEngine
 			behaviours.Add(b);
 			if (holdDepth > 0)
 			{
-				b.pendingWake = true;
+				b.wakeHeld = true;
 				held.Add(b);
 				return;
 			}
@@ -44,30 +44,30 @@ namespace UnityEngine
 			if (--holdDepth > 0) return;
 			Behaviour[] list = held.ToArray();
 			held.Clear();
-			foreach (Behaviour b in list) b.pendingWake = false;
+			foreach (Behaviour b in list) b.wakeHeld = false;
 			foreach (Behaviour b in list)
 				if (!b.destroyed && b.owner.activeInHierarchy) Activate(b);
 		}
 
 		static void Activate(Behaviour b)
 		{
-			if (!b.awoken)
+			if (!b.awakeCalled)
 			{
-				b.awoken = true;
+				b.awakeCalled = true;
 				Messages.Send(b, "Awake");
 			}
-			if (b.enabled && !b.live && !b.destroyed && b.owner.activeInHierarchy)
+			if (b.enabled && !b.enableCalled && !b.destroyed && b.owner.activeInHierarchy)
 			{
-				b.live = true;
+				b.enableCalled = true;
 				Messages.Send(b, "OnEnable");
 			}
 		}
 
 		static void Deactivate(Behaviour b, bool stopCoroutines)
 		{
-			if (b.live)
+			if (b.enableCalled)
 			{
-				b.live = false;
+				b.enableCalled = false;
 				Messages.Send(b, "OnDisable");
 			}
 			if (stopCoroutines && b is MonoBehaviour) Coroutines.StopAllOf((MonoBehaviour)b);
@@ -85,7 +85,7 @@ namespace UnityEngine
 				if (b.destroyed) continue;
 				if (now)
 				{
-					if (!b.pendingWake && b.owner.activeInHierarchy) Activate(b);
+					if (!b.wakeHeld && b.owner.activeInHierarchy) Activate(b);
 				}
 				else if (!b.owner.activeInHierarchy) Deactivate(b, true);
 			}
@@ -93,15 +93,15 @@ namespace UnityEngine
 
 		internal static void EnabledChanged(Behaviour b)
 		{
-			if (b.owner == null || b.owner.isAsset || b.destroyed || !b.awoken || !b.owner.activeInHierarchy) return;
-			if (b.enabled && !b.live)
+			if (b.owner == null || b.owner.isAsset || b.destroyed || !b.awakeCalled || !b.owner.activeInHierarchy) return;
+			if (b.enabled && !b.enableCalled)
 			{
-				b.live = true;
+				b.enableCalled = true;
 				Messages.Send(b, "OnEnable");
 			}
-			else if (!b.enabled && b.live)
+			else if (!b.enabled && b.enableCalled)
 			{
-				b.live = false;
+				b.enableCalled = false;
 				Messages.Send(b, "OnDisable");
 			}
 		}
@@ -130,8 +130,8 @@ namespace UnityEngine
 			for (int i = 0; i < behaviours.Count; i++)
 			{
 				Behaviour b = behaviours[i];
-				if (b.started || !b.live || b.destroyed) continue;
-				b.started = true;
+				if (b.startCalled || !b.enableCalled || b.destroyed) continue;
+				b.startCalled = true;
 				Messages.Send(b, "Start");
 			}
 		}
@@ -139,7 +139,7 @@ namespace UnityEngine
 		internal static void UpdatePhase(string message)
 		{
 			foreach (Behaviour b in behaviours.ToArray())
-				if (b.started && b.live && !b.destroyed) Messages.Send(b, message);
+				if (b.startCalled && b.enableCalled && !b.destroyed) Messages.Send(b, message);
 		}
 
 		internal static void SendToAll(string message, object argument)
@@ -182,7 +182,7 @@ namespace UnityEngine
 			List<Behaviour> list = BehavioursUnder(go, true);
 			foreach (Behaviour b in list) Deactivate(b, false);
 			foreach (Behaviour b in list)
-				if (b.awoken && !b.destroyed) Messages.Send(b, "OnDestroy");
+				if (b.awakeCalled && !b.destroyed) Messages.Send(b, "OnDestroy");
 			Transform parent = go.transform.parentTransform;
 			if (parent != null) parent.children.Remove(go.transform);
 			go.transform.parentTransform = null;
@@ -206,7 +206,7 @@ namespace UnityEngine
 			if (b != null)
 			{
 				Deactivate(b, false);
-				if (b.awoken) Messages.Send(b, "OnDestroy");
+				if (b.awakeCalled) Messages.Send(b, "OnDestroy");
 			}
 			c.destroyed = true;
 			if (c.owner != null) c.owner.components.Remove(c);

@@ -28,11 +28,13 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
-		// A copy of an asset that is neither a GameObject nor a Component (a material, a sprite ...).
+		// A copy of an asset that is neither a GameObject nor a Component (a material, a sprite ...): by
+		// its copy constructor when it has one, else field by field.
 		internal Object CloneAsset()
 		{
-			Object copy = (Object)MemberwiseClone();
-			copy.instanceId = nextId++;
+			System.Reflection.ConstructorInfo copier = GetType().GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new[] { GetType() }, null);
+			Object copy = copier != null ? (Object)copier.Invoke(new object[] { this }) : (Object)MemberwiseClone();
+			if (copier == null) copy.instanceId = nextId++;
 			copy.destroyed = false;
 			copy.objectName = objectName + "(Clone)";
 			return copy;

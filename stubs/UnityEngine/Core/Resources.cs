@@ -5,6 +5,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -51,9 +53,31 @@ namespace UnityEngine
 				return prefab.GetComponent(type);
 			}
 			if (type == typeof(TextAsset) || !typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
-			Object blank = (Object)Activator.CreateInstance(type, true);
+			Object blank = (Object)NewBlank(type);
 			blank.name = name;
 			return blank;
+		}
+
+		/// <summary>A new object made by its simplest constructor (given nulls and zeros when it takes arguments).</summary>
+		internal static object NewBlank(Type type)
+		{
+			List<ConstructorInfo> constructors = new List<ConstructorInfo>(type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+			constructors.Sort((a, b) => a.GetParameters().Length.CompareTo(b.GetParameters().Length));
+			foreach (ConstructorInfo constructor in constructors)
+			{
+				ParameterInfo[] parameters = constructor.GetParameters();
+				object[] args = new object[parameters.Length];
+				for (int i = 0; i < args.Length; i++)
+					args[i] = parameters[i].ParameterType.IsValueType ? Activator.CreateInstance(parameters[i].ParameterType) : null;
+				try
+				{
+					return constructor.Invoke(args);
+				}
+				catch (TargetInvocationException)
+				{
+				}
+			}
+			return RuntimeHelpers.GetUninitializedObject(type);
 		}
 
 		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
