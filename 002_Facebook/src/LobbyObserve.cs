@@ -24,12 +24,12 @@ public class LobbyObserve : MonoBehaviour
         CNetworkManager.servers[CNetworkManager.eServer.LobbyServer].server.appcallback_on_message_scene_only += new FreeNetUnity.CFreeNetUnityService.MessageHandler(on_message);
 
         ProtoLobby_Observe proto = new ProtoLobby_Observe();
-        proto.packet_index = ProtoIndex.ProtoLobby_Observe_ProtoObserveRequest_Req;
+        proto.packet_index = (int)ProtoLobby_Observe.EnumPacketIndex.eObserve_Request;
         proto.proto_observe_request_req = new ProtoLobby_Observe.ProtoObserveRequest_Req();
         proto.proto_observe_request_req.user_name = name;
         proto.proto_observe_request_req.relation_type = relationType;
 
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacketGroup_Lobby_ProtoObserve, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Observe, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -47,18 +47,18 @@ public class LobbyObserve : MonoBehaviour
     void on_protobuf_message(ProtoHeader protoHeader)
     {
         bool isOK;
-        ProtoLobby_Observe proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Observe>(protoHeader, EnumPacketGroup.ePacketGroup_Lobby_ProtoObserve, out isOK);
+        ProtoLobby_Observe proto = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Observe>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Observe, out isOK);
         if (isOK == false) { return; }
 
         switch (proto.packet_index)
         {
 
-            case ProtoIndex.ProtoLobby_Observe_ProtoObserveRequest_Req:
+            case (int)ProtoLobby_Observe.EnumPacketIndex.eObserve_Request:
                 {
                 }
                 break;
 
-            case ProtoIndex.ProtoLobby_Observe_ProtoObserveRequest_Res:
+            case (int)ProtoLobby_Observe.EnumPacketIndex.eObserve_Room_Server_Info:
                 {
                     if (proto.proto_observe_room_server_info.port == 0)
                     {
@@ -81,7 +81,7 @@ public class LobbyObserve : MonoBehaviour
                 }
                 break;
 
-            case ProtoIndex.ProtoLobby_Observe_ProtoObserveConnect_Req:
+            case (int)ProtoLobby_Observe.EnumPacketIndex.eObserve_Connect:
                 {
                     CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= new FreeNetUnity.CFreeNetUnityService.MessageHandler(on_message);
                     CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_status_changed_scene_only -= new FreeNetUnity.CFreeNetUnityService.StatusChangedHandler(on_room_server_status_changed);
@@ -113,13 +113,13 @@ public class LobbyObserve : MonoBehaviour
         if (status != FreeNetUnity.NETWORK_EVENT.connected) { return; }
 
         ProtoLobby_Observe proto = new ProtoLobby_Observe();
-        proto.packet_index = ProtoIndex.ProtoLobby_Observe_ProtoObserveConnect_Req;
+        proto.packet_index = (int)ProtoLobby_Observe.EnumPacketIndex.eObserve_Connect;
         proto.proto_observe_connect_req = new ProtoLobby_Observe.ProtoObserveConnect_Req();
         proto.proto_observe_connect_req.room_uuid = StaticVariable.roomUUID;
         proto.proto_observe_connect_req.room_key = StaticVariable.gameUUID;
         proto.proto_observe_connect_req.observer_name = StaticVariable.userName;
         
-        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacketGroup_Lobby_ProtoObserve, proto);
+        CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Observe, proto);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.RoomServer, msg);
     }
 }
