@@ -150,16 +150,16 @@ public class LobbyMission : MonoBehaviour
     private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool hasValue;
-        var msg = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Mission>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.MISSION, out hasValue);
+        var msg = ProtocolUtility.ProtoBufHeaderProcess<ProtoLobby_Mission>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, out hasValue);
 
         if (hasValue == false) return;
 
         switch (msg.packet_index)
         {
-            case (int)ePacketOrder.LOBBY_MISSION:
+            case (int)ProtoLobby_Mission.EnumPacketIndex.eUser_Mission:
                 {
                     int result = msg.proto_user_mission_res.result.result;
-                    if (result == (int)eResult.SUCCESS)
+                    if (result == (int)ProtoResult.EnumResult.eSuccess)
                     {
                         // 초기화
                         foreach (Transform child in scrollMission.content)
@@ -244,10 +244,10 @@ public class LobbyMission : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ePacketOrder.LOBBY_ACHIEVEMENT:
+            case (int)ProtoLobby_Mission.EnumPacketIndex.eUser_Achievement:
                 {
                     int result = msg.proto_user_achievement_res.result.result;
-                    if (result == (int)eResult.SUCCESS)
+                    if (result == (int)ProtoResult.EnumResult.eSuccess)
                     {
                         // 초기화
                         foreach (Transform child in scrollAchievement.content)
@@ -413,7 +413,7 @@ public class LobbyMission : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ePacketOrder.LOBBY_ACHIEVEMENT_COMPLETE:
+            case (int)ProtoLobby_Mission.EnumPacketIndex.eAchievement_Complete:
                 {
                     if (msg.proto_achievement_complete_res.result.result == 1)
                     {
@@ -429,7 +429,7 @@ public class LobbyMission : MonoBehaviour
                     }
                 }
                 break;
-            case (int)ePacketOrder.LOBBY_MISSION_COMPLETE:
+            case (int)ProtoLobby_Mission.EnumPacketIndex.eMission_Complete:
                 {
                     if (msg.proto_mission_complete_res.result.result == 1)
                     {
@@ -488,22 +488,22 @@ public class LobbyMission : MonoBehaviour
                     missionRemainTime.Clear();
 
                     ProtoLobby_Mission msg = new ProtoLobby_Mission();
-                    msg.packet_index = (int)ePacketOrder.LOBBY_MISSION;
+                    msg.packet_index = (int)ProtoLobby_Mission.EnumPacketIndex.eUser_Mission;
                     msg.proto_user_mission_req = new ProtoLobby_Mission.ProtoUserMission_Req();
                     msg.proto_user_mission_req.req = 1;
 
-                    CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.MISSION, msg);
+                    CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, msg);
                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
                 }
                 break;
             case (int)eMissionTab.ACHIEVEMENT: // 업적
                 {
                     ProtoLobby_Mission msg = new ProtoLobby_Mission();
-                    msg.packet_index = (int)ePacketOrder.LOBBY_ACHIEVEMENT;
+                    msg.packet_index = (int)ProtoLobby_Mission.EnumPacketIndex.eUser_Achievement;
                     msg.proto_user_achievement_req = new ProtoLobby_Mission.ProtoUserAchievement_Req();
                     msg.proto_user_achievement_req.req = 1;
 
-                    CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.MISSION, msg);
+                    CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, msg);
                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
                 }
                 break;
@@ -514,22 +514,22 @@ public class LobbyMission : MonoBehaviour
     private void OnButtonAchievementComplete(int type)
     {
         ProtoLobby_Mission msg = new ProtoLobby_Mission();
-        msg.packet_index = (int)ePacketOrder.LOBBY_ACHIEVEMENT_COMPLETE;
+        msg.packet_index = (int)ProtoLobby_Mission.EnumPacketIndex.eAchievement_Complete;
         msg.proto_achievement_complete_req = new ProtoLobby_Mission.ProtoAchievementComplete_Req();
         msg.proto_achievement_complete_req.type = type;
 
-        CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.MISSION, msg);
+        CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, msg);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
     }
 
     private void OnButtonMissionComplete(int slotIndex)
     {
         ProtoLobby_Mission msg = new ProtoLobby_Mission();
-        msg.packet_index = (int)ePacketOrder.LOBBY_MISSION_COMPLETE;
+        msg.packet_index = (int)ProtoLobby_Mission.EnumPacketIndex.eMission_Complete;
         msg.proto_mission_complete_req = new ProtoLobby_Mission.ProtoMissionComplete_Req();
         msg.proto_mission_complete_req.slot_index = slotIndex;
 
-        CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.MISSION, msg);
+        CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Mission, msg);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
     }
 }
