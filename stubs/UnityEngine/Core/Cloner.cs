@@ -30,6 +30,11 @@ namespace UnityEngine
 				clone.name = source.name + "(Clone)";
 				foreach (KeyValuePair<Object, Object> pair in map)
 					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
+				if (parent == null || worldPositionStays)
+				{
+					clone.transform.position = source.transform.position;
+					clone.transform.rotation = source.transform.rotation;
+				}
 				if (parent != null) clone.transform.SetParent(parent, worldPositionStays);
 				if (position.HasValue) clone.transform.position = position.Value;
 				if (rotation.HasValue) clone.transform.rotation = rotation.Value;
