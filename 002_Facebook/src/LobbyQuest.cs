@@ -47,16 +47,16 @@ public class LobbyQuest : MonoBehaviour
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
 		bool isSuccess;
-		ProtoBufLobby_Quest.ProtoLobby_Quest protobufObject = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Quest.ProtoLobby_Quest>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.PACKET_GROUP_LOBBY_QUEST, out isSuccess);
+		ProtoBufLobby_Quest.ProtoLobby_Quest protobufObject = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Quest.ProtoLobby_Quest>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Quest, out isSuccess);
 		if (isSuccess)
 		{
 			int sec_index = protobufObject.packet_index;
 			switch (sec_index)
 			{
-				case (int)ProtoBufLobby_Quest.ProtoLobby_Quest.eSEC_IDX.PACKET_LOBBY_QUEST_LIST_RES:
+				case (int)ProtoBufLobby_Quest.ProtoLobby_Quest.EnumPacketIndex.eQuest_List:
 					{
 						int result = protobufObject.proto_quest_list_res.result.result;
-						if (result != (int)ProtoCommonHeaderPackage.eRESULT_VALUE.SUCCESS)
+						if (result != (int)ProtoResult.EnumResult.eSuccess)
 						{
 
 						}
@@ -180,12 +180,12 @@ public class LobbyQuest : MonoBehaviour
 						}
 					}
 					break;
-				case (int)ProtoBufLobby_Quest.ProtoLobby_Quest.eSEC_IDX.PACKET_LOBBY_QUEST_CONFIRM_RES:
+				case (int)ProtoBufLobby_Quest.ProtoLobby_Quest.EnumPacketIndex.eQuest_Confirm:
 					{
 						int result = protobufObject.proto_quest_confirm_res.result.result;
 						switch (result)
 						{
-							case (int)ProtoCommonHeaderPackage.eRESULT_VALUE.SUCCESS:
+							case (int)ProtoResult.EnumResult.eSuccess:
 								{
 									StaticVariable.jewelCount = protobufObject.proto_quest_confirm_res.user_jewel_count;
 									PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10008"));
@@ -193,7 +193,7 @@ public class LobbyQuest : MonoBehaviour
 								break;
 							default:
 								{
-									if(protobufObject.proto_quest_confirm_res.result.result == (int)ProtoCommonHeaderPackage.eRESULT_VALUE.FAIL_DB)
+									if(protobufObject.proto_quest_confirm_res.result.result == (int)ProtoResult.EnumResult.eDBError)
 									{
 										PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), protobufObject.proto_quest_confirm_res.result.code));
 									}
@@ -225,11 +225,11 @@ public class LobbyQuest : MonoBehaviour
 	private void OnButtonConfirm(int questIndex)
 	{
 		ProtoBufLobby_Quest.ProtoLobby_Quest packet = new ProtoBufLobby_Quest.ProtoLobby_Quest();
-		packet.packet_index = (int)ProtoBufLobby_Quest.ProtoLobby_Quest.eSEC_IDX.PACKET_LOBBY_QUEST_CONFIRM_REQ;
+		packet.packet_index = (int)ProtoBufLobby_Quest.ProtoLobby_Quest.EnumPacketIndex.eQuest_Confirm;
 		packet.proto_quest_confirm_req = new ProtoBufLobby_Quest.ProtoLobby_Quest.ProtoQuestConfirm_Req();
 		packet.proto_quest_confirm_req.quest_index = questIndex;
 
-		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PACKET_GROUP_LOBBY_QUEST, packet);
+		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Quest, packet);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 	}
 
@@ -309,11 +309,11 @@ public class LobbyQuest : MonoBehaviour
 	private void RequestQuestList()
 	{
 		ProtoBufLobby_Quest.ProtoLobby_Quest packet = new ProtoBufLobby_Quest.ProtoLobby_Quest();
-		packet.packet_index = (int)ProtoBufLobby_Quest.ProtoLobby_Quest.eSEC_IDX.PACKET_LOBBY_QUEST_LIST_REQ;
+		packet.packet_index = (int)ProtoBufLobby_Quest.ProtoLobby_Quest.EnumPacketIndex.eQuest_List;
 		packet.proto_quest_list_req = new ProtoBufLobby_Quest.ProtoLobby_Quest.ProtoQuestList_Req();
 		packet.proto_quest_list_req.req = 1;
 
-		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.PACKET_GROUP_LOBBY_QUEST, packet);
+		CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Quest, packet);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 	}
 }
