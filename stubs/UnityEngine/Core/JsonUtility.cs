@@ -33,6 +33,11 @@ namespace UnityEngine
 		static void UnityFields(JsonTypeInfo info)
 		{
 			if (info.Kind != JsonTypeInfoKind.Object) return;
+			if (info.CreateObject == null && info.Type.GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			{
+				Type type = info.Type;
+				info.CreateObject = () => Activator.CreateInstance(type, true);
+			}
 			info.Properties.Clear();
 			for (Type t = info.Type; t != null && t != typeof(object); t = t.BaseType)
 			{
