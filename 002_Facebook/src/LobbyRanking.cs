@@ -177,13 +177,13 @@ public class LobbyRanking : MonoBehaviour
     private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool found;
-        ProtoBufLobby_Ranking.ProtoLobby_Ranking result = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Ranking.ProtoLobby_Ranking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ProtoLobbyRanking, out found);
+        ProtoBufLobby_Ranking.ProtoLobby_Ranking result = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Ranking.ProtoLobby_Ranking>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Ranking, out found);
 
         if (found)
         {
             switch (result.packet_index)
             {
-                case (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoResLobbyRanking_PlayerRankInfo:
+                case (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.ePlayer_Rank_Info:
                     if (result.proto_player_rank_info_res.user_rank > 0)
                     {
                         textUserRank.text = string.Format("{0} : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "ranking_10002"), result.proto_player_rank_info_res.user_rank);
@@ -195,11 +195,11 @@ public class LobbyRanking : MonoBehaviour
                     seasonEndTime.SetTime(DateTimeControl.GetDiffTime(DateTimeControl.TimeServer.eDB, result.proto_player_rank_info_res.season_end_date));
                     textSeasonEndTime.text = string.Format("{0} : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "ranking_10001"), DateTimeControl.GetRemainTime2(seasonEndTime.RemainTime()));
                     break;
-                case (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoResLobbyRanking_Ranking:
+                case (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.ePlayer_Ranking_v14:
                     {
                         int result1 = result.proto_player_ranking_res_v14.result.result;
 
-                        if (result1 == (int)ProtoErrorCodeHeaderPackage.Enum_ProtoResult.ProtoResult_SuccessfulProcess)
+                        if (result1 == (int)ProtoResult.EnumResult.eSuccess)
                         {
                             foreach (Transform child in scrollList.content)
                             {
@@ -276,11 +276,11 @@ public class LobbyRanking : MonoBehaviour
                         }
                     }
                     break;
-                case (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoResLobbyRanking_ClanRanking:
+                case (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.eClan_Ranking:
                     {
                         int result1 = result.proto_clan_ranking_res.result.result;
 
-                        if (result1 == (int)ProtoErrorCodeHeaderPackage.Enum_ProtoResult.ProtoResult_SuccessfulProcess)
+                        if (result1 == (int)ProtoResult.EnumResult.eSuccess)
                         {
                             foreach (Transform child in scrollList.content)
                             {
@@ -430,36 +430,36 @@ public class LobbyRanking : MonoBehaviour
     private void RequestPlayerOwnRankInfo(int currentSeason)
     {
         ProtoBufLobby_Ranking.ProtoLobby_Ranking requestProto = new ProtoBufLobby_Ranking.ProtoLobby_Ranking();
-        requestProto.packet_index = (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoReqLobbyRanking_PlayerRankInfo;
+        requestProto.packet_index = (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.ePlayer_Rank_Info;
 
         requestProto.proto_player_rank_info_req = new ProtoBufLobby_Ranking.ProtoLobby_Ranking.ProtoPlayerRankInfo_Req();
         requestProto.proto_player_rank_info_req.is_current_season = currentSeason;
 
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ProtoLobbyRanking, requestProto);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Ranking, requestProto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void RequestPlayerRanking(int currentSeason)
     {
         ProtoBufLobby_Ranking.ProtoLobby_Ranking requestProto = new ProtoBufLobby_Ranking.ProtoLobby_Ranking();
-        requestProto.packet_index = (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoReqLobbyRanking_Ranking;
+        requestProto.packet_index = (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.ePlayer_Ranking_v14;
 
         requestProto.proto_player_ranking_req_v14 = new ProtoBufLobby_Ranking.ProtoLobby_Ranking.ProtoPlayerRanking_Req_v14();
         requestProto.proto_player_ranking_req_v14.is_current_season = currentSeason;
 
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ProtoLobbyRanking, requestProto);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Ranking, requestProto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void RequestClanRanking(int currentSeason)
     {
         ProtoBufLobby_Ranking.ProtoLobby_Ranking requestProto = new ProtoBufLobby_Ranking.ProtoLobby_Ranking();
-        requestProto.packet_index = (int)ProtoPacketHeaderPackage.Enum_ProtoLobbyRanking.EProtoReqLobbyRanking_ClanRanking;
+        requestProto.packet_index = (int)ProtoBufLobby_Ranking.ProtoLobby_Ranking.EnumPacketIndex.eClan_Ranking;
 
         requestProto.proto_clan_ranking_req = new ProtoBufLobby_Ranking.ProtoLobby_Ranking.ProtoClanRanking_Req();
         requestProto.proto_clan_ranking_req.is_current_season = currentSeason;
 
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ProtoLobbyRanking, requestProto);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Ranking, requestProto);
         CNetworkManager.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 }
