@@ -348,11 +348,11 @@ public class PopupPreference : MonoBehaviour
 
         ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
 
-        req.packet_index = (int)eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_CHECK_REQ;
+        req.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change_Check;
         req.proto_account_change_check_req = new ProtoLobby_ExtensionMenu.ProtoAccountChangeCheck_Req();
         req.proto_account_change_check_req.account_type = tmpAccountType;
 
-        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, req);
+        CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, req);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
     }
 
@@ -401,20 +401,20 @@ public class PopupPreference : MonoBehaviour
     void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool isMyProtocol;
-        ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu result = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu>(protoHeader, EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, out isMyProtocol);
+        ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu result = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, out isMyProtocol);
 
         if (isMyProtocol)
         {
-            eLobby_ExtensionMenu eSwitchPackIndex = (eLobby_ExtensionMenu)result.packet_index;
+            ProtoLobby_ExtensionMenu.EnumPacketIndex eSwitchPackIndex = (ProtoLobby_ExtensionMenu.EnumPacketIndex)result.packet_index;
             switch (eSwitchPackIndex)
             {
                 // ProtoLobby_ExtensionMenu.ProtoAccountChange_Res
-                case eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_RES:
+                case ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change:
                     {
                         LoadingProgress.Hide();
                         switch (result.proto_account_change_res.result.result)
                         {
-                            case (int)eRESULT_TYPE.eYES:
+                            case (int)ProtoResult.EnumResult.eSuccess:
                                 {
                                     ExPlayerPrefs.SetInt("accountType", accountType);
                                     StaticVariable.accountID = tmpName;
@@ -423,17 +423,17 @@ public class PopupPreference : MonoBehaviour
                                                       Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "preference_10006"));
                                     break;
                                 }
-                            case (int)eRESULT_TYPE.eNO:
+                            case (int)ProtoResult.EnumResult.eDBError:
                                 {
                                     switch (result.proto_account_change_res.result.code)
                                     {
-                                        case (int)eRESULT_CODE.eLOBBY_OVERLAP_ACCOUNT:
+                                        case (int)ProtoResult.EnumDBResult.eDB_Account_Used_ID:
                                             {
                                                 PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                                                                   Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "preference_10007"));
                                                 break;
                                             }
-                                        case (int)eRESULT_CODE.eLOBBY_WRONG_ACCOUNT:
+                                        case (int)ProtoResult.EnumDBResult.eDB_Account_Change_Over_Count:
                                             {
                                                 PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                                                                   Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "preference_10008"));
@@ -446,11 +446,11 @@ public class PopupPreference : MonoBehaviour
                         }
                         break;
                     }
-                case eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_CHECK_RES:
+                case ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change_Check:
                     {
                         switch (result.proto_account_change_check_res.result.result)
                         {
-                            case (int)eRESULT_TYPE.eYES:
+                            case (int)ProtoResult.EnumResult.eSuccess:
                                 {
                                     switch (tmpAccountType)
                                     {
@@ -466,12 +466,12 @@ public class PopupPreference : MonoBehaviour
                                                             accountType = (int)eACCOUNT_TYPE.eGooglePaly;
 
                                                             ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
-                                                            req.packet_index = (int)eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_REQ;
+                                                            req.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change;
                                                             req.proto_account_change_req = new ProtoLobby_ExtensionMenu.ProtoAccountChange_Req();
                                                             req.proto_account_change_req.account_type = (int)eACCOUNT_TYPE.eGooglePaly;
                                                             req.proto_account_change_req.account_id = Social.localUser.id;
 
-                                                            CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, req);
+                                                            CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, req);
                                                             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
                                                         }
                                                         else
@@ -486,12 +486,12 @@ public class PopupPreference : MonoBehaviour
                                                     accountType = (int)eACCOUNT_TYPE.eGooglePaly;
 
                                                     ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
-                                                    req.packet_index = (int)eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_REQ;
+                                                    req.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change;
                                                     req.proto_account_change_req = new ProtoLobby_ExtensionMenu.ProtoAccountChange_Req();
                                                     req.proto_account_change_req.account_type = (int)eACCOUNT_TYPE.eGooglePaly;
                                                     req.proto_account_change_req.account_id = Social.localUser.id;
 
-                                                    CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, req);
+                                                    CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, req);
                                                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
                                                 }
                                                 break;
@@ -508,12 +508,12 @@ public class PopupPreference : MonoBehaviour
                                                             accountType = (int)eACCOUNT_TYPE.eGameCenter;
 
                                                             ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
-                                                            req.packet_index = (int)eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_REQ;
+                                                            req.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change;
                                                             req.proto_account_change_req = new ProtoLobby_ExtensionMenu.ProtoAccountChange_Req();
                                                             req.proto_account_change_req.account_type = (int)eACCOUNT_TYPE.eGameCenter;
                                                             req.proto_account_change_req.account_id = Social.localUser.id;
 
-                                                            CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, req);
+                                                            CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, req);
                                                             SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
                                                         }
                                                         else
@@ -528,12 +528,12 @@ public class PopupPreference : MonoBehaviour
                                                     accountType = (int)eACCOUNT_TYPE.eGameCenter;
 
                                                     ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
-                                                    req.packet_index = (int)eLobby_ExtensionMenu.ePROTO_ACCOUNT_CHANGE_REQ;
+                                                    req.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change;
                                                     req.proto_account_change_req = new ProtoLobby_ExtensionMenu.ProtoAccountChange_Req();
                                                     req.proto_account_change_req.account_type = (int)eACCOUNT_TYPE.eGameCenter;
                                                     req.proto_account_change_req.account_id = Social.localUser.id;
 
-                                                    CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.LOBBYM2O_EXTENSION_MENU, req);
+                                                    CPacket packResult = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, req);
                                                     SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packResult);
                                                 }
                                                 break;
@@ -541,12 +541,12 @@ public class PopupPreference : MonoBehaviour
                                     }
                                     break;
                                 }
-                            case (int)eRESULT_TYPE.eNO:
+                            case (int)ProtoResult.EnumResult.eDBError:
                                 {
                                     LoadingProgress.Hide();
                                     switch (result.proto_account_change_check_res.result.code)
                                     {
-                                        case (int)eRESULT_CODE.eLOBBY_WRONG_ACCOUNT:
+                                        case (int)ProtoResult.EnumDBResult.eDB_Account_Change_Over_Count:
                                             {
                                                 PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
                                                                   Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "preference_10008"));
