@@ -68,10 +68,10 @@ public class PopupCoupon : MonoBehaviour
         tmpNumber = inputCouponNumber.text;
 
         var protoData = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu();
-        protoData.packet_index = (int)ProtoBuf.EPacketIndex.COUPON_CONFIRM_LOBBY;
+        protoData.packet_index = (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eCoupon_Confirm;
         protoData.proto_coupon_confirm_req = new ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu.ProtoCouponConfirm_Req();
         protoData.proto_coupon_confirm_req.coupon_number = inputCouponNumber.text;
-        var packet = ProtocolUtility.MakePacket((ProtoHeaderPackage.EnumPacketGroup)ProtoBuf.EPacketGroup.PACKET_GROUP_LOBBY3, protoData);
+        var packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, protoData);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet);
     }
 
@@ -106,13 +106,13 @@ public class PopupCoupon : MonoBehaviour
     void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
     {
         bool res;
-        var protoData = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu>(protoHeader, (ProtoHeaderPackage.EnumPacketGroup)ProtoBuf.EPacketGroup.PACKET_GROUP_LOBBY3, out res);
+        var protoData = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu>(protoHeader, ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, out res);
 
         if (res)
         {
             switch (protoData.packet_index)
             {
-                case (int)ProtoBuf.EPacketIndex.COUPON_CONFIRM_LOBBY:
+                case (int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eCoupon_Confirm:
                     OnCouponConfirm(protoData.proto_coupon_confirm_res);
                     break;
             }
