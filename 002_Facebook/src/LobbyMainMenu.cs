@@ -12,6 +12,7 @@ using ProtoBuf;
 using ProtoCommon;
 using ProtoHeaderPackage;
 using ProtoBufLobby_MainMenu;
+using FreeNet;
 using ProtoBufLobby_Friend;
 
 public class LobbyMainMenu : MonoBehaviour
