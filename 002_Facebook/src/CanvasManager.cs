@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameEnums;
 using FreeNet;
 
 public class CanvasManager

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameEnums;
 
 public class Template : MonoBehaviour
 {
