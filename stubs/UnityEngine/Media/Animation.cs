@@ -2,7 +2,7 @@
 // states, clips and events. Nothing is posed: a played state runs its clip's length in game time
 // and then ends (or wraps when it loops), and the clip's AnimationEvents fire on the way by calling
 // the named method on the object's MonoBehaviours, as Unity does, so flows that wait on them go on.
-// It is a script here (a MonoBehaviour) so that the frame loop advances it.
+// The frame loop advances it through its Update.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -54,7 +54,7 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 	}
 
-	public class Animation : MonoBehaviour, IEnumerable
+	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 		AnimationState current;
@@ -176,32 +176,26 @@ namespace UnityEngine
 		// takes it, as Unity does.
 		static void Send(MonoBehaviour script, AnimationEvent evt)
 		{
-			for (System.Type type = script.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+			MethodInfo method = Messages.Find(script.GetType(), evt.functionName, true);
+			if (method == null)
+				return;
+			ParameterInfo[] parameters = method.GetParameters();
+			object[] args = null;
+			if (parameters.Length == 1)
 			{
-				foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (method.Name != evt.functionName)
-						continue;
-					ParameterInfo[] parameters = method.GetParameters();
-					object[] args;
-					if (parameters.Length == 0)
-						args = new object[0];
-					else if (parameters.Length > 1)
-						continue;
-					else if (parameters[0].ParameterType == typeof(AnimationEvent))
-						args = new object[] { evt };
-					else if (parameters[0].ParameterType == typeof(string))
-						args = new object[] { evt.stringParameter };
-					else if (parameters[0].ParameterType == typeof(int))
-						args = new object[] { evt.intParameter };
-					else if (parameters[0].ParameterType == typeof(float))
-						args = new object[] { evt.floatParameter };
-					else
-						continue;
-					method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+				System.Type type = parameters[0].ParameterType;
+				if (type == typeof(AnimationEvent))
+					args = new object[] { evt };
+				else if (type == typeof(string))
+					args = new object[] { evt.stringParameter };
+				else if (type == typeof(int))
+					args = new object[] { evt.intParameter };
+				else if (type == typeof(float))
+					args = new object[] { evt.floatParameter };
+				else
 					return;
-				}
 			}
+			Messages.Invoke(method, script, args);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		// A placeholder clip (no file provides it) lasts one second.
-		public AudioClip() { length = 1f; }
+		AudioClip() { length = 1f; }
 
 		public float length { get; set; }
 	}

@@ -7,6 +7,8 @@ namespace UnityEngine
 {
 	public class Shader : Object
 	{
+		Shader() { }
+
 		static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
 
 		// No shader files exist here: every name finds a blank shader of that name.
@@ -64,14 +66,6 @@ namespace UnityEngine
 			return colors.TryGetValue(name, out value) ? value : Color.white;
 		}
 
-		public float GetFloat(string name)
-		{
-			float value;
-			return floats.TryGetValue(name, out value) ? value : 0f;
-		}
-
-		public int GetInt(string name) { return (int)GetFloat(name); }
-
 		public Texture GetTexture(string name)
 		{
 			Texture value;
@@ -82,6 +76,5 @@ namespace UnityEngine
 
 		public void EnableKeyword(string keyword) { keywords.Add(keyword); }
 		public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-		public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
 	}
 }

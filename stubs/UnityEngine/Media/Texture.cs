@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public Texture() { width = 100; height = 100; }
+		protected Texture() { width = 100; height = 100; }
 
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
@@ -13,7 +13,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D() { }
+		internal Texture2D() { }
 
 		public Texture2D(int width, int height)
 		{
@@ -36,7 +36,7 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Sprite()
+		Sprite()
 		{
 			texture = new Texture2D();
 			rect = new Rect(0f, 0f, texture.width, texture.height);

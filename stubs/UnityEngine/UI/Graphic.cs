@@ -9,7 +9,7 @@ namespace UnityEngine.UI
 		static Material defaultGraphicMaterial;
 		Material ownMaterial;
 
-		public Color color { get; set; } = Color.white;
+		public virtual Color color { get; set; } = Color.white;
 		public bool raycastTarget { get; set; } = true;
 
 		// The material set on this graphic, or the shared default UI material when none is set.

@@ -16,7 +16,6 @@ namespace UnityEngine.UI
 		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
 		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 		public bool readOnly { get; set; }
-		public bool isFocused { get { return focused; } }
 
 		public string text
 		{

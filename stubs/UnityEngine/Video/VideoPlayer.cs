@@ -1,11 +1,10 @@
 // Part of the headless stand-in for the Unity engine: UnityEngine.Video.VideoPlayer. Nothing is
 // decoded or shown: a video that plays runs for a fixed second and then ends, raising
 // loopPointReached, so flows that wait for its end go on. As in Unity, playOnAwake is on by default,
-// so an enabled player starts by itself. It is a script here (a MonoBehaviour) so that the frame
-// loop advances it.
+// so an enabled player starts by itself; the frame loop advances it through its Update.
 namespace UnityEngine.Video
 {
-	public class VideoPlayer : MonoBehaviour
+	public class VideoPlayer : Behaviour
 	{
 		public delegate void EventHandler(VideoPlayer source);
 
