@@ -36,6 +36,7 @@ namespace UnityEngine
 		public AnimationState animationState { get; internal set; }
 	}
 
+	[System.Serializable]
 	public class AnimationState
 	{
 		internal AnimationState(AnimationClip clip, string name)
@@ -56,8 +57,9 @@ namespace UnityEngine
 
 	public class Animation : Behaviour, IEnumerable
 	{
-		readonly List<AnimationState> states = new List<AnimationState>();
-		AnimationState current;
+		// A clone gets copies of the states; it does not go on playing the original's.
+		List<AnimationState> states = new List<AnimationState>();
+		[System.NonSerialized] AnimationState current;
 
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;

@@ -7,7 +7,8 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		Material ownMaterial;
+		// A clone shares the material and makes its own copy on first use.
+		[System.NonSerialized] Material ownMaterial;
 
 		public bool enabled { get; set; } = true;
 		public Material sharedMaterial { get; set; }
