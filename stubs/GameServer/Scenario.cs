@@ -19,7 +19,8 @@
  * - group: an EnumPacketGroup member, with or without its "ePacket_Group_" prefix, or its number
  *   (Lobby_Connect, ePacket_Group_Lobby_Connect and 1010001 are the same).
  * - ENVELOPE: the XmlSerializer form of one contract envelope, its element named after the class
- *   (ProtoLobby_Connect, ProtoLobby_MainMenu, ...) with its packet_index and payload inside.
+ *   (ProtoLobby_Connect, ProtoLobby_MainMenu, ...) with its packet_index and payload inside; enum
+ *   fields are written by member name (<state>eLobby</state>).
  * - Answer and Push are sent in the order written, Answer(s) first by custom; the names are for the
  *   reader. seq (optional) sets ProtoHeader.message_seq; without it message_seq stays unset.
  * - Several Request elements with the same server, group and index answer the first, second, ...
