@@ -4,7 +4,7 @@
  *
  * Format (an XML file, e.g. scenarios/login.xml):
  *
- *   <Scenario>
+ *   <Scenario include="login.xml">        include (optional): a scenario this one builds on
  *     <Gateway> | <Lobby> | <Room>          one element per server, each optional
  *       <OnConnect>                         optional: messages pushed when a client connects
  *         <Push group="...">ENVELOPE</Push>
@@ -27,6 +27,8 @@
  *   occurrence of that request; the last one answers every later occurrence. A Request with no
  *   message takes the request silently. A request with no Request element gets no answer and is
  *   logged as "no answer for <server> <group> <index> <type>".
+ * - include names another scenario file (relative to this one), read first; this file's entries
+ *   for a request (or OnConnect) replace the included file's entries for it.
  * - Before parsing, the text's placeholders {Host}, {GatewayPort}, {LobbyPort}, {RoomPort} and
  *   {HttpPort} become this program's own host and ports, so answers can name its servers.
  */
@@ -59,8 +61,11 @@ namespace GameServerStandIn
 		{
 			string text = Fill(File.ReadAllText(path), placeholders);
 
-			Scenario scenario = new Scenario();
-			foreach (XElement server in XDocument.Parse(text).Root.Elements())
+			XElement root = XDocument.Parse(text).Root;
+			string include = (string)root.Attribute("include");
+			Scenario scenario = include == null ? new Scenario() : Load(Path.Combine(Path.GetDirectoryName(path), include), placeholders);
+			var replaced = new HashSet<(ServerRole, EnumPacketGroup, int)>();
+			foreach (XElement server in root.Elements())
 			{
 				ServerRole role = Enum.Parse<ServerRole>(server.Name.LocalName);
 				foreach (XElement entry in server.Elements())
@@ -76,7 +81,7 @@ namespace GameServerStandIn
 						throw new InvalidDataException("unknown element " + entry.Name + " in " + path);
 					}
 					var key = (role, ParseGroup((string)entry.Attribute("group")), (int)entry.Attribute("index"));
-					if (!scenario.requests.ContainsKey(key))
+					if (replaced.Add(key))
 					{
 						scenario.requests[key] = new List<List<Message>>();
 					}
