@@ -1,0 +1,220 @@
+// Part of the host's part (stands in for the phone's touch screen, back key and display): one input
+// line at a time.
+//   wait N | wait Ns          run N frames | N seconds of frames
+//   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...)
+//   type NAME TEXT            an InputField's text, then its end of edit
+//   press at NAME | drag at NAME | release at NAME
+//                             the mouse/touch state the game reads, NAME under the pointer
+//   key escape                the back key (any KeyCode name)
+//   screen                    the active objects that show a text: "path: text"
+//   quit                      ends the run
+// NAME is an object's name or a path of names (Parent/Child), looked up among the active objects:
+// first match, roots in order, depth first; "X" also matches a clone named "X(Clone)".
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Headless;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace HeadlessPlayer
+{
+	class Commands
+	{
+		/// <summary>Frames run after each input line.</summary>
+		public const int FramesBetweenLines = 3;
+
+		/// <summary>Runs one line; false when the run is to end.</summary>
+		public bool Run(string line)
+		{
+			Console.WriteLine("> " + line);
+			string[] words = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+			string rest = words.Length > 1 ? words[1].Trim() : "";
+			switch (words[0].ToLowerInvariant())
+			{
+				case "wait": Wait(rest); break;
+				case "click": Click(rest); break;
+				case "type": Type(rest); break;
+				case "press": Pointer(rest, "press"); break;
+				case "drag": Pointer(rest, "drag"); break;
+				case "release": Pointer(rest, "release"); break;
+				case "key": Key(rest); break;
+				case "screen": Screen(); break;
+				case "quit": return false;
+				default: Console.WriteLine("Player: unknown input: " + line); break;
+			}
+			return true;
+		}
+
+		static void Wait(string arg)
+		{
+			bool seconds = arg.EndsWith("s");
+			double amount;
+			if (!double.TryParse(seconds ? arg.Substring(0, arg.Length - 1) : arg, NumberStyles.Float, CultureInfo.InvariantCulture, out amount))
+			{
+				Console.WriteLine("Player: wait N (frames) or wait Ns (seconds)");
+				return;
+			}
+			Program.RunFrames((int)Math.Ceiling(seconds ? amount / Host.FrameStep : amount));
+		}
+
+		// ---- taps ----
+
+		static void Click(string name)
+		{
+			GameObject target = Find(name);
+			if (target == null) return;
+			PointerEventData data = new PointerEventData(null) { position = ScreenPoint(target), pressPosition = ScreenPoint(target), pointerEnter = target, pointerPress = target, clickCount = 1 };
+			Host.PointerTarget = target;
+			Host.PointerPosition = ScreenPoint(target);
+			Execute<IPointerDownHandler>(target, h => h.OnPointerDown(data));
+			Program.RunFrames(1);
+			Execute<IPointerUpHandler>(target, h => h.OnPointerUp(data));
+			Execute<IPointerClickHandler>(target, h => h.OnPointerClick(data));
+			Host.PointerTarget = null;
+		}
+
+		/// <summary>As Unity's event system: the nearest object from the target upwards with an active handler of that kind gets it.</summary>
+		static void Execute<T>(GameObject target, Action<T> call) where T : class
+		{
+			for (Transform t = target.transform; t != null; t = t.parent)
+			{
+				List<T> handlers = new List<T>();
+				foreach (Component c in t.gameObject.GetComponents<Component>())
+				{
+					Behaviour b = c as Behaviour;
+					if (c is T && (b == null || b.isActiveAndEnabled)) handlers.Add(c as T);
+				}
+				if (handlers.Count == 0) continue;
+				foreach (T handler in handlers)
+				{
+					try
+					{
+						call(handler);
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+					}
+				}
+				return;
+			}
+		}
+
+		static void Type(string arg)
+		{
+			int space = arg.IndexOf(' ');
+			string name = space < 0 ? arg : arg.Substring(0, space);
+			string text = space < 0 ? "" : arg.Substring(space + 1);
+			GameObject target = Find(name);
+			if (target == null) return;
+			InputField field = target.GetComponent<InputField>();
+			TMPro.TMP_InputField tmpField = target.GetComponent<TMPro.TMP_InputField>();
+			try
+			{
+				if (field != null)
+				{
+					field.ActivateInputField();
+					field.text = text;
+					field.DeactivateInputField();
+				}
+				else if (tmpField != null) tmpField.text = text;
+				else Console.WriteLine("Player: " + name + " has no input field");
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
+		}
+
+		// ---- mouse state ----
+
+		static void Pointer(string arg, string what)
+		{
+			if (!arg.StartsWith("at ")) Console.WriteLine("Player: " + what + " at NAME");
+			GameObject target = Find(arg.StartsWith("at ") ? arg.Substring(3).Trim() : arg);
+			if (target == null) return;
+			Host.PointerTarget = target;
+			Host.PointerPosition = ScreenPoint(target);
+			if (what == "press") Host.PointerDown();
+			if (what == "release") Host.PointerUp();
+		}
+
+		/// <summary>A UI object's position is in screen points already; a world object's is seen through the main camera.</summary>
+		static Vector3 ScreenPoint(GameObject go)
+		{
+			if (go.GetComponentInParent<Canvas>() != null || Camera.main == null) return go.transform.position;
+			return Camera.main.WorldToScreenPoint(go.transform.position);
+		}
+
+		static void Key(string arg)
+		{
+			KeyCode key;
+			if (Enum.TryParse(arg, true, out key)) Host.KeyDown(key);
+			else Console.WriteLine("Player: no key " + arg);
+		}
+
+		// ---- looking ----
+
+		/// <summary>The first active object at that name or path (roots in order, depth first); null and a note if none.</summary>
+		static GameObject Find(string name)
+		{
+			string[] path = name.Split('/');
+			foreach (GameObject root in Host.Roots())
+			{
+				GameObject found = Search(root, path);
+				if (found != null) return found;
+			}
+			Console.WriteLine("Player: no active object " + name);
+			return null;
+		}
+
+		static GameObject Search(GameObject go, string[] path)
+		{
+			if (!go.activeInHierarchy) return null;
+			if (Matches(go.transform, path)) return go;
+			foreach (Transform child in go.transform)
+			{
+				GameObject found = Search(child.gameObject, path);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		static bool Matches(Transform t, string[] path)
+		{
+			for (int i = path.Length - 1; i >= 0; i--, t = t.parent)
+			{
+				if (t == null || (t.name != path[i] && t.name != path[i] + "(Clone)")) return false;
+			}
+			return true;
+		}
+
+		static void Screen()
+		{
+			Console.WriteLine("-- screen: " + SceneManager.GetActiveScene().name);
+			foreach (GameObject root in Host.Roots())
+				Print(root, root.name);
+			Console.WriteLine("-- end");
+		}
+
+		static void Print(GameObject go, string path)
+		{
+			if (!go.activeInHierarchy) return;
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				string shown = null, kind = "";
+				if (c is Text && ((Text)c).enabled) shown = ((Text)c).text;
+				else if (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled) shown = ((TMPro.TMP_Text)c).text;
+				else if (c is InputField) { shown = ((InputField)c).text; kind = " [input]"; }
+				else if (c is TMPro.TMP_InputField) { shown = ((TMPro.TMP_InputField)c).text; kind = " [input]"; }
+				if (!string.IsNullOrEmpty(shown))
+					Console.WriteLine(path + kind + ": " + shown.Replace("\r", "").Replace("\n", "\\n"));
+			}
+			foreach (Transform child in go.transform)
+				Print(child.gameObject, path + "/" + child.name);
+		}
+	}
+}
