@@ -19,7 +19,7 @@ public static class ExObject {
 		// Missing art stands in as blank placeholders, which make a missing child only when it is
 		// asked for by name; an object of the code's own finds none here either.
 		Transform t = parent.transform.Find(childName);
-		if (t != null && (includeInActive || t.gameObject.activeInHierarchy)) { return t.gameObject; }
+		if (t != null && (includeInActive || t.gameObject.activeSelf)) { return t.gameObject; }
 		return null;
 	}
 	

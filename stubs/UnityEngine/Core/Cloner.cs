@@ -75,6 +75,22 @@ namespace UnityEngine
 
 		static bool IsEngineType(Type t) { return t.Assembly == typeof(Object).Assembly; }
 
+		/// <summary>As Unity's serializer does for a new script: a serialized list or array field left null becomes empty.</summary>
+		internal static void EmptySerializedCollections(Component c)
+		{
+			for (Type t = c.GetType(); !IsEngineType(t) && t != typeof(object); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(Declared))
+				{
+					if (f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
+					bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+					if ((f.FieldType.IsArray || list) && f.GetValue(c) == null)
+						f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+				}
+			}
+		}
+
 		static void CopyFields(object source, object target, Dictionary<Object, Object> map)
 		{
 			for (Type t = source.GetType(); t != typeof(Behaviour) && t != typeof(Component) && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)

@@ -91,6 +91,7 @@ namespace UnityEngine
 					if (required != null && FindComponent(required) == null) AddComponent(required);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Cloner.EmptySerializedCollections(c);
 			Attach(c);
 			return c;
 		}
@@ -177,9 +178,9 @@ namespace UnityEngine
 			foreach (Component c in found) results.Add((T)(object)c);
 		}
 
+		/// <summary>The object called on is always searched; below it, inactive objects only when includeInactive (the lobby screens look up the children of a root they have just deactivated).</summary>
 		void CollectInChildren(Type type, bool includeInactive, List<Component> found, bool firstOnly)
 		{
-			if (!includeInactive && !activeInHierarchy) return;
 			foreach (Component c in components)
 			{
 				if (!type.IsInstanceOfType(c)) continue;
@@ -188,7 +189,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in ownTransform.children)
 			{
-				child.owner.CollectInChildren(type, includeInactive, found, firstOnly);
+				if (includeInactive || child.owner.activeSelf) child.owner.CollectInChildren(type, includeInactive, found, firstOnly);
 				if (firstOnly && found.Count > 0) return;
 			}
 		}

@@ -2,8 +2,10 @@
 // loads as a blank placeholder GameObject. A placeholder, and every object under it (and their
 // clones), answers Transform.Find of a missing child with a new blank placeholder child of that name,
 // and GetComponent / GetComponentInChildren of a missing concrete component type by adding it.
-// Objects the code itself makes behave as in Unity (a missing child or component is null).
+// Objects the code itself makes behave as in Unity (a missing child or component is null). Where the
+// code counts or indexes a prefab's children, a skeleton file names them (Resources, Grow).
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -30,6 +32,40 @@ namespace UnityEngine
 			GameObject go = new GameObject(name, asset, true);
 			go.placeholder = true;
 			return go;
+		}
+
+		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive; # starts a comment line.</summary>
+		internal static void Grow(GameObject root, string[] lines)
+		{
+			List<Transform> chain = new List<Transform> { root.transform };
+			foreach (string line in lines)
+			{
+				string name = line.Trim();
+				if (name.Length == 0 || name.StartsWith("#")) continue;
+				int depth = Math.Min(line.Length - line.TrimStart('\t').Length, chain.Count - 1);
+				chain.RemoveRange(depth + 1, chain.Count - depth - 1);
+				bool inactive = name.EndsWith(" (inactive)");
+				Transform child = MakeChild(chain[depth], inactive ? name.Substring(0, name.Length - 11) : name);
+				if (inactive) child.gameObject.SetActive(false);
+				chain.Add(child);
+			}
+		}
+
+		/// <summary>The first descendant of that name (depth first, inactive ones too), or a new placeholder child of that name.</summary>
+		internal static Transform Descendant(Transform parent, string name)
+		{
+			return FindBelow(parent, name) ?? MakeChild(parent, name);
+		}
+
+		static Transform FindBelow(Transform t, string name)
+		{
+			foreach (Transform child in t.children)
+			{
+				if (child.owner.name == name) return child;
+				Transform found = FindBelow(child, name);
+				if (found != null) return found;
+			}
+			return null;
 		}
 
 		internal static Transform MakeChild(Transform parent, string name)

@@ -2,6 +2,7 @@
 // resources folder: a file path + .xml/.txt/.csv/.json/.bytes is a TextAsset. Missing art is a blank
 // placeholder (see Placeholders): a missing prefab is a placeholder GameObject, a missing sprite, clip,
 // texture, material ... a new blank object of that type; a missing TextAsset is null, as in Unity.
+// A placeholder prefab gets the children that a skeleton file path + .prefab.txt lists, if there is one.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +39,11 @@ namespace UnityEngine
 					if (File.Exists(file)) return new TextAsset(LastPart(path), File.ReadAllBytes(file));
 				}
 			}
-			return Blank(LastPart(path), type);
+			Object blank = Blank(LastPart(path), type);
+			GameObject prefab = blank is Component ? ((Component)blank).gameObject : blank as GameObject;
+			string skeleton = Path.Combine(Headless.Host.ResourcesFolder, path + ".prefab.txt");
+			if (prefab != null && File.Exists(skeleton)) Placeholders.Grow(prefab, File.ReadAllLines(skeleton));
+			return blank;
 		}
 
 		static string LastPart(string path) { return path.Substring(path.LastIndexOf('/') + 1); }

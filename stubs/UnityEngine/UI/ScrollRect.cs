@@ -1,7 +1,7 @@
 // Part of the headless stand-in for the Unity engine: UnityEngine.UI.ScrollRect. It keeps its
 // content and normalized positions (0..1, 1 = top or right as in Unity); a drag moves the content by
 // the pointer's delta along the enabled axes. There is no view to measure, so the normalized
-// positions do not follow the content's position.
+// positions do not follow the content's position. A placeholder scroll view's content is its Content child.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -12,7 +12,19 @@ namespace UnityEngine.UI
 		float horizontalPosition;
 		bool dragging;
 
-		public RectTransform content { get; set; }
+		RectTransform contentRect;
+
+		// A scroll view of missing art (a placeholder) has its content in the child named Content, found or made.
+		public RectTransform content
+		{
+			get
+			{
+				if (contentRect == null && Placeholders.IsPlaceholder(gameObject))
+					contentRect = (RectTransform)Placeholders.Descendant(transform, "Content");
+				return contentRect;
+			}
+			set { contentRect = value; }
+		}
 		public bool horizontal { get; set; } = true;
 		public bool vertical { get; set; } = true;
 
