@@ -64,7 +64,7 @@ public class LobbyClan :MonoBehaviour
     int memberCount = 0;
     int onlineMemberCount = 0;
     enInt32 userGrade = 0;
-    enString kickOutUserName = null;
+    enString kickOutUserName = string.Empty;
     Coroutine cancelCoroutine = null;
 
     TabControl memberTabs = new TabControl();
