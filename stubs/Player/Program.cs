@@ -1,7 +1,7 @@
 // The host's part (stands in for Unity's player on the phone): names the folders, starts the engine
 // stand-in on the first scene and runs frames, reading input lines (see Commands) from a file or
 // standard input, until the input ends or the game quits.
-//   Player [INPUT] [--data DIR] [--resources DIR]
+//   Player [INPUT] [--data DIR] [--resources DIR]     (INPUT - or none: standard input)
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -47,7 +47,7 @@ namespace HeadlessPlayer
 			SceneTable.Register();
 			Host.LoadFirstScene(SceneTable.First);
 
-			using (TextReader reader = input == null ? Console.In : new StreamReader(input))
+			using (TextReader reader = input == null || input == "-" ? Console.In : new StreamReader(input))
 			{
 				Commands commands = new Commands();
 				string line;
