@@ -48,11 +48,12 @@ namespace HeadlessPlayer
 				Placeholder("Image_BG_" + i, backgrounds.transform).SetActive(i == 1);
 		}
 
-		// ArenaMain builds the battle (its managers load their own prefabs); the scene holds the main
-		// camera (MainCameraManager, CameraShake) and the Preferences with the unit highlight colors.
+		// ArenaMain builds the battle (its managers load their own prefabs), with its deck asset (the decks
+		// of offline play, a SharePlace.UserDeck: Resources/Scene_Arena/deck.xml, none if absent); the scene
+		// holds the main camera (MainCameraManager, CameraShake) and the Preferences with the unit highlight colors.
 		static void Arena()
 		{
-			new GameObject("ArenaMain").AddComponent<ArenaMain>();
+			new GameObject("ArenaMain").AddComponent<ArenaMain>().deck = Resources.Load<TextAsset>("Scene_Arena/deck");
 			GameObject camera = new GameObject("Main Camera");
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
@@ -61,7 +62,7 @@ namespace HeadlessPlayer
 			new GameObject("Preferences").AddComponent<Preferences>().unitHighLightColors = new[] { Color.green, Color.red, Color.yellow, Color.cyan, Color.white };
 		}
 
-		/// <summary>A scene object that holds art: a blank placeholder of that name.</summary>
+		/// <summary>A scene object that holds art: a blank placeholder of that name (Resources/Scenes/NAME.prefab.txt may list its children).</summary>
 		static GameObject Placeholder(string name, Transform parent)
 		{
 			GameObject go = Object.Instantiate(Resources.Load<GameObject>("Scenes/" + name), parent);
