@@ -22,4 +22,14 @@ public class StartTests
         Assert.Contains("/Object_User_Grade/Text_Grade: Bronze 1", menu);
         Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 514);
     }
+
+    [Fact]
+    public void BackKeyOnTheTitleAsksToQuitInTheLanguageFilesWords()
+    {
+        GameRun run = GameRun.Lines("login.xml", null, "wait Object_Title_Image", "click Button_Agree", "key escape", "screen");
+
+        string title = Assert.Single(run.Screens);
+        Assert.Contains("/UI_Title(Clone)/Text_Ver: v 1.0", title);
+        Assert.Contains("/Text_Contents: Quit the game?", title);
+    }
 }

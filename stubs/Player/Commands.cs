@@ -1,6 +1,7 @@
 // Part of the host's part (stands in for the phone's touch screen, back key and display): one input
 // line at a time.
 //   wait N | wait Ns          run N frames | N seconds of frames
+//   wait NAME                 run frames until NAME is active (at most a minute of game time)
 //   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...)
 //   type NAME TEXT            an InputField's text, then its end of edit
 //   press at NAME | drag at NAME | release at NAME
@@ -25,6 +26,9 @@ namespace HeadlessPlayer
 	{
 		/// <summary>Frames run after each input line.</summary>
 		public const int FramesBetweenLines = 3;
+
+		/// <summary>Seconds of game time that wait NAME waits at most.</summary>
+		const float WaitLimit = 60f;
 
 		/// <summary>Runs one line; false when the run is to end.</summary>
 		public bool Run(string line)
@@ -52,12 +56,22 @@ namespace HeadlessPlayer
 		{
 			bool seconds = arg.EndsWith("s");
 			double amount;
-			if (!double.TryParse(seconds ? arg.Substring(0, arg.Length - 1) : arg, NumberStyles.Float, CultureInfo.InvariantCulture, out amount))
+			if (double.TryParse(seconds ? arg.Substring(0, arg.Length - 1) : arg, NumberStyles.Float, CultureInfo.InvariantCulture, out amount))
 			{
-				Console.WriteLine("Player: wait N (frames) or wait Ns (seconds)");
+				Program.RunFrames((int)Math.Ceiling(seconds ? amount / Host.FrameStep : amount));
 				return;
 			}
-			Program.RunFrames((int)Math.Ceiling(seconds ? amount / Host.FrameStep : amount));
+			string[] path = arg.Split('/');
+			for (int frames = 0; Search(path) == null; frames++)
+			{
+				if (Host.QuitRequested) return;
+				if (frames * Host.FrameStep >= WaitLimit)
+				{
+					Console.WriteLine("Player: no active object " + arg + " after " + WaitLimit + " s");
+					return;
+				}
+				Program.RunFrames(1);
+			}
 		}
 
 		// ---- taps ----
@@ -110,8 +124,10 @@ namespace HeadlessPlayer
 			string text = space < 0 ? "" : arg.Substring(space + 1);
 			GameObject target = Find(name);
 			if (target == null) return;
-			InputField field = target.GetComponent<InputField>();
-			TMPro.TMP_InputField tmpField = target.GetComponent<TMPro.TMP_InputField>();
+			InputField field;
+			TMPro.TMP_InputField tmpField;
+			target.TryGetComponent(out field);
+			target.TryGetComponent(out tmpField);
 			try
 			{
 				if (field != null)
@@ -161,13 +177,18 @@ namespace HeadlessPlayer
 		/// <summary>The first active object at that name or path (roots in order, depth first); null and a note if none.</summary>
 		static GameObject Find(string name)
 		{
-			string[] path = name.Split('/');
+			GameObject found = Search(name.Split('/'));
+			if (found == null) Console.WriteLine("Player: no active object " + name);
+			return found;
+		}
+
+		static GameObject Search(string[] path)
+		{
 			foreach (GameObject root in Host.Roots())
 			{
 				GameObject found = Search(root, path);
 				if (found != null) return found;
 			}
-			Console.WriteLine("Player: no active object " + name);
 			return null;
 		}
 
