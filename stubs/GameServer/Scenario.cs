@@ -36,6 +36,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using ProtoHeaderPackage;
@@ -137,7 +138,8 @@ namespace GameServerStandIn
 		}
 
 		// Nested contract classes of one name (two InnerCardInfo, say) would clash as XML type names; each is
-		// named by its full name instead, which leaves the element names as they are.
+		// named by its full name instead, and a list's items keep the class's own name as their element name
+		// (<friend_list><InnerFriendInfo>...), which leaves the element names as they are.
 		static XmlSerializer SerializerOf(Type type)
 		{
 			lock (serializers)
@@ -149,6 +151,12 @@ namespace GameServerStandIn
 					foreach (Type nested in type.Assembly.GetTypes().Where(t => t.IsNested))
 					{
 						overrides.Add(nested, new XmlAttributes { XmlType = new XmlTypeAttribute(nested.FullName.Replace('+', '.')) });
+						foreach (PropertyInfo list in nested.GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(List<>) && p.PropertyType.GetGenericArguments()[0].IsNested))
+						{
+							XmlAttributes items = new XmlAttributes();
+							items.XmlArrayItems.Add(new XmlArrayItemAttribute(list.PropertyType.GetGenericArguments()[0].Name));
+							overrides.Add(nested, list.Name, items);
+						}
 					}
 					serializer = new XmlSerializer(type, overrides);
 					serializers[type] = serializer;
