@@ -227,9 +227,9 @@ public class ArenaDirectingManager : SingletonMonoBehaviour<ArenaDirectingManage
                 StaticVariable.rePlayer.GamePlay();
             }
 
-            SingletonMonoBehaviour<SequenceManager>.Instance.QueueLock(false);
             SingletonMonoBehaviour<Scenes>.Instance.RemoveTopBackAction();
         }
+        SingletonMonoBehaviour<SequenceManager>.Instance.QueueLock(false);
     }
 
     public void ResultPlay(bool won)

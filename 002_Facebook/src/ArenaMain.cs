@@ -177,6 +177,7 @@ public class ArenaMain : MonoBehaviour
             if (Configure.developConfigure.gameEnv.intro)
             {
                 SingletonMonoBehaviour<ArenaDirectingManager>.Instance.ReadyToStartScene();
+                SingletonMonoBehaviour<ArenaDirectingManager>.Instance.OnIntroButton();
             }
         }
 
