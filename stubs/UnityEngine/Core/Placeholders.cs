@@ -23,6 +23,8 @@ namespace UnityEngine
 		{
 			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface || type.ContainsGenericParameters) return false;
 			if (type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour) || type == typeof(Transform)) return false;
+			// As in Unity, an object that shows a UI Text holds no other Graphic (e.g. a TextMeshPro).
+			if (typeof(UI.Graphic).IsAssignableFrom(type) && go.FindComponent(typeof(UI.Text)) != null) return false;
 			return IsPlaceholder(go);
 		}
 
@@ -34,7 +36,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive; # starts a comment line.</summary>
+		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive, "Name [Text]" for one with that component (a type's name); # starts a comment line.</summary>
 		internal static void Grow(GameObject root, string[] lines)
 		{
 			List<Transform> chain = new List<Transform> { root.transform };
@@ -45,10 +47,24 @@ namespace UnityEngine
 				int depth = Math.Min(line.Length - line.TrimStart('\t').Length, chain.Count - 1);
 				chain.RemoveRange(depth + 1, chain.Count - depth - 1);
 				bool inactive = name.EndsWith(" (inactive)");
-				Transform child = MakeChild(chain[depth], inactive ? name.Substring(0, name.Length - 11) : name);
+				if (inactive) name = name.Substring(0, name.Length - 11);
+				int bracket = name.EndsWith("]") ? name.LastIndexOf(" [") : -1;
+				Transform child = MakeChild(chain[depth], bracket < 0 ? name : name.Substring(0, bracket));
+				if (bracket >= 0) child.gameObject.AddComponent(ComponentType(name.Substring(bracket + 2, name.Length - bracket - 3)));
 				if (inactive) child.gameObject.SetActive(false);
 				chain.Add(child);
 			}
+		}
+
+		/// <summary>The component type of that name (e.g. Text, or UnityEngine.UI.Text): the engine's first, then the other loaded assemblies'.</summary>
+		static Type ComponentType(string name)
+		{
+			List<System.Reflection.Assembly> assemblies = new List<System.Reflection.Assembly> { typeof(Component).Assembly };
+			assemblies.AddRange(AppDomain.CurrentDomain.GetAssemblies());
+			foreach (System.Reflection.Assembly assembly in assemblies)
+				foreach (Type type in assembly.GetTypes())
+					if ((type.Name == name || type.FullName == name) && typeof(Component).IsAssignableFrom(type)) return type;
+			throw new ArgumentException("no component type " + name);
 		}
 
 		/// <summary>The first descendant of that name (depth first, inactive ones too), or a new placeholder child of that name.</summary>
