@@ -36,7 +36,8 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive, "Name [Text]" for one with that component (a type's name); # starts a comment line.</summary>
+		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive, "Name [Text]" for one with that component (a type's name),
+		/// "Name [ImageColors {json}]" for one with a component whose serialized fields the prefab sets (JsonUtility's form); # starts a comment line.</summary>
 		internal static void Grow(GameObject root, string[] lines)
 		{
 			List<Transform> chain = new List<Transform> { root.transform };
@@ -48,9 +49,12 @@ namespace UnityEngine
 				chain.RemoveRange(depth + 1, chain.Count - depth - 1);
 				bool inactive = name.EndsWith(" (inactive)");
 				if (inactive) name = name.Substring(0, name.Length - 11);
-				int bracket = name.EndsWith("]") ? name.LastIndexOf(" [") : -1;
+				int bracket = name.EndsWith("]") ? name.IndexOf(" [") : -1;
 				Transform child = MakeChild(chain[depth], bracket < 0 ? name : name.Substring(0, bracket));
-				if (bracket >= 0) child.gameObject.AddComponent(ComponentType(name.Substring(bracket + 2, name.Length - bracket - 3)));
+				string component = bracket < 0 ? null : name.Substring(bracket + 2, name.Length - bracket - 3);
+				int json = component == null ? -1 : component.IndexOf(" {");
+				Component added = component == null ? null : child.gameObject.AddComponent(ComponentType(json < 0 ? component : component.Substring(0, json)));
+				if (json >= 0) JsonUtility.FromJsonOverwrite(component.Substring(json + 1), added);
 				if (inactive) child.gameObject.SetActive(false);
 				chain.Add(child);
 			}
