@@ -6,11 +6,13 @@
 //   type NAME TEXT            an InputField's text, then its end of edit
 //   press at NAME | drag at NAME | release at NAME
 //                             the mouse/touch state the game reads, NAME under the pointer
+//   drag NAME to NAME         a drag and drop: press and hold on the first, drag it over the second, drop
 //   key escape                the back key (any KeyCode name)
 //   screen                    the active objects that show a text: "path: text"
 //   quit                      ends the run
 // NAME is an object's name or a path of names (Parent/Child), looked up among the active objects:
-// first match, roots in order, depth first; "X" also matches a clone named "X(Clone)".
+// first match, roots in order, depth first; "X" also matches a clone named "X(Clone)", and "X{TEXT}"
+// one of those under which an active text shows TEXT.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -42,7 +44,7 @@ namespace HeadlessPlayer
 				case "click": Click(rest); break;
 				case "type": Type(rest); break;
 				case "press": Pointer(rest, "press"); break;
-				case "drag": Pointer(rest, "drag"); break;
+				case "drag": if (rest.StartsWith("at ")) Pointer(rest, "drag"); else DragTo(rest); break;
 				case "release": Pointer(rest, "release"); break;
 				case "key": Key(rest); break;
 				case "screen": Screen(); break;
@@ -115,6 +117,41 @@ namespace HeadlessPlayer
 				}
 				return;
 			}
+		}
+
+		/// <summary>As Unity's event system does it for a touch that holds, moves and lifts: pointer down, (a hold of half a second),
+		/// begin drag and drag on the object, drag again with the pointer over the target, then pointer up, drop on the target and end drag.</summary>
+		static void DragTo(string arg)
+		{
+			int to = arg.IndexOf(" to ", StringComparison.Ordinal);
+			if (to < 0)
+			{
+				Console.WriteLine("Player: drag NAME to NAME");
+				return;
+			}
+			GameObject target = Find(arg.Substring(0, to).Trim());
+			GameObject over = Find(arg.Substring(to + 4).Trim());
+			if (target == null || over == null) return;
+			PointerEventData data = new PointerEventData(null) { position = ScreenPoint(target), pressPosition = ScreenPoint(target), pointerEnter = target, pointerPress = target };
+			Host.PointerTarget = target;
+			Host.PointerPosition = ScreenPoint(target);
+			Execute<IPointerDownHandler>(target, h => h.OnPointerDown(data));
+			Program.RunFrames((int)Math.Ceiling(0.5 / Host.FrameStep));
+			data.dragging = true;
+			Execute<IBeginDragHandler>(target, h => h.OnBeginDrag(data));
+			Execute<IDragHandler>(target, h => h.OnDrag(data));
+			Program.RunFrames(1);
+			Host.PointerTarget = over;
+			Host.PointerPosition = ScreenPoint(over);
+			data.delta = (Vector2)ScreenPoint(over) - data.position;
+			data.position = ScreenPoint(over);
+			data.pointerEnter = over;
+			Execute<IDragHandler>(target, h => h.OnDrag(data));
+			Program.RunFrames(1);
+			Execute<IPointerUpHandler>(target, h => h.OnPointerUp(data));
+			Execute<IDropHandler>(over, h => h.OnDrop(data));
+			Execute<IEndDragHandler>(target, h => h.OnEndDrag(data));
+			Host.PointerTarget = null;
 		}
 
 		static void Type(string arg)
@@ -208,9 +245,23 @@ namespace HeadlessPlayer
 		{
 			for (int i = path.Length - 1; i >= 0; i--, t = t.parent)
 			{
-				if (t == null || (t.name != path[i] && t.name != path[i] + "(Clone)")) return false;
+				int brace = path[i].IndexOf('{');
+				string name = brace < 0 || !path[i].EndsWith("}") ? path[i] : path[i].Substring(0, brace);
+				if (t == null || (t.name != name && t.name != name + "(Clone)")) return false;
+				if (name != path[i] && !Shows(t.gameObject, path[i].Substring(brace + 1, path[i].Length - brace - 2))) return false;
 			}
 			return true;
+		}
+
+		/// <summary>Whether an active text at or under the object shows exactly that text.</summary>
+		static bool Shows(GameObject go, string text)
+		{
+			if (!go.activeInHierarchy) return false;
+			foreach (Component c in go.GetComponents<Component>())
+				if ((c is Text && ((Text)c).enabled && ((Text)c).text == text) || (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled && ((TMPro.TMP_Text)c).text == text)) return true;
+			foreach (Transform child in go.transform)
+				if (Shows(child.gameObject, text)) return true;
+			return false;
 		}
 
 		static void Screen()
