@@ -2,6 +2,7 @@
 // line at a time.
 //   wait N | wait Ns          run N frames | N seconds of frames
 //   wait NAME                 run frames until NAME is active (at most a minute of game time)
+//   wait NAME: TEXT           run frames until an active NAME shows a text containing TEXT (as long)
 //   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...)
 //   type NAME TEXT            an InputField's text, then its end of edit
 //   press at NAME | drag at NAME | release at NAME
@@ -63,8 +64,10 @@ namespace HeadlessPlayer
 				Program.RunFrames((int)Math.Ceiling(seconds ? amount / Host.FrameStep : amount));
 				return;
 			}
-			string[] path = arg.Split('/');
-			for (int frames = 0; Search(path) == null; frames++)
+			int colon = arg.IndexOf(": ");
+			string text = colon < 0 ? null : arg.Substring(colon + 2);
+			string[] path = (colon < 0 ? arg : arg.Substring(0, colon)).Split('/');
+			for (int frames = 0; Search(path) == null || (text != null && !Shown(Search(path)).Contains(text)); frames++)
 			{
 				if (Host.QuitRequested) return;
 				if (frames * Host.FrameStep >= WaitLimit)
@@ -270,6 +273,20 @@ namespace HeadlessPlayer
 			foreach (GameObject root in Host.Roots())
 				Print(root, root.name);
 			Console.WriteLine("-- end");
+		}
+
+		/// <summary>The texts an object itself shows, one after another.</summary>
+		static string Shown(GameObject go)
+		{
+			string all = "";
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				if (c is Text && ((Text)c).enabled) all += ((Text)c).text;
+				else if (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled) all += ((TMPro.TMP_Text)c).text;
+				else if (c is InputField) all += ((InputField)c).text;
+				else if (c is TMPro.TMP_InputField) all += ((TMPro.TMP_InputField)c).text;
+			}
+			return all;
 		}
 
 		static void Print(GameObject go, string path)
