@@ -6,7 +6,10 @@
 //   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...)
 //   type NAME TEXT            an InputField's text, then its end of edit
 //   press at NAME | drag at NAME | release at NAME
-//                             the mouse/touch state the game reads, NAME under the pointer
+//                             the mouse/touch state the game reads, NAME under the pointer; as
+//                             Unity's event system: press is a pointer down on NAME, drag moves the
+//                             pointer over NAME (exit and enter) and drags what was pressed, release
+//                             is the pointer up (click, drop, end of drag)
 //   drag NAME to NAME         a drag and drop: press and hold on the first, drag it over the second, drop
 //   key escape                the back key (any KeyCode name)
 //   screen                    the active objects that show a text: "path: text"
@@ -95,31 +98,47 @@ namespace HeadlessPlayer
 			Host.PointerTarget = null;
 		}
 
-		/// <summary>As Unity's event system: the nearest object from the target upwards with an active handler of that kind gets it.</summary>
-		static void Execute<T>(GameObject target, Action<T> call) where T : class
+		/// <summary>As Unity's event system: the nearest object from the target upwards with an active handler of that kind gets it; that object, or null.</summary>
+		static GameObject Execute<T>(GameObject target, Action<T> call) where T : class
+		{
+			GameObject handler = Handler<T>(target);
+			if (handler != null) Send(handler, call);
+			return handler;
+		}
+
+		/// <summary>The nearest object from the target upwards with an active handler of that kind.</summary>
+		static GameObject Handler<T>(GameObject target) where T : class
 		{
 			for (Transform t = target.transform; t != null; t = t.parent)
+				if (Handlers<T>(t.gameObject).Count > 0) return t.gameObject;
+			return null;
+		}
+
+		/// <summary>Calls that object's own active handlers of that kind.</summary>
+		static void Send<T>(GameObject go, Action<T> call) where T : class
+		{
+			foreach (T handler in Handlers<T>(go))
 			{
-				List<T> handlers = new List<T>();
-				foreach (Component c in t.gameObject.GetComponents<Component>())
+				try
 				{
-					Behaviour b = c as Behaviour;
-					if (c is T && (b == null || b.isActiveAndEnabled)) handlers.Add(c as T);
+					call(handler);
 				}
-				if (handlers.Count == 0) continue;
-				foreach (T handler in handlers)
+				catch (Exception e)
 				{
-					try
-					{
-						call(handler);
-					}
-					catch (Exception e)
-					{
-						Debug.LogException(e);
-					}
+					Debug.LogException(e);
 				}
-				return;
 			}
+		}
+
+		static List<T> Handlers<T>(GameObject go) where T : class
+		{
+			List<T> handlers = new List<T>();
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				Behaviour b = c as Behaviour;
+				if (c is T && (b == null || b.isActiveAndEnabled)) handlers.Add(c as T);
+			}
+			return handlers;
 		}
 
 		/// <summary>As Unity's event system does it for a touch that holds, moves and lifts: pointer down, (a hold of half a second),
@@ -187,6 +206,11 @@ namespace HeadlessPlayer
 
 		// ---- mouse state ----
 
+		// The event system's state between input lines: what the pointer is over, what it pressed and drags.
+		static GameObject hovered, pressed, dragged;
+		static bool dragging;
+		static PointerEventData pointer;
+
 		static void Pointer(string arg, string what)
 		{
 			if (!arg.StartsWith("at ")) Console.WriteLine("Player: " + what + " at NAME");
@@ -196,6 +220,55 @@ namespace HeadlessPlayer
 			Host.PointerPosition = ScreenPoint(target);
 			if (what == "press") Host.PointerDown();
 			if (what == "release") Host.PointerUp();
+
+			if (what == "press" || pointer == null)
+			{
+				pointer = new PointerEventData(null) { pressPosition = ScreenPoint(target), clickCount = 1 };
+				dragging = false;
+			}
+			pointer.delta = (Vector2)ScreenPoint(target) - pointer.position;
+			pointer.position = ScreenPoint(target);
+			Hover(target);
+			if (what == "press")
+			{
+				pressed = Execute<IPointerDownHandler>(target, h => h.OnPointerDown(pointer)) ?? Handler<IPointerClickHandler>(target);
+				dragged = Handler<IDragHandler>(target);
+				pointer.pointerPress = pressed;
+			}
+			else if (what == "drag" && dragged != null)
+			{
+				if (!dragging) Execute<IBeginDragHandler>(dragged, h => h.OnBeginDrag(pointer));
+				dragging = pointer.dragging = true;
+				Execute<IDragHandler>(dragged, h => h.OnDrag(pointer));
+			}
+			else if (what == "release")
+			{
+				if (pressed != null) Execute<IPointerUpHandler>(pressed, h => h.OnPointerUp(pointer));
+				if (pressed != null && !dragging && pressed == Handler<IPointerClickHandler>(target)) Execute<IPointerClickHandler>(pressed, h => h.OnPointerClick(pointer));
+				if (dragging) Execute<IDropHandler>(target, h => h.OnDrop(pointer));
+				if (dragging && dragged != null) Execute<IEndDragHandler>(dragged, h => h.OnEndDrag(pointer));
+				pressed = dragged = null;
+				dragging = false;
+			}
+		}
+
+		/// <summary>As Unity's event system when the pointer moves: exit for the objects it left, enter for those it is now over (the target and its parents).</summary>
+		static void Hover(GameObject target)
+		{
+			List<GameObject> before = Chain(hovered), after = Chain(target);
+			pointer.pointerEnter = target;
+			foreach (GameObject go in before)
+				if (!after.Contains(go)) Send<IPointerExitHandler>(go, h => h.OnPointerExit(pointer));
+			foreach (GameObject go in after)
+				if (!before.Contains(go)) Send<IPointerEnterHandler>(go, h => h.OnPointerEnter(pointer));
+			hovered = target;
+		}
+
+		static List<GameObject> Chain(GameObject go)
+		{
+			List<GameObject> chain = new List<GameObject>();
+			for (Transform t = go == null ? null : go.transform; t != null; t = t.parent) chain.Add(t.gameObject);
+			return chain;
 		}
 
 		/// <summary>A UI object's position is in screen points already; a world object's is seen through the main camera.</summary>
