@@ -50,7 +50,8 @@ namespace HeadlessPlayer
 
 		// ArenaMain builds the battle (its managers load their own prefabs), with its deck asset (the decks
 		// of offline play, a SharePlace.UserDeck: Resources/Scene_Arena/deck.xml, none if absent); the scene
-		// holds the main camera (MainCameraManager, CameraShake) and the Preferences with the unit highlight colors.
+		// holds the main camera (MainCameraManager, CameraShake; its orbit set to the class's defaults, where
+		// the battle's camera moves to after the intro) and the Preferences with the unit highlight colors.
 		static void Arena()
 		{
 			new GameObject("ArenaMain").AddComponent<ArenaMain>().deck = Resources.Load<TextAsset>("Scene_Arena/deck");
@@ -58,7 +59,7 @@ namespace HeadlessPlayer
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<CameraShake>();
-			camera.AddComponent<MainCameraManager>();
+			camera.AddComponent<MainCameraManager>().SetDefaultVal();
 			new GameObject("Preferences").AddComponent<Preferences>().unitHighLightColors = new[] { Color.green, Color.red, Color.yellow, Color.cyan, Color.white };
 		}
 
