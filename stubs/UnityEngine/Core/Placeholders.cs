@@ -6,6 +6,7 @@
 // code counts or indexes a prefab's children, a skeleton file names them (Resources, Grow).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -37,7 +38,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive, "Name [Text]" for one with that component (a type's name),
-		/// "Name [ImageColors {json}]" for one with a component whose serialized fields the prefab sets (JsonUtility's form); # starts a comment line.</summary>
+		/// "Name [ImageColors {json}]" for one with a component whose serialized fields the prefab sets (JsonUtility's form), "Name @ x y z" for one at that local
+		/// position (where the code measures where things are); # starts a comment line.</summary>
 		internal static void Grow(GameObject root, string[] lines)
 		{
 			List<Transform> chain = new List<Transform> { root.transform };
@@ -50,7 +52,13 @@ namespace UnityEngine
 				bool inactive = name.EndsWith(" (inactive)");
 				if (inactive) name = name.Substring(0, name.Length - 11);
 				int bracket = name.EndsWith("]") ? name.IndexOf(" [") : -1;
-				Transform child = MakeChild(chain[depth], bracket < 0 ? name : name.Substring(0, bracket));
+				string[] at = (bracket < 0 ? name : name.Substring(0, bracket)).Split(" @ ");
+				Transform child = MakeChild(chain[depth], at[0]);
+				if (at.Length > 1)
+				{
+					float[] xyz = Array.ConvertAll(at[1].Split(' ', StringSplitOptions.RemoveEmptyEntries), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
+					child.localPosition = new Vector3(xyz[0], xyz[1], xyz[2]);
+				}
 				string component = bracket < 0 ? null : name.Substring(bracket + 2, name.Length - bracket - 3);
 				int json = component == null ? -1 : component.IndexOf(" {");
 				Component added = component == null ? null : child.gameObject.AddComponent(ComponentType(json < 0 ? component : component.Substring(0, json)));
@@ -69,6 +77,33 @@ namespace UnityEngine
 				foreach (Type type in assembly.GetTypes())
 					if ((type.Name == name || type.FullName == name) && typeof(Component).IsAssignableFrom(type)) return type;
 			throw new ArgumentException("no component type " + name);
+		}
+
+		/// <summary>A script added to missing art refers to missing art: its serialized GameObject fields left null get a blank placeholder (the prefab's effect or child it named).</summary>
+		internal static Component Referencing(Component c)
+		{
+			for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.FieldType != typeof(GameObject) || f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && f.GetValue(c) == null) f.SetValue(c, Make(f.Name, true));
+				}
+			}
+			return c;
+		}
+
+		/// <summary>The first placeholder under an object (depth first; inactive ones only when asked), or null.</summary>
+		internal static GameObject Below(GameObject go, bool includeInactive)
+		{
+			foreach (Transform child in go.transform.children)
+			{
+				if (!includeInactive && !child.owner.activeSelf) continue;
+				if (child.owner.placeholder) return child.owner;
+				GameObject found = Below(child.owner, includeInactive);
+				if (found != null) return found;
+			}
+			return null;
 		}
 
 		/// <summary>The first descendant of that name (depth first, inactive ones too), or a new placeholder child of that name.</summary>
