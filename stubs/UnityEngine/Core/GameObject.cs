@@ -114,7 +114,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && Placeholders.Answers(this, type)) c = AddComponent(type);
+			if (c == null && Placeholders.Answers(this, type)) c = Placeholders.Referencing(AddComponent(type));
 			return c;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
@@ -150,7 +150,10 @@ namespace UnityEngine
 			List<Component> found = new List<Component>();
 			CollectInChildren(type, includeInactive, found, true);
 			if (found.Count > 0) return found[0];
-			return Placeholders.Answers(this, type) ? AddComponent(type) : null;
+			if (Placeholders.Answers(this, type)) return Placeholders.Referencing(AddComponent(type));
+			// An object of the code's own holding missing art (a model placeholder under the unit's root): the art answers.
+			GameObject art = Placeholders.Below(this, includeInactive);
+			return art != null && Placeholders.Answers(art, type) ? Placeholders.Referencing(art.AddComponent(type)) : null;
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
