@@ -77,6 +77,7 @@ public sealed class GameRun
                 run.Output = output.Result + errors.Result;
                 run.ExitCode = player.ExitCode;
             }
+            server.Stop(); // the servers read what the game sent before it quit, then close
             run.Requests = server.Requests;
             return run;
         }

@@ -117,7 +117,7 @@ namespace GameServerStandIn
 			return this;
 		}
 
-		/// <summary>Closes the ports and the connections, and waits for the work in progress to end.</summary>
+		/// <summary>Closes the ports and the connections (once the clients have left, or after a while), and waits for the work in progress to end.</summary>
 		public void Stop()
 		{
 			foreach (TcpListener listener in listeners.Values)
@@ -128,17 +128,20 @@ namespace GameServerStandIn
 			{
 				http.Close();
 			}
+			Task[] running;
+			lock (tasks)
+			{
+				running = tasks.ToArray();
+			}
+			// A client that has just quit may have sent its last requests a moment ago: its connection is
+			// read to its end first (a while at most), so those requests are logged and answered too.
+			Task.WaitAll(running, TimeSpan.FromSeconds(2));
 			lock (clients)
 			{
 				foreach (TcpClient client in clients)
 				{
 					client.Dispose();
 				}
-			}
-			Task[] running;
-			lock (tasks)
-			{
-				running = tasks.ToArray();
 			}
 			Task.WaitAll(running, TimeSpan.FromSeconds(5));
 		}
@@ -179,7 +182,8 @@ namespace GameServerStandIn
 				}
 				lock (tasks)
 				{
-					tasks.Add(Task.Run(() => Serve(role, client)));
+					// a thread of its own: Serve blocks on reads, and a test process runs many servers at once
+					tasks.Add(Task.Factory.StartNew(() => Serve(role, client), TaskCreationOptions.LongRunning));
 				}
 			}
 		}
