@@ -63,7 +63,7 @@ namespace HeadlessPlayer
 			return 0;
 		}
 
-		/// <summary>Runs frames, sleeping so that simulated time stays within MaxSpeed times real time; stops early when the game quits.</summary>
+		/// <summary>Runs frames, sleeping so that simulated time stays within MaxSpeed times real time (time lost to slow frames is not made up by running later ones faster, so a wait always gives the servers its share of real time); stops early when the game quits.</summary>
 		public static void RunFrames(int count)
 		{
 			for (int i = 0; i < count && !Host.QuitRequested; i++)
@@ -72,6 +72,7 @@ namespace HeadlessPlayer
 				simulated += Host.FrameStep;
 				double ahead = simulated / MaxSpeed - clock.Elapsed.TotalSeconds;
 				if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
+				else simulated = clock.Elapsed.TotalSeconds * MaxSpeed;
 			}
 		}
 
