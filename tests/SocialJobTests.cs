@@ -1,0 +1,207 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameServerStandIn;
+using ProtoBufLobby_Friend;
+using ProtoBufLobby_Profile;
+using ProtoBufManager_Relation;
+using ProtoHeaderPackage;
+using Xunit;
+
+/// <summary>Issue 13's friends, friendly-match, profile, lobby-chat and ranking jobs, each run from the start, logged in.</summary>
+public class SocialJobTests
+{
+	static readonly string[] Login = { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait UI_Lobby_Main_Menu" };
+
+	/// <summary>The texts a screen shows under objects of that name, in order.</summary>
+	static List<string> Texts(string screen, string name)
+	{
+		string key = "/" + name + ": ";
+		return screen.Split('\n').Where(l => l.Contains(key)).Select(l => l.Substring(l.IndexOf(key) + key.Length).TrimEnd('\r')).ToList();
+	}
+
+	static List<T> Sent<T>(GameRun run, EnumPacketGroup group, int index)
+	{
+		return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToList();
+	}
+
+	static GameRun Run(string scenario, params string[] lines)
+	{
+		return GameRun.Lines(scenario, null, Login.Concat(lines).ToArray());
+	}
+
+	[Fact]
+	public void J33_FriendsListShowsEachFriendsStateAndItsFiveSecondRefresh()
+	{
+		GameRun run = GameRun.File("J33.xml", "J33.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Equal(new[] { "Alice", "Bob" }, Texts(run.Screens[0], "Text_User_Name"));
+		Assert.Equal(new[] { "Online", "<color=#B7B7B7FF>Last login : 3 hours ago" }, Texts(run.Screens[0], "Text_Status"));
+		Assert.Contains("/Tab_Friend/Text_Friend_Label: Friends  [ 2 / 50 ]", run.Screens[0]);
+		Assert.Contains("/Tab_Friend/Text_Online: 1", run.Screens[0]);
+		// 5 s on: the state check asked again finds Alice in a battle, and the pushed state brings Bob online
+		Assert.Equal(new[] { "In battle", "Online" }, Texts(run.Screens[1], "Text_Status"));
+		Assert.Contains("/Tab_Friend/Text_Online: 2", run.Screens[1]);
+		Assert.True(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 11001).Count >= 2);
+	}
+
+	[Fact]
+	public void J34_EmptySearchIsRefusedAndAFoundUserGetsAFriendRequest()
+	{
+		GameRun run = GameRun.File("J34.xml", "J34.txt");
+
+		Assert.True(run.Screens.Count == 3, run.Output);
+		Assert.Contains("/Text_Contents: Enter at least 2 characters.", run.Screens[0]);
+		Assert.Equal("Car", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
+		Assert.Equal(new[] { "Carol" }, Texts(run.Screens[1], "Text_User_Name"));
+		Assert.Contains("/Text_Contents: Send a friend request?", run.Screens[1]);
+		Assert.Equal("Carol", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 1025)).proto_friend_request_req.name);
+		Assert.Contains("/Text_Contents: Friend request sent.", run.Screens[2]);
+	}
+
+	[Fact]
+	public void J35_RequestsAreAcceptedAndRefused()
+	{
+		GameRun run = GameRun.File("J35.xml", "J35.txt");
+
+		Assert.True(run.Screens.Count == 3, run.Output);
+		Assert.Equal(new[] { "Dave" }, Texts(run.Screens[0], "Text_User_Name"));
+		Assert.Contains("/Tab_Request/Text_Request: Friend requests  [ 1 / 50 ]", run.Screens[0]);
+		Assert.Contains("/Text_Contents: Friend request accepted.", run.Screens[1]);
+		Assert.Equal(new[] { "Erin" }, Texts(run.Screens[2], "Text_User_Name"));
+		Assert.Contains("/Text_Contents: Friend request declined.", run.Screens[2]);
+		var answers = Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 2561).Select(f => f.proto_friend_response_req);
+		Assert.Equal(new[] { "Dave eAccept", "Erin eRefuse" }, answers.Select(a => a.name + " " + a.type));
+	}
+
+	[Fact]
+	public void J36_RemovingAFriendAsksAndSendsHerName()
+	{
+		GameRun run = GameRun.File("J36.xml", "J36.txt");
+
+		Assert.True(run.Screens.Count == 1, run.Output);
+		Assert.Contains("/Text_Contents: Remove this friend?", run.Screens[0]);
+		Assert.Equal("Alice", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 3073)).proto_friend_ban_req.name);
+	}
+
+	[Fact]
+	public void J37_InvitingAFriendWaitsForHerAndTheCancelIsSent()
+	{
+		GameRun run = GameRun.File("J37.xml", "J37.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Waiting for Alice to answer.", run.Screens[0]);
+		Assert.Contains("UI_Popup(Clone)/Button_Ok/Text_Ok: Cancel", run.Screens[0]);
+		Assert.DoesNotContain("UI_Popup(Clone)", run.Screens[1]);
+		var invite = Assert.Single(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 513)).proto_friendly_match_request_req;
+		Assert.Equal("Alice eFriend", invite.name + " " + invite.relation_type);
+		var cancel = Assert.Single(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 2049)).proto_friendly_match_request_cancel_req;
+		Assert.Equal("Alice eFriend", cancel.name + " " + cancel.relation_type);
+	}
+
+	[Fact]
+	public void J38_PushedInvitationsPopUpAndTheirAnswersAreSent()
+	{
+		GameRun run = GameRun.File("J38.xml", "J38.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Contains("/Popup_Request_Friendly_Match(Clone)/Text_Sender: ( <color=#FBCA4EFF>Alice</color> )", run.Screens[0]);
+		Assert.Contains("/Popup_Request_Friendly_Match(Clone)/Text_Time: <color=#FBCA4EFF><size=38>20</color></size>s", run.Screens[0]);
+		Assert.Contains("/Popup_Request_Friendly_Match(Clone)/Text_Sender: ( <color=#FBCA4EFF>Bob</color> )", run.Screens[1]);
+		Assert.DoesNotContain("Alice", run.Screens[1]);
+		var answers = Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
+		Assert.Equal(new[] { "Refuse 7 3 30", "Accept 7 4 40" }, answers.Select(a => a.response + " " + a.server_session_id + " " + a.user_session_id + " " + a.user_session_seq));
+	}
+
+	[Fact]
+	public void J40_AFriendsRowOpensHerProfileAndBackReturnsToTheList()
+	{
+		GameRun run = GameRun.File("J40.xml", "J40.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Equal("Alice", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
+		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Alice", run.Screens[0]);
+		Assert.Contains("/Object_Grade/Text_Grade: Bronze 2", run.Screens[0]);
+		Assert.Contains("/Object_Total_Record/Text_Won_Count: 40", run.Screens[0]);
+		Assert.DoesNotContain("UI_Profile", run.Screens[1]);
+		Assert.Contains("/UI_Friend(Clone)/Tab_Friend/Scroll View/Content/Element_Friend_Info(Clone)/Object_Box/Object_User_Info/Text_User_Name: Alice", run.Screens[1]);
+	}
+
+	[Fact]
+	public void J52_MyProfileDataTabShowsTheAnswer()
+	{
+		GameRun run = GameRun.File("J52.xml", "J52.txt");
+
+		string profile = Assert.Single(run.Screens);
+		Assert.Equal("Guest", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
+		Assert.Contains("/Object_Profile/Text_User_Name: Guest", profile);
+		Assert.Contains("/Object_Profile/Text_Clan_Name: Knights", profile);
+		Assert.Contains("/Object_Grade/Text_Grade: Bronze 3", profile);
+		Assert.Contains("/Object_Grade/Text_Trophy: 420", profile);
+		Assert.Contains("/Object_Record/Text_Job_LV_Value: 4\\n2", profile);
+		Assert.Contains("/Object_Record/Text_Job_Won_Count: 20\\n5", profile);
+		Assert.Contains("/Object_Contents_Box/Text_Job_Label: Knight\\nMage\\n", profile);
+		Assert.Contains("/Object_Total_Record/Text_Lost_Count: 17", profile);
+		Assert.Contains("/Text_Best_Season_Value: 610", profile);
+		Assert.Contains("/Text_Last_Season_Value: 380", profile);
+	}
+
+	[Fact]
+	public void J53_DeckTabShowsTheCardsAndThePublicBoxFollowsTheAnswer()
+	{
+		GameRun run = GameRun.File("J53.xml", "J53.txt");
+
+		string deck = Assert.Single(run.Screens);
+		Assert.Equal("Guest", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 1025)).proto_user_profile_deck_req.user_name);
+		Assert.Equal(new[] { "Footman", "War Hound", "Fire Bolt" }, Texts(deck, "Text_Name"));
+		Assert.Equal(new[] { "X2", "X2" }, Texts(deck, "Text_Count"));
+		Assert.Equal(new[] { "4", "0", "1", "0", "0", "0", "0" }, Texts(deck, "Text_Amount"));
+		Assert.Equal(new[] { "3", "2", "3", "2" }, Texts(deck, "Text_Figure"));
+		Assert.Contains("/Object_Deck_Info/Text_Average: 1.4", deck);
+		// the first tap asks for a public deck; its answer read, the second asks for a private one
+		Assert.Equal(new[] { 1, 0 }, Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 2561).Select(p => p.proto_public_deck_req_v14.public_state));
+	}
+
+	[Fact]
+	public void J56_TheChosenFlagIsSentAndBecomesMine()
+	{
+		GameRun run = GameRun.File("J56.xml", "J56.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Guest", run.Screens[0]);
+		// the flag screen opened again starts on flag 3, so its confirm sends no second change
+		Assert.Equal(3, Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 2049)).proto_change_flag_req_v14.flag_index);
+		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Guest", run.Screens[1]);
+	}
+
+	[Fact]
+	public void J51_LobbyChatShowsTheMessagesAndSendsMine()
+	{
+		GameRun run = GameRun.File("J51.xml", "J51.txt");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Equal(new[] { "Good morning", "Anyone up for a match?" }, Texts(run.Screens[0], "Text_Chat"));
+		Assert.Equal(new[] { "Bob", "Alice" }, Texts(run.Screens[0], "Text_User_Name"));
+		Assert.Equal(new[] { "2 hours ago", "10 minutes ago" }, Texts(run.Screens[0], "Text_Time"));
+		Assert.Equal("Hello all", Assert.Single(Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
+		Assert.Contains("/Element_My_Chat(Clone)/Text_Chat: Hello all", run.Screens[1]);
+		Assert.Equal(2, Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 514).Count);
+	}
+
+	[Fact]
+	public void J57_RankingsOfPlayersAndClansForThisAndTheLastSeason()
+	{
+		GameRun run = GameRun.File("J57.xml", "J57.txt");
+
+		Assert.True(run.Screens.Count == 4, run.Output);
+		Assert.Contains("/Object_User_Grade/Text_Rank: My rank : 12", run.Screens[0]);
+		Assert.Contains("/UI_Ranking(Clone)/Text_Season_End_Time: Season ends in : 2 days", run.Screens[0]);
+		Assert.Equal(new[] { "Alice", "Bob" }, Texts(run.Screens[0], "Text_User_Name"));
+		Assert.Equal(new[] { "Carol" }, Texts(run.Screens[1], "Text_User_Name"));
+		Assert.Equal(new[] { "Knights", "Dragons" }, Texts(run.Screens[2], "Text_Clan_Name"));
+		Assert.Equal(new[] { "12 / 30", "7 / 30" }, Texts(run.Screens[2], "Text_Clan_Member_Count"));
+		Assert.DoesNotContain("Element_Clan", run.Screens[3]);
+		var ranking = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Ranking).Select(r => (ProtoBufLobby_Ranking.ProtoLobby_Ranking)r.Message);
+		Assert.Equal(new[] { "513 0", "1026 1", "1026 0", "1537 1", "1537 0" }, ranking.Select(r => r.packet_index + " " + (r.proto_player_rank_info_req?.is_current_season ?? r.proto_player_ranking_req_v14?.is_current_season ?? r.proto_clan_ranking_req.is_current_season)));
+	}
+}
