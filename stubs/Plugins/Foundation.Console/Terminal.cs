@@ -28,6 +28,9 @@ namespace Foundation.Console
 
 		public static IList<TerminalLine> Items { get { return items; } }
 
+		/// <summary>The registered commands, in the order they were added (what the console view lists).</summary>
+		public static IList<TerminalCommand> Commands { get { return commands; } }
+
 		public static void Add(TerminalCommand command)
 		{
 			commands.RemoveAll(c => string.Equals(c.Label, command.Label, StringComparison.OrdinalIgnoreCase));

@@ -1,13 +1,46 @@
 // Stand-in for the Foundation.Console developer console: TerminalView, the console prefab's view.
-// It is shown or hidden (IsVisible; nothing is drawn) and hands the lines typed into it to the
-// Terminal.
+// It stays across scene loads, as the ConsoleHandler that makes it once does. The console key
+// (KeyCode.BackQuote) opens and closes it (IsVisible; nothing is drawn). While open it holds one
+// button per registered command, named and labelled after the command, which runs it; lines typed
+// into it go to the Terminal (Submit).
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Foundation.Console.Internal
 {
 	public class TerminalView : MonoBehaviour
 	{
-		public bool IsVisible { get; set; }
+		GameObject commands;
+
+		public bool IsVisible
+		{
+			get { return commands != null; }
+			set
+			{
+				if (commands != null) Destroy(commands);
+				commands = null;
+				if (!value) return;
+				commands = new GameObject("Commands");
+				commands.transform.SetParent(transform, false);
+				foreach (TerminalCommand command in Terminal.Commands)
+				{
+					GameObject button = new GameObject(command.Label);
+					button.transform.SetParent(commands.transform, false);
+					button.AddComponent<Text>().text = command.Label;
+					button.AddComponent<Button>().onClick.AddListener(() => command.Method());
+				}
+			}
+		}
+
+		void Awake()
+		{
+			DontDestroyOnLoad(gameObject);
+		}
+
+		void Update()
+		{
+			if (Input.GetKeyDown(KeyCode.BackQuote)) IsVisible = !IsVisible;
+		}
 
 		public void Submit(string line)
 		{
