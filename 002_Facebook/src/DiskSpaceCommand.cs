@@ -1,5 +1,6 @@
 /*
  * Registers a terminal command labelled Disk Space when the component wakes.
+ * When run, it logs the free space SimpleDiskUtils reports for the internal storage.
  */
 using UnityEngine;
 using Foundation.Console;
@@ -14,5 +15,6 @@ public class DiskSpaceCommand : MonoBehaviour {
 	}
 
 	void ShowDebug() {
+		Terminal.Log( string.Format( "Disk Space: {0}", SimpleDiskUtils.DiskUtils.CheckAvailableSpace(false) ) );
 	}
 }
