@@ -417,7 +417,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     public void ReplayBGM()
     {
         // force bypasses the same-track early return in PlayBGM2.
-        PlayBGM2(currentBMGName, true, true);
+        PlayBGM2(currentBMGName.Replace("Default_", string.Empty), true, true);
     }
 
     public void FadeoutBMG(float FadeTime, Action action = null)
