@@ -1,7 +1,7 @@
 #!/bin/sh
 # Runs the game headless: builds, starts the stand-in game servers (stubs/GameServer) with a scenario,
 # then the game (stubs/Player) with an input file, and stops the servers when the game ends.
-#   ./start.sh [SCENARIO] [INPUT] [--data DIR] [--resources DIR]
+#   ./start.sh [SCENARIO] [INPUT] [--data DIR] [--resources DIR] [--develop]
 # SCENARIO defaults to stubs/GameServer/scenarios/login.xml, INPUT to stubs/Player/inputs/login.txt.
 set -e
 root=$(cd "$(dirname "$0")" && pwd)

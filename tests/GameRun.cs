@@ -38,11 +38,11 @@ public sealed class GameRun
         }
     }
 
-    /// <summary>Runs a scenario (a file name in stubs/GameServer/scenarios, or a path) with an input file (a file name in stubs/Player/inputs, or a path).</summary>
-    public static GameRun File(string scenario, string inputFile, string dataFolder = null)
+    /// <summary>Runs a scenario (a file name in stubs/GameServer/scenarios, or a path) with an input file (a file name in stubs/Player/inputs, or a path); develop runs a development build (Player --develop).</summary>
+    public static GameRun File(string scenario, string inputFile, string dataFolder = null, bool develop = false)
     {
         string path = System.IO.File.Exists(inputFile) ? inputFile : Path.Combine(GameServer.Root, "stubs", "Player", "inputs", inputFile);
-        return Run(scenario, path, null, dataFolder);
+        return Run(scenario, path, null, dataFolder, develop);
     }
 
     /// <summary>Runs a scenario with input lines given here (fed to the Player's standard input).</summary>
@@ -51,7 +51,7 @@ public sealed class GameRun
         return Run(scenario, null, lines, dataFolder);
     }
 
-    static GameRun Run(string scenario, string inputFile, string[] lines, string dataFolder)
+    static GameRun Run(string scenario, string inputFile, string[] lines, string dataFolder, bool develop = false)
     {
         string scenarioPath = System.IO.File.Exists(scenario) ? scenario : Path.Combine(GameServer.Folder, "scenarios", scenario);
         string temp = Path.Combine(Path.GetTempPath(), "gamerun-" + Guid.NewGuid().ToString("N"));
@@ -66,6 +66,7 @@ public sealed class GameRun
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
             if (inputFile != null) start.ArgumentList.Add(inputFile);
             foreach (string arg in new[] { "--data", run.DataFolder, "--resources", resources }) start.ArgumentList.Add(arg);
+            if (develop) start.ArgumentList.Add("--develop");
             using (Process player = Process.Start(start))
             {
                 Task<string> output = player.StandardOutput.ReadToEndAsync();

@@ -13,6 +13,7 @@
 //   drag NAME to NAME         a drag and drop: press and hold on the first, drag it over the second, drop
 //   key escape                the back key (any KeyCode name)
 //   screen                    the active objects that show a text: "path: text"
+//   clipboard                 what the clipboard holds (what a paste would give): "clipboard: text"
 //   quit                      ends the run
 // NAME is an object's name or a path of names (Parent/Child), looked up among the active objects:
 // first match, roots in order, depth first; "X" also matches a clone named "X(Clone)", and "X{TEXT}"
@@ -52,6 +53,7 @@ namespace HeadlessPlayer
 				case "release": Pointer(rest, "release"); break;
 				case "key": Key(rest); break;
 				case "screen": Screen(); break;
+				case "clipboard": Console.WriteLine("clipboard: " + UniClipboard.GetText()); break;
 				case "quit": return false;
 				default: Console.WriteLine("Player: unknown input: " + line); break;
 			}

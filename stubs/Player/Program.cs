@@ -1,7 +1,8 @@
 // The host's part (stands in for Unity's player on the phone): names the folders, starts the engine
 // stand-in on the first scene and runs frames, reading input lines (see Commands) from a file or
 // standard input, until the input ends or the game quits.
-//   Player [INPUT] [--data DIR] [--resources DIR]     (INPUT - or none: standard input)
+//   Player [INPUT] [--data DIR] [--resources DIR] [--develop]     (INPUT - or none: standard input)
+// --develop runs a development build: GameDefine.isDevelop is set before the first scene.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -27,10 +28,11 @@ namespace HeadlessPlayer
 			{
 				if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
 				else if (args[i] == "--resources" && i + 1 < args.Length) resources = args[++i];
+				else if (args[i] == "--develop") GameDefine.isDevelop = true;
 				else if (!args[i].StartsWith("--") && input == null) input = args[i];
 				else
 				{
-					Console.Error.WriteLine("usage: Player [INPUT] [--data DIR] [--resources DIR]");
+					Console.Error.WriteLine("usage: Player [INPUT] [--data DIR] [--resources DIR] [--develop]");
 					return 2;
 				}
 			}
