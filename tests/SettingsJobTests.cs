@@ -1,0 +1,108 @@
+using System.IO;
+using ProtoBufLobby_ExtensionMenu;
+using ProtoHeaderPackage;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The jobs of the extension menu, the preference popup, the account and the developer console (J64-J70, J81).</summary>
+public class SettingsJobTests
+{
+    [Fact]
+    public void J64_ExtensionMenuOpensTheCommunityPage()
+    {
+        GameRun run = GameRun.File("J64.xml", "J64.txt");
+
+        Assert.Contains("GoogleAnalyticsV4: LogScreen ExtensionMenu", run.Output);
+        Assert.Contains("OpenURL: https://www.facebook.com/ExampleStudio", run.Output);
+    }
+
+    [Fact]
+    public void J65_SoundMusicAndQualityAreSavedAndReadBackOnTheNextStart()
+    {
+        GameRun first = GameRun.File("J65.xml", "J65.txt");
+        Assert.Contains(">> -1, 0, 1", first.Output);
+        GamePreference saved = ReadPreference(first.DataFolder);
+        Assert.False(saved.playSFX, first.Output);
+        Assert.False(saved.playBGM);
+        Assert.Equal(2, saved.graphicQuality);
+
+        // the next start on the same phone reads the choices back instead of writing the defaults
+        GameRun second = GameRun.File("J65.xml", "login.txt", first.DataFolder);
+        Assert.Contains(">> 2, 0, 1", second.Output);
+        GamePreference kept = ReadPreference(first.DataFolder);
+        Assert.False(kept.playSFX);
+        Assert.False(kept.playBGM);
+        Assert.Equal(2, kept.graphicQuality);
+    }
+
+    [Fact]
+    public void J66_PrivacyPolicyAndTermsPagesOpenInEnglish()
+    {
+        GameRun run = GameRun.File("J66.xml", "J66.txt");
+
+        Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/privacy_en.html", run.Output);
+        Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/terms_en.html", run.Output);
+    }
+
+    [Fact]
+    public void J67_CustomerServiceCodeIsShownAndCopiedToTheClipboard()
+    {
+        GameRun run = GameRun.File("J67.xml", "J67.txt");
+
+        string popup = Assert.Single(run.Screens);
+        Assert.Contains("/Object_Menu_1/Text_CS_Code: CS-7Q4K-2291", popup);
+        Assert.Contains("Popup_Message(Clone)/Text_Message: The code was copied.", popup);
+        Assert.Contains("clipboard: CS-7Q4K-2291", run.Output);
+    }
+
+    [Fact]
+    public void J68_LogOutReturnsToTheTitleSignedOut()
+    {
+        GameRun run = GameRun.File("J68.xml", "J68.txt");
+
+        Assert.True(run.Screens.Count == 2, run.Output);
+        Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Log out?", run.Screens[0]);
+        Assert.Contains("/UI_Title(Clone)/Text_Ver: v 1.0", run.Screens[1]);
+        Assert.DoesNotContain("UI_Lobby_Main_Menu", run.Screens[1]);
+        // signed out: the tap on the title offers the account choice and logs nothing in
+        Assert.DoesNotContain("no active object Object_Account_Select", run.Output);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect && r.PacketIndex == 514);
+    }
+
+    [Fact]
+    public void J69_GooglePlayLinkIsCheckedThenStopsAtTheFailedSignIn()
+    {
+        GameRun run = GameRun.File("J69.xml", "J69.txt");
+
+        // the loading box shown on Yes may be gone already by the next screen: the lobby answers at once
+        Assert.True(run.Screens.Count == 3, run.Output);
+        Assert.Contains("Text_Contents: Link this account to Google Play?", run.Screens[0]);
+        Assert.DoesNotContain("Text_Loading", run.Screens[2]);
+        Assert.Contains("/Object_Menu_2/Text_Account_ID: Guest", run.Screens[2]);
+
+        var check = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu);
+        Assert.Equal((int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change_Check, check.PacketIndex);
+        Assert.Equal(2, ((ProtoLobby_ExtensionMenu)check.Message).proto_account_change_check_req.account_type);
+    }
+
+    [Fact]
+    public void J81_DeveloperConsoleRunsEachCommand()
+    {
+        GameRun run = GameRun.File("J81.xml", "J81.txt", develop: true);
+
+        string terminal = Assert.Single(run.Screens);
+        foreach (string command in new[] { "System Infomation", "FPS", "Disk Space" })
+            Assert.Contains("UI_Console(Clone)/Commands/" + command + ": " + command, terminal);
+        Assert.Contains("deviceModel: Headless Phone", run.Output);
+        Assert.Contains("processorCount: 8", run.Output);
+        Assert.Matches(@"\nDisk Space: \d+", run.Output);
+        Assert.Contains("FPS: 40.0", run.Output);
+    }
+
+    static GamePreference ReadPreference(string dataFolder)
+    {
+        string json = ExFile.ReadStringFromFile(Path.Combine(dataFolder, GameDefine.GamePreferenceName));
+        Assert.False(string.IsNullOrEmpty(json));
+        return JsonUtility.FromJson<GamePreference>(json);
+    }
+}
