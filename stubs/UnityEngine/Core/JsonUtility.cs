@@ -1,6 +1,8 @@
 // Part of the headless stand-in for the Unity engine: UnityEngine.JsonUtility. As Unity does, it
 // writes and reads the public fields and the [SerializeField] fields (not properties), nested
-// serializable classes, arrays and lists; missing keys keep their default values.
+// serializable classes, arrays and lists; missing keys keep their default values. A field that
+// refers to an Object is written as Unity writes it ({"instanceID":N}) and read from the name of an
+// object that References finds (a prefab skeleton's own objects, see Placeholders), else as null.
 using System;
 using System.Reflection;
 using System.Text.Encodings.Web;
@@ -12,6 +14,9 @@ namespace UnityEngine
 {
 	public static class JsonUtility
 	{
+		/// <summary>While a prefab skeleton is read: the object of a name, as a field of that type would hold it.</summary>
+		internal static Func<string, Type, Object> References;
+
 		static readonly JsonSerializerOptions compact = MakeOptions(false);
 		static readonly JsonSerializerOptions pretty = MakeOptions(true);
 
@@ -50,8 +55,33 @@ namespace UnityEngine
 					JsonPropertyInfo p = info.CreateJsonPropertyInfo(f.FieldType, f.Name);
 					p.Get = o => field.GetValue(o);
 					p.Set = (o, v) => field.SetValue(o, v);
+					if (typeof(Object).IsAssignableFrom(f.FieldType)) p.CustomConverter = new Reference(f.FieldType);
 					info.Properties.Add(p);
 				}
+			}
+		}
+
+		// An Object field: {"instanceID":N} out; in, a name that References knows, or null.
+		sealed class Reference : JsonConverter<Object>
+		{
+			readonly Type type;
+
+			public Reference(Type type) { this.type = type; }
+
+			public override bool CanConvert(Type typeToConvert) { return typeof(Object).IsAssignableFrom(typeToConvert); }
+
+			public override Object Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+			{
+				if (reader.TokenType == JsonTokenType.String) return References == null ? null : References(reader.GetString(), type);
+				reader.Skip();
+				return null;
+			}
+
+			public override void Write(Utf8JsonWriter writer, Object value, JsonSerializerOptions options)
+			{
+				writer.WriteStartObject();
+				writer.WriteNumber("instanceID", value == null ? 0 : value.GetInstanceID());
+				writer.WriteEndObject();
 			}
 		}
 

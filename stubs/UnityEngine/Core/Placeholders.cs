@@ -38,11 +38,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>Gives a placeholder prefab the children a skeleton file lists: one name a line, nested by leading tabs, "Name (inactive)" for one that starts inactive, "Name [Text]" for one with that component (a type's name),
-		/// "Name [ImageColors {json}]" for one with a component whose serialized fields the prefab sets (JsonUtility's form), "Name @ x y z" for one at that local
-		/// position (where the code measures where things are); # starts a comment line.</summary>
+		/// "Name [ImageColors {json}]" for one with a component whose serialized fields the prefab sets (JsonUtility's form, where a field that refers to an
+		/// object of the prefab names it: "touchEvent": "Object_Touch"), "[Type {json}]" alone for a component of the object the line is nested in (the prefab
+		/// itself at the top), "Name @ x y z" for one at that local position (where the code measures where things are); # starts a comment line.</summary>
 		internal static void Grow(GameObject root, string[] lines)
 		{
 			List<Transform> chain = new List<Transform> { root.transform };
+			List<KeyValuePair<Component, string>> values = new List<KeyValuePair<Component, string>>();
 			foreach (string line in lines)
 			{
 				string name = line.Trim();
@@ -51,20 +53,36 @@ namespace UnityEngine
 				chain.RemoveRange(depth + 1, chain.Count - depth - 1);
 				bool inactive = name.EndsWith(" (inactive)");
 				if (inactive) name = name.Substring(0, name.Length - 11);
-				int bracket = name.EndsWith("]") ? name.IndexOf(" [") : -1;
+				int bracket = name.StartsWith("[") ? -1 : name.EndsWith("]") ? name.IndexOf(" [") : -1;
 				string[] at = (bracket < 0 ? name : name.Substring(0, bracket)).Split(" @ ");
-				Transform child = MakeChild(chain[depth], at[0]);
+				Transform child = name.StartsWith("[") ? chain[depth] : MakeChild(chain[depth], at[0]);
 				if (at.Length > 1)
 				{
 					float[] xyz = Array.ConvertAll(at[1].Split(' ', StringSplitOptions.RemoveEmptyEntries), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
 					child.localPosition = new Vector3(xyz[0], xyz[1], xyz[2]);
 				}
-				string component = bracket < 0 ? null : name.Substring(bracket + 2, name.Length - bracket - 3);
+				string component = name.StartsWith("[") ? name.Substring(1, name.Length - 2) : bracket < 0 ? null : name.Substring(bracket + 2, name.Length - bracket - 3);
 				int json = component == null ? -1 : component.IndexOf(" {");
 				Component added = component == null ? null : child.gameObject.AddComponent(ComponentType(json < 0 ? component : component.Substring(0, json)));
-				if (json >= 0) JsonUtility.FromJsonOverwrite(component.Substring(json + 1), added);
+				if (json >= 0) values.Add(new KeyValuePair<Component, string>(added, component.Substring(json + 1)));
 				if (inactive) child.gameObject.SetActive(false);
-				chain.Add(child);
+				if (child != chain[depth]) chain.Add(child);
+			}
+			// The values last, so that they may name any object of the prefab.
+			JsonUtility.References = (name, type) =>
+			{
+				Transform found = root.name == name ? root.transform : FindBelow(root.transform, name);
+				if (found == null) throw new ArgumentException("no object " + name + " in the skeleton of " + root.name);
+				return type == typeof(GameObject) || type == typeof(Object) ? found.owner : found.owner.GetComponent(type);
+			};
+			try
+			{
+				foreach (KeyValuePair<Component, string> value in values)
+					JsonUtility.FromJsonOverwrite(value.Value, value.Key);
+			}
+			finally
+			{
+				JsonUtility.References = null;
 			}
 		}
 
