@@ -38,11 +38,12 @@ public sealed class GameRun
         }
     }
 
-    /// <summary>Runs a scenario (a file name in stubs/GameServer/scenarios, or a path) with an input file (a file name in stubs/Player/inputs, or a path); develop runs a development build (Player --develop).</summary>
-    public static GameRun File(string scenario, string inputFile, string dataFolder = null, bool develop = false)
+    /// <summary>Runs a scenario (a file name in stubs/GameServer/scenarios, or a path) with an input file (a file name in stubs/Player/inputs, or a path); develop runs a development build (Player --develop);
+    /// paidStore makes Unity IAP's stand-in pay (the tests' StartupHook sets its store backend in the game's process before it starts).</summary>
+    public static GameRun File(string scenario, string inputFile, string dataFolder = null, bool develop = false, bool paidStore = false)
     {
         string path = System.IO.File.Exists(inputFile) ? inputFile : Path.Combine(GameServer.Root, "stubs", "Player", "inputs", inputFile);
-        return Run(scenario, path, null, dataFolder, develop);
+        return Run(scenario, path, null, dataFolder, develop, paidStore);
     }
 
     /// <summary>Runs a scenario with input lines given here (fed to the Player's standard input).</summary>
@@ -51,7 +52,7 @@ public sealed class GameRun
         return Run(scenario, null, lines, dataFolder);
     }
 
-    static GameRun Run(string scenario, string inputFile, string[] lines, string dataFolder, bool develop = false)
+    static GameRun Run(string scenario, string inputFile, string[] lines, string dataFolder, bool develop = false, bool paidStore = false)
     {
         string scenarioPath = System.IO.File.Exists(scenario) ? scenario : Path.Combine(GameServer.Folder, "scenarios", scenario);
         string temp = Path.Combine(Path.GetTempPath(), "gamerun-" + Guid.NewGuid().ToString("N"));
@@ -67,6 +68,7 @@ public sealed class GameRun
             if (inputFile != null) start.ArgumentList.Add(inputFile);
             foreach (string arg in new[] { "--data", run.DataFolder, "--resources", resources }) start.ArgumentList.Add(arg);
             if (develop) start.ArgumentList.Add("--develop");
+            if (paidStore) start.Environment["DOTNET_STARTUP_HOOKS"] = typeof(GameRun).Assembly.Location;
             using (Process player = Process.Start(start))
             {
                 Task<string> output = player.StandardOutput.ReadToEndAsync();

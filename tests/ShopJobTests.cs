@@ -1,5 +1,7 @@
 using System.Linq;
+using ProtoBufLobby_InAppPurchase;
 using ProtoHeaderPackage;
+using UnityEngine.Purchasing;
 using Xunit;
 
 /// <summary>Issue 12's jobs: shop, purchases, rewards, missions and coupons, each run from the start, logged in.</summary>
@@ -39,5 +41,63 @@ public class ShopJobTests
         Shows(run, 3, "/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Fire Bolt");
         Shows(run, 3, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x1</color> <color=#5dd9ff>Rare x1</color>");
         Shows(run, 3, "/UI_Shop(Clone)/Text_Jewel: 300");
+    }
+
+    [Fact]
+    public void J30_RealMoneyPurchasesAreCancelledByTheStoreAndGrantNothing()
+    {
+        GameRun run = GameRun.File("shop-iap.xml", "shop-iap.txt");
+
+        // a payload is asked for each purchase (jewels, then the job pack after its popup); no receipt follows
+        Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1537));
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex != 1537);
+        Shows(run, 1, "/Popup_Buy_Pack(Clone)/Text_Content: Buy this pack?");
+        Shows(run, 2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 100");
+        Assert.DoesNotContain("Text_Loading", run.Screens[2]);
+    }
+
+    [Fact]
+    public void J31_PaidPurchaseSendsTheReceiptPollsItsCheckResendsItFromTheMainMenuAndShowsTheJewels()
+    {
+        GameRun run = GameRun.File("shop-receipt.xml", "shop-receipt.txt", paidStore: true);
+
+        var receipts = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 513)
+            .Select(r => ((ProtoLobby_InAppPurchase)r.Message).proto_receipt_info_req).ToList();
+        Assert.Equal(2, receipts.Count); // after the purchase, and again when the main menu opens with it pending
+        Assert.All(receipts, receipt => Assert.Equal("sl.jewel80.google", receipt.product_id));
+        Assert.All(receipts, receipt => Assert.Equal(PayingStore.Receipt, receipt.receipt));
+        var checks = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1025).ToList();
+        Assert.True(checks.Count >= 3, run.Output);
+        Assert.Equal(7, ((ProtoLobby_InAppPurchase)checks[0].Message).proto_receipt_check_req.receipt_seq);
+        Shows(run, 0, "UI_Loading_Box(Clone)/Text_Loading: Purchasing");
+        Shows(run, 1, "UI_Loading_Box(Clone)/Text_Loading: Checking the purchase");
+        Shows(run, 2, "/Text_Contents: The jewels were added.");
+        Shows(run, 2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 180");
+        Assert.DoesNotContain("Text_Loading", run.Screens[2]);
+    }
+}
+
+/// <summary>A store that pays every purchase, for J31 only: the store stand-in itself never pays.</summary>
+class PayingStore : IStoreBackend
+{
+    public const string Receipt = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"GPA.0001\"}";
+
+    public bool Purchase(Product product, string payload, out string receipt, out string transactionID)
+    {
+        receipt = Receipt;
+        transactionID = "GPA.0001";
+        return true;
+    }
+}
+
+/// <summary>
+/// Run in the game's process before it starts when GameRun is asked for a paid store (it names this
+/// assembly in DOTNET_STARTUP_HOOKS): Unity IAP's stand-in then buys from PayingStore.
+/// </summary>
+class StartupHook
+{
+    public static void Initialize()
+    {
+        UnityPurchasing.StoreBackend = new PayingStore();
     }
 }
