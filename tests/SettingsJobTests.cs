@@ -86,6 +86,18 @@ public class SettingsJobTests
     }
 
     [Fact]
+    public void J70_FirstWonBattleAsksForARatingAndYesOpensTheStorePage()
+    {
+        GameRun run = GameRun.File("J70.xml", "J70.txt");
+
+        string result = Assert.Single(run.Screens);
+        Assert.Contains("/UI_Battle_Result(Clone)/Object_Exp/Text_Lv: Lv.2", result);
+        Assert.DoesNotContain("no active object Popup_Review", run.Output);
+        Assert.Contains("OpenURL: market://details?id=com.example.cardgame", run.Output);
+        Assert.Contains("\"ReviewPopup\": \"i:1\"", File.ReadAllText(Path.Combine(run.DataFolder, "PlayerPrefs.json")));
+    }
+
+    [Fact]
     public void J81_DeveloperConsoleRunsEachCommand()
     {
         GameRun run = GameRun.File("J81.xml", "J81.txt", develop: true);
