@@ -12,7 +12,12 @@
 //                             is the pointer up (click, drop, end of drag)
 //   drag NAME to NAME         a drag and drop: press and hold on the first, drag it over the second, drop
 //   key escape                the back key (any KeyCode name)
-//   screen                    the active objects that show a text: "path: text"
+//   pause Ns                  the game in the background for N seconds, and back (OnApplicationPause)
+//   find NAME                 prints NAME's path if it is active (e.g. a badge that shows no text)
+//   screen                    the active objects that show a text: "path: text", and the playing
+//                             animations: "path [animation]: state"
+//   screen when NAME          the screen at the end of the first frame from now in which NAME is
+//                             active (e.g. a loading overlay that is up for one frame)
 //   clipboard                 what the clipboard holds (what a paste would give): "clipboard: text"
 //   quit                      ends the run
 // NAME is an object's name or a path of names (Parent/Child), looked up among the active objects:
@@ -21,6 +26,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Headless;
@@ -52,7 +58,9 @@ namespace HeadlessPlayer
 				case "drag": if (rest.StartsWith("at ")) Pointer(rest, "drag"); else DragTo(rest); break;
 				case "release": Pointer(rest, "release"); break;
 				case "key": Key(rest); break;
-				case "screen": Screen(); break;
+				case "pause": Pause(rest); break;
+				case "find": Found(rest); break;
+				case "screen": if (rest.StartsWith("when ")) screenWhen = rest.Substring(5).Trim().Split('/'); else Screen(); break;
 				case "clipboard": Console.WriteLine("clipboard: " + UniClipboard.GetText()); break;
 				case "quit": return false;
 				default: Console.WriteLine("Player: unknown input: " + line); break;
@@ -287,6 +295,39 @@ namespace HeadlessPlayer
 			else Console.WriteLine("Player: no key " + arg);
 		}
 
+		static string[] screenWhen;
+
+		/// <summary>Run after each frame: the screen of a pending "screen when NAME" once NAME is active.</summary>
+		public static void AfterFrame()
+		{
+			if (screenWhen == null || Search(screenWhen) == null) return;
+			screenWhen = null;
+			Screen();
+		}
+
+		// ---- the phone's background ----
+
+		/// <summary>
+		/// The game goes to the background for N seconds and comes back: OnApplicationPause(true), the phone's
+		/// clock N seconds on with no frame run, OnApplicationPause(false). The client measures the absence
+		/// with DateTime.Now (UTC plus the local zone's offset), so the clock is moved on by giving the process
+		/// a local zone that much further ahead (whole minutes; at most 14 h from UTC in all).
+		/// </summary>
+		static void Pause(string arg)
+		{
+			double seconds;
+			if (!arg.EndsWith("s") || !double.TryParse(arg.Substring(0, arg.Length - 1), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+			{
+				Console.WriteLine("Player: pause Ns");
+				return;
+			}
+			Host.SendMessageToAll("OnApplicationPause", true);
+			TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) + TimeSpan.FromMinutes(Math.Ceiling(seconds / 60));
+			object zones = typeof(TimeZoneInfo).GetField("s_cachedData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			zones.GetType().GetField("_localTimeZone", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(zones, TimeZoneInfo.CreateCustomTimeZone("Player", offset, "Player", "Player"));
+			Host.SendMessageToAll("OnApplicationPause", false);
+		}
+
 		// ---- looking ----
 
 		/// <summary>The first active object at that name or path (roots in order, depth first); null and a note if none.</summary>
@@ -364,13 +405,29 @@ namespace HeadlessPlayer
 			return all;
 		}
 
+		static void Found(string name)
+		{
+			GameObject found = Find(name);
+			if (found != null) Console.WriteLine("found " + PathOf(found.transform));
+		}
+
+		static string PathOf(Transform t)
+		{
+			return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+		}
+
 		static void Print(GameObject go, string path)
 		{
 			if (!go.activeInHierarchy) return;
 			foreach (Component c in go.GetComponents<Component>())
 			{
 				string shown = null, kind = "";
-				if (c is Text && ((Text)c).enabled) shown = ((Text)c).text;
+				if (c is Animation && ((Animation)c).enabled)
+				{
+					foreach (AnimationState state in (Animation)c)
+						if (((Animation)c).IsPlaying(state.name)) { shown = state.name; kind = " [animation]"; }
+				}
+				else if (c is Text && ((Text)c).enabled) shown = ((Text)c).text;
 				else if (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled) shown = ((TMPro.TMP_Text)c).text;
 				else if (c is InputField) { shown = ((InputField)c).text; kind = " [input]"; }
 				else if (c is TMPro.TMP_InputField) { shown = ((TMPro.TMP_InputField)c).text; kind = " [input]"; }

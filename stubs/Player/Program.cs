@@ -71,6 +71,7 @@ namespace HeadlessPlayer
 			for (int i = 0; i < count && !Host.QuitRequested; i++)
 			{
 				Host.Frame();
+				Commands.AfterFrame();
 				simulated += Host.FrameStep;
 				double ahead = simulated / MaxSpeed - clock.Elapsed.TotalSeconds;
 				if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
