@@ -1,5 +1,5 @@
 // Part of the headless stand-in for the Unity engine: an AD STAND-IN for Unity Ads that never shows
-// an ad. No ad is ever ready; Show shows nothing and reports the ad as skipped.
+// an ad. Initialize is logged; no ad is ever ready; Show shows nothing and reports the ad as skipped.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -15,7 +15,7 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isShowing { get { return false; } }
 
-		public static void Initialize(string gameId) { }
+		public static void Initialize(string gameId) { Debug.Log("Advertisement: Initialize " + gameId); }
 
 		public static bool IsReady(string placementId) { return false; }
 
