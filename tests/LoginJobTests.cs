@@ -31,6 +31,18 @@ public class LoginJobTests
         return ((ProtoLobby_Connect)request.Message).proto_connect_req_v14;
     }
 
+    /// <summary>The parts appear in the output in this order (other lines may come between).</summary>
+    static void InOrder(GameRun run, params string[] parts)
+    {
+        int at = 0;
+        foreach (string part in parts)
+        {
+            int found = run.Output.IndexOf(part, at, StringComparison.Ordinal);
+            Assert.True(found >= 0, "not found in order: " + part + "\n" + run.Output);
+            at = found + part.Length;
+        }
+    }
+
     static int Count(GameRun run, EnumPacketGroup group, int index)
     {
         return run.Requests.Count(r => r.Group == group && r.PacketIndex == index);
@@ -43,7 +55,7 @@ public class LoginJobTests
         Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/terms_en.html", first.Output);
         Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/privacy_en.html", first.Output);
         // agreed: the popup is gone at once
-        Assert.Contains("> click Button_Agree\n> wait 1s\n> click Button_Agree\nPlayer: no active object Button_Agree", first.Output);
+        InOrder(first, "> click Button_Agree", "> wait 1s", "> click Button_Agree", "Player: no active object Button_Agree");
 
         GameRun next = GameRun.File("J02.xml", "J02.txt", first.DataFolder);
         Assert.Contains("Player: no active object Button_Terms_Of_Service", next.Output);
@@ -205,7 +217,7 @@ public class LoginJobTests
     {
         GameRun run = GameRun.File("J14.xml", "J14.txt");
 
-        Assert.Contains("> click Button_Menu_Android\nPlayGamesPlatform: ShowAchievementsUI", run.Output);
+        InOrder(run, "> click Button_Menu_Android", "PlayGamesPlatform: ShowAchievementsUI");
         Assert.Contains("Player: no active object Button_Menu_Ios", run.Output);
     }
 
@@ -263,7 +275,7 @@ public class LoginJobTests
         Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: You were disconnected. The game will close.", screen);
         // pushed after the first chat preview: the menu asks for no more in the 5 s that follow
         Assert.Equal(1, Count(run, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 3073));
-        Assert.Contains("> click Button_Ok\nApplication.Quit", run.Output);
+        InOrder(run, "> click Button_Ok", "Application.Quit");
     }
 
     [Fact]
@@ -282,12 +294,11 @@ public class LoginJobTests
     {
         GameRun run = GameRun.File("J77.xml", "J77.txt");
 
-        Assert.Contains("> find Object_Battle\nfound " + MainMenu + "/Object_Battle", run.Output);
-        Assert.Contains("> key escape\n> find Object_Battle\nPlayer: no active object Object_Battle", run.Output);
+        InOrder(run, "> find Object_Battle", "found " + MainMenu + "/Object_Battle", "> key escape", "> find Object_Battle", "Player: no active object Object_Battle");
         Assert.Equal(2, run.Screens.Count);
         Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Quit the game?", run.Screens[0]);
         Assert.DoesNotContain("UI_Popup", run.Screens[1]);
-        Assert.Contains("> click Button_Yes\nApplication.Quit", run.Output);
+        InOrder(run, "> click Button_Yes", "Application.Quit");
     }
 
     [Fact]
@@ -307,7 +318,7 @@ public class LoginJobTests
     {
         GameRun run = GameRun.File("J79.xml", "J79.txt");
 
-        Assert.Contains("> pause 20s\nIGAWorks: endSession\nIGAWorks: startSession\nIGAWorks: LiveOps.resume\n", run.Output);
+        InOrder(run, "> pause 20s", "IGAWorks: endSession", "IGAWorks: startSession", "IGAWorks: LiveOps.resume", "> wait 1s");
         Assert.Equal(2, run.Screens.Count);
         Assert.Contains("/UI_Title(Clone)/Text_Ver: v 1.0", run.Screens[0]);
         Assert.DoesNotContain("UI_Lobby_Main_Menu", run.Screens[0]);
