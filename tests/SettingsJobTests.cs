@@ -86,6 +86,17 @@ public class SettingsJobTests
     }
 
     [Fact]
+    public void J69_AnAccountChangedTooOftenIsRefusedBeforeTheSignIn()
+    {
+        GameRun run = GameRun.File("J69-over-count.xml", "J69.txt");
+
+        Assert.True(run.Screens.Count == 3, run.Output);
+        Assert.Contains("UI_Common_Popup/Text_Contents: The account cannot be changed any more.", run.Screens[2]);
+        Assert.DoesNotContain("Text_Loading", run.Screens[2]);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu);
+    }
+
+    [Fact]
     public void J70_FirstWonBattleAsksForARatingAndYesOpensTheStorePage()
     {
         GameRun run = GameRun.File("J70.xml", "J70.txt");
