@@ -1,0 +1,48 @@
+using System.Linq;
+using ProtoBufLobby_ConnectRoom;
+using ProtoGameRoom;
+using ProtoHeaderPackage;
+using Xunit;
+
+/// <summary>Issue 16's jobs: the tutorial, the single-player stages and the offline battle, each from the start.</summary>
+public class SoloJobTests
+{
+    const string Stages = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Single(Clone)/Scroll View_Stage/Viewport/Content/";
+    const string Result = "UI_Root_Arena(Clone)/UI_Canvas_Top/UI_Battle_Result(Clone)/";
+
+    static T[] Sent<T>(GameRun run, EnumPacketGroup group, int index)
+    {
+        return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
+    }
+
+    static void Shows(GameRun run, int screen, string text)
+    {
+        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
+    }
+
+    [Fact]
+    public void L32_B16_StagesFromTheListThroughTheGuideAndResultToTheNextStageAndBack()
+    {
+        GameRun run = GameRun.File("single.xml", "single.txt");
+
+        // the list as the server gave it: two EASY stages cleared; HARD refused before eight are
+        Shows(run, 0, Stages + "Object_Stage_2/Text_Jewel_Reward: 0");
+        Shows(run, 0, Stages + "Object_Stage_3/Text_Jewel_Reward: 100");
+        Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Clear the easy stages first.");
+        // stage 3, then the next one from the won result
+        Assert.Equal(new[] { 2, 3 }, Sent<ProtoLobby_GameRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Game_Room, 2049).Select(m => m.proto_start_game_req.stage));
+        Assert.Equal(new[] { (2, 0), (3, 0) }, Sent<ProtoLobby_ConnectRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, 1025).Select(m => (m.proto_room_connect_req.stage, m.proto_room_connect_req.param)));
+        // the first-stages guide starts each stage instead of the arena request
+        Shows(run, 1, "/UI_Single_Guide(Clone)/Object_Popup/Popup_Guide/Text_Subject: Stage 3");
+        Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Single && r.PacketIndex == 513));
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Manager && r.PacketIndex == 513);
+        Shows(run, 2, Result + "Button_2/Text_Button_2: Next Stage");
+        Shows(run, 2, Result + "Object_Reward/Object_Reward_2/Object_Contents/Text_Value: <color=#00BFFF>+100");
+        Shows(run, 3, Result + "Button_2/Text_Button_2: Retry");
+        // leaving the lost stage finishes the game and opens the single-player screen, its list asked again
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Manager && r.PacketIndex == 2561);
+        Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Single && r.PacketIndex == 513));
+        Shows(run, 4, "-- screen: Scene_Lobby");
+        Shows(run, 4, Stages + "Object_Stage_3/Text_Jewel_Reward: 0");
+    }
+}
