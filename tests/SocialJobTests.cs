@@ -35,12 +35,14 @@ public class SocialJobTests
 		GameRun run = GameRun.File("J33.xml", "J33.txt");
 
 		Assert.True(run.Screens.Count == 2, run.Output);
-		Assert.Equal(new[] { "Alice", "Bob" }, Texts(run.Screens[0], "Text_User_Name"));
-		Assert.Equal(new[] { "Online", "<color=#B7B7B7FF>Last login : 3 hours ago" }, Texts(run.Screens[0], "Text_Status"));
-		Assert.Contains("/Tab_Friend/Text_Friend_Label: Friends  [ 2 / 50 ]", run.Screens[0]);
+		// sorted by trophies, the same trophies sharing a rank
+		Assert.Equal(new[] { "Alice", "Carol", "Bob" }, Texts(run.Screens[0], "Text_User_Name"));
+		Assert.Equal(new[] { "1", "1", "2" }, Texts(run.Screens[0], "Text_Rank"));
+		Assert.Equal(new[] { "Online", "<color=#B7B7B7FF>Last login : 2 days ago", "<color=#B7B7B7FF>Last login : 3 hours ago" }, Texts(run.Screens[0], "Text_Status"));
+		Assert.Contains("/Tab_Friend/Text_Friend_Label: Friends  [ 3 / 50 ]", run.Screens[0]);
 		Assert.Contains("/Tab_Friend/Text_Online: 1", run.Screens[0]);
 		// 5 s on: the state check asked again finds Alice in a battle, and the pushed state brings Bob online
-		Assert.Equal(new[] { "In battle", "Online" }, Texts(run.Screens[1], "Text_Status"));
+		Assert.Equal(new[] { "In battle", "<color=#B7B7B7FF>Last login : 2 days ago", "Online" }, Texts(run.Screens[1], "Text_Status"));
 		Assert.Contains("/Tab_Friend/Text_Online: 2", run.Screens[1]);
 		Assert.True(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 11001).Count >= 2);
 	}
@@ -203,5 +205,81 @@ public class SocialJobTests
 		Assert.DoesNotContain("Element_Clan", run.Screens[3]);
 		var ranking = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Ranking).Select(r => (ProtoBufLobby_Ranking.ProtoLobby_Ranking)r.Message);
 		Assert.Equal(new[] { "513 0", "1026 1", "1026 0", "1537 1", "1537 0" }, ranking.Select(r => r.packet_index + " " + (r.proto_player_rank_info_req?.is_current_season ?? r.proto_player_ranking_req_v14?.is_current_season ?? r.proto_clan_ranking_req.is_current_season)));
+	}
+
+	static string[] Times(int count, params string[] lines)
+	{
+		return Enumerable.Repeat(lines, count).SelectMany(l => l).ToArray();
+	}
+
+	[Fact]
+	public void J34_Rules_SearchWithAQuoteIsRefusedAndEachRefusedRequestShowsItsMessage()
+	{
+		GameRun run = Run("J34-refused.xml", new[] { "click Button_Menu_4", "click Button_Tab_Search", "type InputField_Search Car'ol", "click Button_Search", "screen", "click Button_Ok",
+			"type InputField_Search Car", "click Button_Search", "wait Element_Search_Info{Carol}" }
+			.Concat(Times(5, "click Element_Search_Info{Carol}/Button_Request", "click Button_Yes", "wait UI_Popup", "screen", "click Button_Ok")).ToArray());
+
+		Assert.True(run.Screens.Count == 6, run.Output);
+		Assert.Contains("/Text_Contents: The message contains words that are not allowed.", run.Screens[0]);
+		Assert.Equal("Car", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
+		Assert.Equal(new[] { "The player's friend requests are full.", "You already sent a request.", "You are already friends.", "An error occurred.(DB:-114020000)", "An error occurred.(-5)" },
+			run.Screens.Skip(1).Select(screen => Texts(screen, "Text_Contents").Single()));
+	}
+
+	[Fact]
+	public void J35_Rules_EachRefusedAnswerShowsItsMessage()
+	{
+		GameRun run = Run("J35-refused.xml", new[] { "click Button_Menu_4", "click Button_Tab_Request", "wait Element_Request_Info{Dave}" }
+			.Concat(Times(3, "click Element_Request_Info{Dave}/Button_Accept", "click Button_Yes", "wait UI_Popup", "screen", "click Button_Ok")).ToArray());
+
+		Assert.True(run.Screens.Count == 3, run.Output);
+		Assert.Equal(new[] { "Your friend list is full.", "The player's friend list is full.", "An error occurred.(DB:-114050000)" },
+			run.Screens.Select(screen => Texts(screen, "Text_Contents").Single()));
+	}
+
+	[Fact]
+	public void J37_Rules_AnInvitationsAnswersAndItsTimeOutCloseTheWaitWithTheirMessages()
+	{
+		GameRun run = Run("J37-answered.xml", new[] { "click Button_Menu_4", "wait Element_Friend_Info{Alice}/Button_Match" }
+			.Concat(new[] { "deck", "refused", "not possible", "declined" }.SelectMany(answer => new[] { "click Element_Friend_Info{Alice}/Button_Match", "click Button_Yes", "wait Text_Contents: " + answer, "screen", "click Button_Ok" })).ToArray());
+
+		Assert.True(run.Screens.Count == 4, run.Output);
+		// the fourth is not answered: after 20 s the client gives up on it
+		Assert.Equal(new[] { "Your deck is not complete.", "The friendly battle was refused.", "A friendly battle is not possible now.", "The friendly battle request was declined." },
+			run.Screens.Select(screen => Texts(screen, "Text_Contents").Single()));
+		Assert.Equal(4, Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 513).Count);
+		Assert.Empty(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 2049));
+	}
+
+	[Fact]
+	public void J38_Rules_ASecondInvitationIsImpossibleACancelAndATimeOutCloseThePopupAndAnAcceptMayBeRefused()
+	{
+		GameRun run = Run("J38-others.xml", "wait Text_Contents: cancelled", "wait Text_Sender: Carol", "screen", "click Button_Ok", "wait Text_Sender: Dave", "click Button_Accept", "wait Text_Contents: deck", "screen");
+
+		Assert.True(run.Screens.Count == 2, run.Output);
+		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The friendly battle request was cancelled.", run.Screens[0]);
+		var answers = Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
+		Assert.Equal(new[] { "Impossible 7 4 40", "Refuse 7 5 50", "Accept 7 6 60" }, answers.Select(a => a.response + " " + a.server_session_id + " " + a.user_session_id + " " + a.user_session_seq));
+		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Your deck is not complete.", run.Screens[1]);
+		// Bob's came while Alice's was open; Carol's ran out of time
+		Assert.Equal(new[] { "( <color=#FBCA4EFF>Carol</color> )" }, Texts(run.Screens[0], "Text_Sender"));
+	}
+
+	[Fact]
+	public void J51_Rules_EmptyLongAndQuotedMessagesAreRefusedByTheClientAndARefusedOneByTheLobby()
+	{
+		GameRun run = Run("J51-refused.xml", "click Button_Menu_5", "wait Element_Your_Chat",
+			"click Object_Chat_Input/Button_Confirm", "screen",
+			"type InputField_Message " + new string('a', 81), "click Object_Chat_Input/Button_Confirm", "screen",
+			"type InputField_Message it's me", "click Object_Chat_Input/Button_Confirm", "screen", "wait 2s",
+			"type InputField_Message Hello all", "click Object_Chat_Input/Button_Confirm", "wait Text_Message", "screen");
+
+		Assert.True(run.Screens.Count == 4, run.Output);
+		Assert.Contains("/Text_Message: Enter a message.", run.Screens[0]);
+		Assert.Contains("/Text_Message: The message is too long.", run.Screens[1]);
+		Assert.Contains("/Text_Message: The message contains words that are not allowed.", run.Screens[2]);
+		Assert.Equal(new[] { "The message contains words that are not allowed." }, Texts(run.Screens[3], "Text_Message"));
+		Assert.Contains("/InputField_Message [input]: Hello all", run.Screens[3]);
+		Assert.Equal("Hello all", Assert.Single(Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
 	}
 }
