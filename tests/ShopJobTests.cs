@@ -14,6 +14,53 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void J12_TappingTheVideoButtonFindsNoVideoReadyAndAsksNoReward()
+    {
+        GameRun run = GameRun.File("ad-video.xml", "ad-video.txt");
+
+        Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 3585);
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
+        Shows(run, 0, "/Object_Ad/Text_Time: 00:00");
+        Shows(run, 0, "/Top_Menu/Text_Jewel: 100");
+        Assert.DoesNotContain("UI_Popup", run.Screens[0]);
+    }
+
+    [Fact]
+    public void J13_ShareOpensFacebooksSharePageAndTheLobbysAnswerAddsTheJewels()
+    {
+        GameRun run = GameRun.File("share-reward.xml", "share-reward.txt");
+
+        Shows(run, 0, "/Text_Contents: Share this?");
+        Assert.Contains("OpenURL: http://www.facebook.com/sharer/sharer.php?u=https://media.example/videos/1490748164352564", run.Output);
+        var share = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 11001);
+        Assert.Equal(0, ((ProtoBufLobby_MainMenu.ProtoLobby_MainMenu)share.Message).proto_share_sns_req.type);
+        Shows(run, 1, "/Top_Menu/Text_Jewel: 150");
+    }
+
+    [Fact]
+    public void J16_RewardBoxesAreListedOneStartsUnlockingAndAnUnlockedOneOpensWithItsCards()
+    {
+        GameRun run = GameRun.File("reward-box.xml", "reward-box.txt");
+
+        // the small box's popup, then its unlocking started (its time bar shows on the tray)
+        Shows(run, 1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Name: Small Box");
+        Shows(run, 1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Expire_Time: 01:00:00");
+        var unlock = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 513);
+        Assert.Equal(11, ((ProtoBufLobby_RewardBox.ProtoLobby_RewardBox)unlock.Message).proto_unlock_start_req.product_seq);
+        Shows(run, 2, "/Image_Reward_Box/Reward_Box_1/Object_Box/Image_Text_Bar/Text_Time: ");
+        Assert.DoesNotContain("Popup_Reward_Box", run.Screens[2]);
+        // the medium box, unlocked, opens by itself for nothing and reveals its cards
+        var open = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 1025);
+        var openRequest = ((ProtoBufLobby_RewardBox.ProtoLobby_RewardBox)open.Message).proto_open_box_req;
+        Assert.Equal(12, openRequest.product_seq);
+        Assert.Equal(ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.eExpired_Time, openRequest.open_type);
+        Shows(run, 3, "/UI_Appear_Card(Clone)/Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Archer");
+        Shows(run, 4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Skeleton");
+        Shows(run, 4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Study");
+        Shows(run, 4, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x2</color> <color=#5dd9ff>Rare x1</color>");
+    }
+
+    [Fact]
     public void J28_ShopShowsTheInventoryAnswersBoughtItemsAsSoldOut()
     {
         GameRun run = GameRun.File("shop.xml", "shop.txt");
