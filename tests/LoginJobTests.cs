@@ -25,6 +25,14 @@ public class LoginJobTests
         return folder;
     }
 
+    /// <summary>Runs job Jnn (its scenario and input) and checks that nothing in the client threw.</summary>
+    static GameRun Job(string job, string dataFolder = null)
+    {
+        GameRun run = GameRun.File(job + ".xml", job + ".txt", dataFolder);
+        Assert.False(run.Output.Contains("Exception"), run.Output);
+        return run;
+    }
+
     static ProtoLobby_Connect.ProtoConnect_Req_v14 SignIn(GameRun run)
     {
         ReceivedRequest request = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect && r.PacketIndex == 514);
@@ -51,13 +59,13 @@ public class LoginJobTests
     [Fact]
     public void J02_TermsPopupOnFirstStartOnly()
     {
-        GameRun first = GameRun.File("J02.xml", "J02.txt");
+        GameRun first = Job("J02");
         Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/terms_en.html", first.Output);
         Assert.Contains("OpenURL: https://s3.ap-northeast-2.amazonaws.com/example-studio/privacy_en.html", first.Output);
         // agreed: the popup is gone at once
         InOrder(first, "> click Button_Agree", "> wait 1s", "> click Button_Agree", "Player: no active object Button_Agree");
 
-        GameRun next = GameRun.File("J02.xml", "J02.txt", first.DataFolder);
+        GameRun next = Job("J02", first.DataFolder);
         Assert.Contains("Player: no active object Button_Terms_Of_Service", next.Output);
         Assert.DoesNotContain("OpenURL:", next.Output);
     }
@@ -65,8 +73,8 @@ public class LoginJobTests
     [Fact]
     public void J03_TitleTapSignsInWithTheKeptAccount()
     {
-        GameRun first = GameRun.File("J03.xml", "J03.txt");
-        GameRun next = GameRun.File("J03.xml", "J03.txt", first.DataFolder);
+        GameRun first = Job("J03");
+        GameRun next = Job("J03", first.DataFolder);
 
         // a new install: Google Play fails, so a guest with a new id; the next start signs in with it
         ProtoLobby_Connect.ProtoConnect_Req_v14 made = SignIn(first), kept = SignIn(next);
@@ -80,7 +88,7 @@ public class LoginJobTests
     [Fact]
     public void J04_GooglePlaySignInFailsAndTheKeptGoogleIdSignsIn()
     {
-        GameRun run = GameRun.File("J04.xml", "J04.txt", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":2,\"accountID\":\"g-1234\"}"));
+        GameRun run = Job("J04", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":2,\"accountID\":\"g-1234\"}"));
 
         ProtoLobby_Connect.ProtoConnect_Req_v14 signIn = SignIn(run);
         Assert.Equal(2, signIn.account_type);
@@ -91,7 +99,7 @@ public class LoginJobTests
     [Fact]
     public void J05_GameCenterSignInFailsAndTheTitleStays()
     {
-        GameRun run = GameRun.File("J05.xml", "J05.txt", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":3}"));
+        GameRun run = Job("J05", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":3}"));
 
         // the sign-in stand-in fails: the client hides its "Connecting" box and connects nowhere
         Assert.Empty(run.Requests);
@@ -103,7 +111,7 @@ public class LoginJobTests
     [Fact]
     public void J06_GuestFromTheAccountChoiceReachesTheMainMenuWithTheScenariosPlayer()
     {
-        GameRun run = GameRun.File("J06.xml", "J06.txt", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":-1,\"accountID\":\"guest-0c7d\"}"));
+        GameRun run = Job("J06", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":-1,\"accountID\":\"guest-0c7d\"}"));
 
         Assert.Equal(new[] { (EnumPacketGroup.ePacket_Group_Lobby_Connect, 20001), (EnumPacketGroup.ePacket_Group_Lobby_Connect, 514),
             (EnumPacketGroup.ePacket_Group_Lobby_Connect, 2050), (EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 514), (EnumPacketGroup.ePacket_Group_Lobby_Connect, 10001) },
@@ -121,7 +129,7 @@ public class LoginJobTests
     [Fact]
     public void J07_NewAccountRefusesBadNamesThenEnrollsAGoodOne()
     {
-        GameRun run = GameRun.File("J07.xml", "J07.txt");
+        GameRun run = Job("J07");
 
         Assert.Equal(4, run.Screens.Count);
         Assert.Contains("/Object_LogIn/Text_Invalid: Enter a name of 3 to 10 characters.", run.Screens[0]);
@@ -190,7 +198,7 @@ public class LoginJobTests
     [Fact]
     public void J10_MainMenuAsksItsInfoAndShowsTheChatPreviewItKeepsAskingFor()
     {
-        GameRun run = GameRun.File("J10.xml", "J10.txt");
+        GameRun run = Job("J10");
 
         Assert.Equal(1, Count(run, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 3585));
         Assert.Equal(1, Count(run, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 20001));
@@ -204,7 +212,7 @@ public class LoginJobTests
     [Fact]
     public void J11_TappingTheHeroPlaysATapAnimationThatEnds()
     {
-        GameRun run = GameRun.File("J11.xml", "J11.txt");
+        GameRun run = Job("J11");
 
         Assert.Equal(3, run.Screens.Count);
         Assert.DoesNotContain("[animation]: 04_0", run.Screens[0]);
@@ -215,7 +223,7 @@ public class LoginJobTests
     [Fact]
     public void J14_AchievementsButtonAsksGooglePlayForItsScreen()
     {
-        GameRun run = GameRun.File("J14.xml", "J14.txt");
+        GameRun run = Job("J14");
 
         InOrder(run, "> click Button_Menu_Android", "PlayGamesPlatform: ShowAchievementsUI");
         Assert.Contains("Player: no active object Button_Menu_Ios", run.Output);
@@ -224,7 +232,7 @@ public class LoginJobTests
     [Fact]
     public void J15_CommunityLinkIsHidden()
     {
-        GameRun run = GameRun.File("J15.xml", "J15.txt");
+        GameRun run = Job("J15");
 
         Assert.Contains("Player: no active object Button_Cafe", run.Output);
         Assert.DoesNotContain("OpenURL", run.Output);
@@ -233,19 +241,18 @@ public class LoginJobTests
     [Fact]
     public void J72_KeepAliveEveryTenSecondsIsAnswered()
     {
-        GameRun run = GameRun.File("J72.xml", "J72.txt");
+        GameRun run = Job("J72");
 
         ReceivedRequest[] keepAlives = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Manager_Notice && r.PacketIndex == 513).ToArray();
         Assert.True(keepAlives.Length >= 2 && keepAlives.Length <= 3, run.Output);
         Assert.All(keepAlives, r => Assert.Equal(ServerRole.Lobby, r.Server));
         Assert.All(keepAlives, r => Assert.Equal(0, ((ProtoManager_Notice)r.Message).proto_keep_alive_req.req));
-        Assert.DoesNotContain("Exception", run.Output);
     }
 
     [Fact]
     public void J73_BackFromABattleEndedAwayTheClientSaysItIsInTheLobby()
     {
-        GameRun run = GameRun.File("J73.xml", "J73.txt");
+        GameRun run = Job("J73");
 
         ReceivedRequest state = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Manager_Notice && r.PacketIndex == 1025);
         Assert.Equal(ProtoCommon.EnumUserConnectionState.eLobby, ((ProtoManager_Notice)state.Message).proto_change_connection_state_req.connect_state);
@@ -255,7 +262,7 @@ public class LoginJobTests
     [Fact]
     public void J74_AchievementAndMissionPushesShowTheirToastsInTurn()
     {
-        GameRun run = GameRun.File("J74.xml", "J74.txt");
+        GameRun run = Job("J74");
 
         Assert.Equal(3, run.Screens.Count);
         Assert.Contains("UI_Canvas_Mission_Complete(Clone)/Text_Title: Ranked Player", run.Screens[0]);
@@ -269,7 +276,7 @@ public class LoginJobTests
     [Fact]
     public void J75_ServerClosedDisconnectsAndItsPopupQuits()
     {
-        GameRun run = GameRun.File("J75.xml", "J75.txt");
+        GameRun run = Job("J75");
 
         string screen = Assert.Single(run.Screens);
         Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: You were disconnected. The game will close.", screen);
@@ -281,7 +288,7 @@ public class LoginJobTests
     [Fact]
     public void J76_AlarmPushPutsBadgesOnTheButtonsWithNews()
     {
-        GameRun run = GameRun.File("J76.xml", "J76.txt");
+        GameRun run = Job("J76");
 
         Assert.Contains("found " + MainMenu + "/Top_Menu/Object_Menu/Button_Menu_1/Pivot_Alarm/Object_Alarm(Clone)", run.Output);
         Assert.Contains("found " + MainMenu + "/Top_Menu/Object_Menu/Button_Menu_2/Pivot_Alarm/Object_Alarm(Clone)", run.Output);
@@ -292,7 +299,7 @@ public class LoginJobTests
     [Fact]
     public void J77_BackKeyClosesTheTopThenAsksToQuit()
     {
-        GameRun run = GameRun.File("J77.xml", "J77.txt");
+        GameRun run = Job("J77");
 
         InOrder(run, "> find Object_Battle", "found " + MainMenu + "/Object_Battle", "> key escape", "> find Object_Battle", "Player: no active object Object_Battle");
         Assert.Equal(2, run.Screens.Count);
@@ -304,7 +311,7 @@ public class LoginJobTests
     [Fact]
     public void J78_SceneChangeShowsTheLoadingOverlayWithATip()
     {
-        GameRun run = GameRun.File("J78.xml", "J78.txt");
+        GameRun run = Job("J78");
 
         Assert.Equal(2, run.Screens.Count);
         Assert.Contains("-- screen: Scene_Lobby", run.Screens[0]);
@@ -316,7 +323,7 @@ public class LoginJobTests
     [Fact]
     public void J79_PauseAndAnHourAwayStartsOverAtTheTitle()
     {
-        GameRun run = GameRun.File("J79.xml", "J79.txt");
+        GameRun run = Job("J79");
 
         InOrder(run, "> pause 20s", "IGAWorks: endSession", "IGAWorks: startSession", "IGAWorks: LiveOps.resume", "> wait 1s");
         Assert.Equal(2, run.Screens.Count);
@@ -331,7 +338,7 @@ public class LoginJobTests
     [Fact]
     public void J80_SettingStartsTheAnalyticsAndSdksWithTheInstallsOwnId()
     {
-        GameRun run = GameRun.File("J80.xml", "J80.txt");
+        GameRun run = Job("J80");
 
         string id = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(run.DataFolder, "PlayerPrefs.json")), "IGAWorksID\"\\s*:\\s*\"s:([^\"]+)\"").Groups[1].Value;
         Assert.NotEmpty(id);
