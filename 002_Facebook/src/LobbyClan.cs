@@ -950,6 +950,18 @@ public class LobbyClan :MonoBehaviour
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(_template_msg, kickOutUserName.ToString()), Popup.ButtonKind.eOne_Button, null);
 
                         RequestClanInfo();
+                        foreach (KeyValuePair<string, InnerMemberInfo> info in clanMembers)
+                        {
+                            ExObject.SetActive(info.Value.buttonBan.gameObject, true);
+                            ExObject.SetActive(info.Value.objectOnline, true);
+                            ExObject.SetActive(info.Value.buttonBattle.gameObject, true);
+                            ExObject.SetActive(info.Value.buttonView.gameObject, true);
+                            ExObject.SetActive(info.Value.textState.gameObject, true);
+                            ExObject.SetActive(info.Value.imageFlag.gameObject, true);
+                        }
+                        while (scrollMember.content.childCount > 0)
+                            Singleton<LobbyObjectManager>.Instance.Push(scrollMember.content.GetChild(0).gameObject);
+                        clanMembers.Clear();
                         RequestMemberList();
                     }
 
