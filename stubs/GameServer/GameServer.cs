@@ -171,6 +171,8 @@ namespace GameServerStandIn
 				try
 				{
 					client = await listener.AcceptTcpClientAsync();
+					// An answer's messages go out at once, not held back for acknowledgements (a game's turn is many small pushes).
+					client.NoDelay = true;
 				}
 				catch (Exception)
 				{
