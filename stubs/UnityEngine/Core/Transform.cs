@@ -114,6 +114,9 @@ namespace UnityEngine
 				}
 				if (next == null)
 				{
+					// An object of the code's own holding missing art (a unit's model under its root): the art holds the child.
+					GameObject art = Placeholders.IsPlaceholder(t.owner) ? null : Placeholders.Below(t.owner, true);
+					if (art != null) { t = Placeholders.Descendant(art.transform, parts[i]); continue; }
 					if (!Placeholders.IsPlaceholder(t.owner)) return null;
 					next = Placeholders.MakeChild(t, parts[i]);
 				}
