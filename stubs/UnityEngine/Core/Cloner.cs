@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		static bool IsEngineType(Type t) { return t.Assembly == typeof(Object).Assembly; }
 
-		/// <summary>As Unity's serializer does for a new script: a serialized list or array field left null becomes empty.</summary>
+		/// <summary>As Unity's serializer does for a new script: a serialized list, array or string field left null becomes empty.</summary>
 		internal static void EmptySerializedCollections(Component c)
 		{
 			for (Type t = c.GetType(); !IsEngineType(t) && t != typeof(object); t = t.BaseType)
@@ -87,6 +87,8 @@ namespace UnityEngine
 					bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
 					if ((f.FieldType.IsArray || list) && f.GetValue(c) == null)
 						f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+					if (f.FieldType == typeof(string) && f.GetValue(c) == null)
+						f.SetValue(c, "");
 				}
 			}
 		}
