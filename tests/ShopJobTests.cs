@@ -122,6 +122,95 @@ public class ShopJobTests
         Shows(run, 2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 180");
         Assert.DoesNotContain("Text_Loading", run.Screens[2]);
     }
+
+    [Fact]
+    public void J58_PresentsAreListedOneIsClaimedThenAllAre()
+    {
+        GameRun run = GameRun.File("presents.xml", "presents.txt");
+
+        Shows(run, 0, "/Element_Present(Clone)/Text_Title: Launch gift");
+        Shows(run, 0, "/Element_Present(Clone)/Text_Value: <color=#18D5FFFF>X 50</color>");
+        Shows(run, 0, "/Element_Present(Clone)/Text_Title: Gift"); // the [!json!] title, from the language file
+        Shows(run, 0, "/Element_Present(Clone)/Text_Content: A reward for you.");
+        var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 1025);
+        var claimRequest = ((ProtoBufLobby_Present.ProtoLobby_Present)claim.Message).proto_present_get_req;
+        Assert.Equal(101, claimRequest.present_seq);
+        Assert.Equal(0, claimRequest.present_type);
+        Shows(run, 1, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 50");
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 1537);
+        Shows(run, 2, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 20\\n<sprite=6> : 30");
+    }
+
+    [Fact]
+    public void J59_NoticesAreListedATextOneOpensInThePopupAWebOneInTheWebView()
+    {
+        GameRun run = GameRun.File("notices.xml", "notices.txt");
+
+        Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 10001);
+        Shows(run, 0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Title: Maintenance");
+        Shows(run, 0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Date: 2018-03-15");
+        Shows(run, 1, "/Object_NoticePopup/Text_Content: The servers rest on Monday.\\nThank you.");
+        Assert.Contains("WebViewObject: would show http://notice.example/spring", run.Output);
+        Shows(run, 2, "/Object_NoticePopup/Text_Date: 2018-03-15");
+        Assert.DoesNotContain("/Object_NoticePopup/Text_Content", run.Screens[2]);
+    }
+
+    [Fact]
+    public void J60_DailyMissionsShowTheirProgressAndAFinishedOnesRewardIsClaimed()
+    {
+        GameRun run = GameRun.File("missions.xml", "missions.txt");
+
+        Shows(run, 0, "/Element_Mission(Clone)/Text_Name: Victory");
+        Shows(run, 0, "/Element_Mission(Clone)/Text_Progress: Progress : 3 / 3");
+        Shows(run, 0, "/Element_Mission(Clone)/Text_Progress: Progress : 2 / 5");
+        Shows(run, 0, "/Element_Mission(Clone)/Text_Name: Next mission : ");
+        var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Mission && r.PacketIndex == 2049);
+        Assert.Equal(1, ((ProtoBufLobby_Mission.ProtoLobby_Mission)claim.Message).proto_mission_complete_req.slot_index);
+        Shows(run, 1, "/Text_Contents: Mission complete.\\n\\nReward : <sprite=5> 10");
+    }
+
+    [Fact]
+    public void J61_AchievementsShowTheTablesStepsWithTheLobbysProgressAndADoneStepIsClaimed()
+    {
+        GameRun run = GameRun.File("achievements.xml", "achievements.txt");
+
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Name: Winner (1/3)");
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Win 5 battles.");
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Progress: Progress : 5 / 5");
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Collect 10 cards.");
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Progress: Progress : 4 / 10");
+        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Reach Bronze 2.");
+        var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Mission && r.PacketIndex == 1025);
+        Assert.Equal(2, ((ProtoBufLobby_Mission.ProtoLobby_Mission)claim.Message).proto_achievement_complete_req.type);
+        Shows(run, 1, "/Text_Contents: Achievement complete.\\n\\nReward : <sprite=5> 20");
+    }
+
+    [Fact]
+    public void J62_QuestsShowClaimedClearedAndLockedAndTheClearedOnesRewardIsClaimed()
+    {
+        GameRun run = GameRun.File("quests.xml", "quests.txt");
+
+        Shows(run, 0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Title: First Battle");
+        Shows(run, 0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Jewel: X 20");
+        Assert.DoesNotContain("First Win", run.Screens[0]); // the third quest is locked
+        var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Quest && r.PacketIndex == 1025);
+        Assert.Equal(2, ((ProtoBufLobby_Quest.ProtoLobby_Quest)claim.Message).proto_quest_confirm_req.quest_index);
+        Shows(run, 1, "/Text_Contents: The reward was received.");
+    }
+
+    [Fact]
+    public void J63_CouponEmptyCodeIsRefusedByTheClientAnUnknownOneByTheLobbyAndAGoodOneGivesJewels()
+    {
+        GameRun run = GameRun.File("coupon.xml", "coupon.txt");
+
+        Shows(run, 0, "/UI_Coupon_Popup(Clone)/Text_Error: Enter a valid coupon code.");
+        Shows(run, 1, "/UI_Coupon_Popup(Clone)/Text_Error: This coupon does not exist.");
+        var codes = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu && r.PacketIndex == 513)
+            .Select(r => ((ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu)r.Message).proto_coupon_confirm_req.coupon_number);
+        Assert.Equal(new[] { "NOSUCHCODE", "SPRING2018" }, codes);
+        Shows(run, 2, "/Text_Contents: The coupon was used.\\n<sprite=5> : 100");
+        Assert.DoesNotContain("UI_Coupon_Popup", run.Screens[2]);
+    }
 }
 
 /// <summary>A store that pays every purchase, for J31 only: the store stand-in itself never pays.</summary>
