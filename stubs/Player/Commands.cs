@@ -3,7 +3,8 @@
 //   wait N | wait Ns          run N frames | N seconds of frames
 //   wait NAME                 run frames until NAME is active (at most a minute of game time)
 //   wait NAME: TEXT           run frames until an active NAME shows a text containing TEXT (as long)
-//   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...)
+//   click NAME                a tap: pointer down, up and click handlers (Button, EventTrigger ...),
+//                             none under a CanvasGroup that blocks raycasts
 //   type NAME TEXT            an InputField's text, then its end of edit
 //   press at NAME | drag at NAME | release at NAME
 //                             the mouse/touch state the game reads, NAME under the pointer; as
@@ -97,7 +98,7 @@ namespace HeadlessPlayer
 		static void Click(string name)
 		{
 			GameObject target = Find(name);
-			if (target == null) return;
+			if (target == null || Blocked(target, name)) return;
 			PointerEventData data = new PointerEventData(null) { position = ScreenPoint(target), pressPosition = ScreenPoint(target), pointerEnter = target, pointerPress = target, clickCount = 1 };
 			Host.PointerTarget = target;
 			Host.PointerPosition = ScreenPoint(target);
@@ -106,6 +107,21 @@ namespace HeadlessPlayer
 			Execute<IPointerUpHandler>(target, h => h.OnPointerUp(data));
 			Execute<IPointerClickHandler>(target, h => h.OnPointerClick(data));
 			Host.PointerTarget = null;
+		}
+
+		/// <summary>As Unity's raycaster: an object under a CanvasGroup that blocks no raycasts is not hit, the touch reaches nothing; a note says so.</summary>
+		static bool Blocked(GameObject target, string name)
+		{
+			for (Transform t = target.transform; t != null; t = t.parent)
+			{
+				CanvasGroup group;
+				if (t.gameObject.TryGetComponent(out group) && group.isActiveAndEnabled && !group.blocksRaycasts)
+				{
+					Console.WriteLine("Player: " + name + " takes no touch (a CanvasGroup on " + t.name + " blocks raycasts)");
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>As Unity's event system: the nearest object from the target upwards with an active handler of that kind gets it; that object, or null.</summary>
@@ -163,7 +179,7 @@ namespace HeadlessPlayer
 			}
 			GameObject target = Find(arg.Substring(0, to).Trim());
 			GameObject over = Find(arg.Substring(to + 4).Trim());
-			if (target == null || over == null) return;
+			if (target == null || over == null || Blocked(target, arg.Substring(0, to).Trim())) return;
 			PointerEventData data = new PointerEventData(null) { position = ScreenPoint(target), pressPosition = ScreenPoint(target), pointerEnter = target, pointerPress = target };
 			Host.PointerTarget = target;
 			Host.PointerPosition = ScreenPoint(target);
