@@ -812,7 +812,7 @@ public class LobbyCardBook : MonoBehaviour
 			}	
 		}
 
-		LobbyDeckInfo.Popup( textDeckName.text, curJob, deckSeq, cardIndexList );
+		LobbyDeckInfo.Popup( textDeckName.text, heroJob, deckSeq, cardIndexList );
 	}
 
 	void OnButtonTab( GameObject argObj, PointerEventData argEventData )
