@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using GameServerStandIn;
 using ProtoBufLobby_CardBook;
@@ -15,6 +16,13 @@ public class DeckJobTests
     static T[] Sent<T>(GameRun run, EnumPacketGroup group, int index)
     {
         return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
+    }
+
+    /// <summary>A job's input lines up to the first line that starts with <paramref name="last"/>, then the given ones.</summary>
+    static string[] After(string input, string last, params string[] lines)
+    {
+        string[] all = File.ReadAllLines(Path.Combine(GameServer.Root, "stubs", "Player", "inputs", input)).Where(l => !l.StartsWith("#")).ToArray();
+        return all.Take(System.Array.FindIndex(all, l => l.StartsWith(last)) + 1).Concat(lines).ToArray();
     }
 
     [Fact]
@@ -76,5 +84,153 @@ public class DeckJobTests
         var counts = saved.card_list.ToDictionary(c => c.card_index, c => c.card_count);
         Assert.Equal((3, 3, 3, 2, 2), (counts["1001"], counts["1002"], counts["1003"], counts["1005"], counts["2003"]));
         Assert.Contains(Deck + "Object_Deck_List/Button_Deck_1/Text_Deck_Name: Knight 1", run.Screens[3]);
+    }
+
+    [Fact]
+    public void J21FiltersTheCardsAndClearsTheFilter()
+    {
+        GameRun run = GameRun.File("J21.xml", "J21.txt");
+
+        Assert.True(run.Screens.Count == 3, run.Output);
+        string[] Names(string screen) => screen.Split('\n').Where(l => l.Contains("/UI_Card_Inventory/") && l.Contains("/Text_Name: ")).Select(l => l.Substring(l.LastIndexOf(": ") + 2)).ToArray();
+        // the text "Beast" finds the War Hound by its tribe; cleared, the Knight's three cards; cost 2 and grade 2 among the neutral ones
+        Assert.Equal(new[] { "War Hound" }, Names(run.Screens[0]));
+        Assert.Equal(new[] { "Rally", "War Hound", "Knight Captain" }, Names(run.Screens[1]));
+        Assert.Equal(new[] { "Archer", "Scout", "Study" }, Names(run.Screens[2]));
+    }
+
+    [Fact]
+    public void J22ShowsTheDeckStatisticsAndRenamesTheDeck()
+    {
+        GameRun run = GameRun.File("J22.xml", "J22.txt");
+
+        Assert.True(run.Screens.Count == 4, run.Output);
+        string info = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Deck_Info(Clone)/";
+        string[] curve = Enumerable.Range(1, 7).Select(i => info + "Object_Cost/Object_Cost_" + i + "/Text_Amount: " + new[] { 5, 14, 7, 3, 3, 3, 3 }[i - 1]).ToArray();
+        Assert.All(curve, line => Assert.Contains(line, run.Screens[0]));
+        Assert.Contains(info + "Object_Figure/Object_Unit/Text_Figure: 32\n" + info + "Object_Figure/Object_Spell/Text_Figure: 6\n"
+            + info + "Object_Figure/Object_Job/Text_Figure: 9\n" + info + "Object_Figure/Object_Neutral/Text_Figure: 29\n" + info + "Text_Average: 3.2", run.Screens[0]);
+
+        // an empty name is refused by the client; the new one is sent for the deck's own job (the card book was on the neutral tab)
+        Assert.Contains(Popup + "Enter a deck name.", run.Screens[1]);
+        ProtoLobby_DeckSkin.ProtoChangeDeckName_Req rename = Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049)).proto_change_deck_name_req;
+        Assert.Equal((1, 0, "Vanguard"), (rename.hero_job, rename.deck_seq, rename.deck_name));
+        Assert.Contains(CardBook + "Job_name: Vanguard", run.Screens[2]);
+        Assert.Contains(Deck + "Object_Deck_List/Button_Deck_1/Text_Deck_Name: Vanguard", run.Screens[3]);
+    }
+
+    [Theory]
+    [InlineData("Knights Guard", "The deck name can have at most 10 characters.")]
+    [InlineData("Knight's", "The message contains words that are not allowed.")]
+    public void J22RefusesADeckNameTooLongOrWithAQuote(string name, string refusal)
+    {
+        GameRun run = GameRun.Lines("J22.xml", null, After("J22.txt", "click Button_Deck_Name_Edit",
+            "type InputField_Deck_Name " + name, "click Popup_Deck_Name_Edit/Button_Confirm", "screen"));
+
+        Assert.True(run.Screens.Count == 2, run.Output);
+        Assert.Contains("Popup_Message(Clone)/Text_Message: " + refusal, run.Screens[1]);
+        Assert.Empty(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049));
+    }
+
+    [Fact]
+    public void J23ShowsACardsDetailSendsItsNewStateAndAddsOrRemovesIt()
+    {
+        GameRun run = GameRun.File("J23.xml", "J23.txt");
+
+        Assert.True(run.Screens.Count == 4, run.Output);
+        string card = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Detail(Clone)/Object_Unit/Pivot_Info/Object_Card/";
+        Assert.Contains(card + "Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Slinger", run.Screens[0]);
+        Assert.Contains(card + "Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Attack_Type(Clone)/Text_Attack_Type: Ranged", run.Screens[0]);
+        Assert.Contains(card + "Pivot_Card/UI_Card_Unit(Clone)/UI_Card_ToolTip(Clone)/Text_Description: Deals damage.", run.Screens[0]);
+        Assert.Contains(card + "Text_Count: Owned : 2", run.Screens[0]);
+        Assert.Contains(card + "Text_Grade: <color=#25D1FFFF>Rare</color>", run.Screens[0]);
+        Assert.Contains(card + "Button_Yes/Text_Yes: Add", run.Screens[0]);
+        Assert.Equal("1005", Assert.Single(Sent<ProtoLobby_CardBook>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Book, 2049)).proto_change_card_state_req.card_index);
+
+        Assert.Contains(CardBook + "Text_Selected_Card_Count: 39/40", run.Screens[1]);
+        Assert.Contains(card + "Button_Yes/Text_Yes: Remove", run.Screens[2]);
+        Assert.Contains(CardBook + "Text_Selected_Card_Count: 38/40", run.Screens[3]);
+    }
+
+    [Fact]
+    public void J24ListsTheCardsToMakeWithTheOwnedCountsAndThePowder()
+    {
+        GameRun run = GameRun.File("J24.xml", "J24.txt");
+
+        Assert.True(run.Screens.Count == 3, run.Output);
+        string making = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Making(Clone)/";
+        string cards = making + "ScrollView_Cards/Content/UI_Card_Unit(Clone)/";
+        Assert.Matches(@"/Text_Name: Archer\n([^\n]*/Text_(Description|Department): [^\n]*\n)*[^\n]*/UI_Card_Count\(Clone\)/Text_Count: X5\n", run.Screens[0]);
+        Assert.Contains(making + "Text_Powder: 150", run.Screens[0]);
+        Assert.Contains(making + "Object_Top/Text_Decompose_Powder: <color=#00ff00>+630", run.Screens[0]);
+        Assert.Contains(making + "Object_Page_Info/Text_Page_Info: 1\\n/\\n2", run.Screens[0]);
+        Assert.Contains(cards + "UI_Card_Front/Image_Description/Text_Name: Ogre", run.Screens[1]);
+        Assert.Contains("Text_Name: Knight Captain", run.Screens[2]);
+        Assert.DoesNotContain("Text_Name: Footman", run.Screens[2]);
+        Assert.Contains(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513), m => m.proto_user_card_list_req.refresh == 1);
+    }
+
+    [Fact]
+    public void J25MakesACardRefusesOneTooDearAndBreaksOneDown()
+    {
+        GameRun run = GameRun.File("J25.xml", "J25.txt");
+
+        Assert.True(run.Screens.Count == 4, run.Output);
+        string screen = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Decompose(Clone)/";
+        // the costs of a normal card come from Card_Making_Cost's grade 2 row
+        Assert.Contains(screen + "Button_Make/Text_Cost: <color=#ff0000>-40", run.Screens[0]);
+        Assert.Contains(screen + "Button_Decompose/Text_Cost: <color=#00ff00>+5", run.Screens[0]);
+        Assert.Contains(Popup + "The card was made.", run.Screens[1]);
+        Assert.Contains(screen + "Text_Powder: 110", run.Screens[1]);
+        // 110 powder, an epic card costs 400: the make button takes no touch
+        Assert.Contains(screen + "Button_Make/Text_Cost: <color=#ff0000>-400", run.Screens[2]);
+        Assert.Contains("Player: UI_Card_Decompose/Button_Make takes no touch", run.Output);
+        Assert.Contains("UI_Card_Making(Clone)/Text_Powder: 210", run.Screens[3]);
+
+        var production = Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025).Select(m => m.proto_card_production_req).ToArray();
+        Assert.Equal(new[] { ("1010", "eCard_Make"), ("1014", "eCard_Decompose") }, production.Select(p => (p.card_index, p.type.ToString())).ToArray());
+    }
+
+    [Theory]
+    [InlineData("Crossbowman", "UI_Card_Decompose/Button_Decompose", "Player: UI_Card_Decompose/Button_Decompose takes no touch")]
+    [InlineData("Footman", "UI_Card_Decompose/Button_Make", "Player: no active object UI_Card_Decompose/Button_Make")]
+    public void J25RefusesToBreakDownAnUnownedCardOrToMakeAFreeOne(string card, string button, string refusal)
+    {
+        GameRun run = GameRun.Lines("J25.xml", null, After("J25.txt", "wait ScrollView_Cards",
+            card == "Crossbowman" ? "click UI_Card_Making/Button_Next" : "# on the first page", "click ScrollView_Cards/Content/UI_Card_Unit{" + card + "}", "click " + button, "wait 1s"));
+
+        Assert.Contains(refusal, run.Output);
+        Assert.Empty(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025));
+    }
+
+    [Fact]
+    public void J26BreaksDownAllSpareCopies()
+    {
+        GameRun run = GameRun.File("J26.xml", "J26.txt");
+
+        Assert.True(run.Screens.Count == 2, run.Output);
+        string popup = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Decompose_All_Popup(Clone)/Image_Inside_Box/";
+        // two of the legend Demon are kept and its own Card_Making_Cost row (500) is used, three of each other card by its grade
+        Assert.Contains(popup + "Image_Grade/Text_Legend: Legend  ( X  1 )", run.Screens[0]);
+        Assert.Contains(popup + "Image_Grade/Text_Legend_Powder: 500", run.Screens[0]);
+        Assert.Contains(popup + "Image_Grade/Text_Epic_Powder: 100", run.Screens[0]);
+        Assert.Contains(popup + "Image_Grade/Text_Rare_Powder: 20", run.Screens[0]);
+        Assert.Contains(popup + "Image_Grade/Text_Normal: Normal  ( X  2 )", run.Screens[0]);
+        Assert.Contains(popup + "Text_Total_Powder: 630", run.Screens[0]);
+        Assert.Equal(630, Assert.Single(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1537)).proto_card_decompose_all_req.powder);
+        Assert.Contains("UI_Card_Making(Clone)/Text_Powder: 780", run.Screens[1]);
+        Assert.Equal(2, Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513).Length);
+    }
+
+    [Fact]
+    public void J27ShowsEachGuideOnTheFirstVisitOnly()
+    {
+        GameRun first = GameRun.File("J27.xml", "J27.txt");
+        GameRun again = GameRun.File("J27.xml", "J27.txt", first.DataFolder);
+
+        // the deck screen, the card book and card making: each guide's OK is there the first time, and not the next run
+        Assert.True(first.Screens.Count == 1 && !first.Output.Contains("no active object UI_Mask_Area"), first.Output);
+        Assert.True(again.Screens.Count == 1, again.Output);
+        Assert.Equal(3, again.Output.Split("Player: no active object UI_Mask_Area/Canvas/Button_Ok").Length - 1);
     }
 }
