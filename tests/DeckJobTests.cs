@@ -87,6 +87,26 @@ public class DeckJobTests
     }
 
     [Fact]
+    public void J20KeepsALegendCardToTwoCopiesInADeck()
+    {
+        // the Mage's deck 1 (already chosen: one tap opens it) holds a Skeleton; the player owns three of the legend Demon
+        string scenario = Path.Combine(Path.GetTempPath(), "J20-legend-" + System.Guid.NewGuid().ToString("N") + ".xml");
+        string Answer(int index, string body, string cards) => "<Request group=\"Lobby_Card_Book\" index=\"" + index + "\"><Answer group=\"Lobby_Card_Book\"><ProtoLobby_CardBook><packet_index>" + index
+            + "</packet_index><" + body + "><result><result>1</result></result><card_list>" + cards + "</card_list></" + body + "></ProtoLobby_CardBook></Answer></Request>";
+        File.WriteAllText(scenario, "<Scenario include=\"" + Path.Combine(GameServer.Folder, "scenarios", "J20.xml") + "\"><Lobby>"
+            + Answer(513, "proto_user_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>3</card_count><state>0</state></InnerCardInfo><InnerCardInfo><card_index>1008</card_index><card_count>3</card_count><state>0</state></InnerCardInfo>")
+            + Answer(1025, "proto_deck_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>1</card_count></InnerCardInfo>") + "</Lobby></Scenario>");
+        string demon = "drag UI_Card_Inventory/Scroll View/Viewport/Content/UI_Card_Unit_Legend{Demon} to UI_Deck";
+        GameRun run = GameRun.Lines(scenario, null, After("J20.txt", "wait Button_Job_1", "click Button_Job_2", "click Button_Deck_1",
+            "click UI_Mask_Area/Canvas/Button_Ok", "wait UI_Deck/Scroll View/Viewport/Content/UI_Card_Unit", demon, demon, demon, "screen"));
+        File.Delete(scenario);
+
+        // the second Demon is taken, the third is not
+        Assert.True(run.Screens.Count == 1 && run.Screens[0].Contains(CardBook + "Text_Selected_Card_Count: 3/40"), run.Output);
+        Assert.Contains("UI_Card_Name(Clone)/Text_Name: Demon\n" + CardBook + "UI_Deck/Scroll View/Viewport/Content/UI_Card_Unit_Legend(Clone)/UI_Card_Name(Clone)/Text_Count: X2", run.Screens[0]);
+    }
+
+    [Fact]
     public void J21FiltersTheCardsAndClearsTheFilter()
     {
         GameRun run = GameRun.File("J21.xml", "J21.txt");
@@ -127,8 +147,7 @@ public class DeckJobTests
         GameRun run = GameRun.Lines("J22.xml", null, After("J22.txt", "click Button_Deck_Name_Edit",
             "type InputField_Deck_Name " + name, "click Popup_Deck_Name_Edit/Button_Confirm", "screen"));
 
-        Assert.True(run.Screens.Count == 2, run.Output);
-        Assert.Contains("Popup_Message(Clone)/Text_Message: " + refusal, run.Screens[1]);
+        Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains("Popup_Message(Clone)/Text_Message: " + refusal), run.Output);
         Assert.Empty(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049));
     }
 
