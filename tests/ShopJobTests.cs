@@ -213,6 +213,90 @@ public class ShopJobTests
     }
 }
 
+/// <summary>Issue 12's rules that the job tests do not reach: refusals and failure answers, related cases grouped.</summary>
+public class ShopRuleTests
+{
+    /// <summary>A scenario built on one of stubs/GameServer/scenarios with these lobby requests (a temp file).</summary>
+    static string Scenario(string include, string lobby)
+    {
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scenario-" + System.Guid.NewGuid().ToString("N") + ".xml");
+        System.IO.File.WriteAllText(path, "<Scenario include=\"" + System.IO.Path.Combine(GameServerStandIn.GameServer.Folder, "scenarios", include) + "\"><Lobby>" + lobby + "</Lobby></Scenario>");
+        return path;
+    }
+
+    static string[] LoggedIn(params string[] lines)
+    {
+        return new[] { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait UI_Lobby_Main_Menu" }.Concat(lines).ToArray();
+    }
+
+    static void Shows(GameRun run, int screen, string text)
+    {
+        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
+    }
+
+    [Theory]
+    [InlineData("AB", 0, "Enter a valid coupon code.")]
+    [InlineData("O'NEIL", 0, "Enter a valid coupon code.")]
+    [InlineData("OLDCODE", -120009002, "This coupon is no longer valid.")]
+    [InlineData("OLDCODE", -120009004, "You have already used a coupon of this type.")]
+    [InlineData("OLDCODE", -120009003, "This coupon has expired.")]
+    public void CouponRefusalsShowTheirMessageAndTheSameCodeIsNotSentTwiceInARow(string code, int lobbyCode, string message)
+    {
+        string scenario = Scenario("login.xml", "<Request group=\"Lobby_Extension_Menu\" index=\"513\"><Answer group=\"Lobby_Extension_Menu\"><ProtoLobby_ExtensionMenu><packet_index>513</packet_index>"
+            + "<proto_coupon_confirm_res><result><result>-2</result><code>" + lobbyCode + "</code></result></proto_coupon_confirm_res></ProtoLobby_ExtensionMenu></Answer></Request>");
+        GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Object_Menu/Button_Menu_1", "click Object_Menu/Button_Coupon",
+            "type InputField_Coupon " + code, "click Button_Confirm", "wait Text_Error: " + message, "click Button_Confirm", "screen"));
+
+        Shows(run, 0, "/UI_Coupon_Popup(Clone)/Text_Error: " + message);
+        // refused by the client: nothing is sent; refused by the lobby: sent once, not again for the same code
+        Assert.Equal(lobbyCode == 0 ? 0 : 1, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu && r.PacketIndex == 513));
+    }
+
+    [Theory]
+    [InlineData(-1001, 0, "/Text_Contents: Not enough jewels.")]
+    [InlineData(-2, -9, "/Text_Contents: An error occurred.(DB:-9)")]
+    [InlineData(-1, 0, "/Text_Contents: An error occurred.(-1)")]
+    public void CardPackPurchaseRefusedByTheLobbyShowsWhyAndOpensNothing(int result, int code, string shown)
+    {
+        string scenario = Scenario("shop-card-pack.xml", "<Request group=\"Lobby_Shop\" index=\"11001\"><Answer group=\"Lobby_Shop\"><ProtoLobby_Shop><packet_index>11001</packet_index>"
+            + "<proto_buy_card_pack_res><result><result>" + result + "</result><code>" + code + "</code></result></proto_buy_card_pack_res></ProtoLobby_Shop></Answer></Request>");
+        GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Down_Menu/Button_Shop", "click Button_CardPack", "click Object_Card_Pack_1/Button_Product",
+            "click Button_Yes", "wait UI_Common_Popup/Text_Contents", "screen"));
+
+        Shows(run, 0, shown);
+        Shows(run, 0, "/UI_Shop(Clone)/Text_Jewel: 500");
+        Assert.DoesNotContain("UI_Open_Card_Pack", run.Screens[0]);
+    }
+
+    [Theory]
+    [InlineData(-2, -9002, "/Text_Contents: The purchase could not be checked.(DB:-9002)")]
+    [InlineData(-1, 0, "/Text_Contents: The purchase could not be checked.(-1)")]
+    public void PaidReceiptRefusedByTheLobbyIsNotCheckedAndSaysSo(int result, int code, string shown)
+    {
+        string scenario = Scenario("shop-receipt.xml", "<Request group=\"Lobby_InAppPurchase\" index=\"513\"><Answer group=\"Lobby_InAppPurchase\"><ProtoLobby_InAppPurchase><packet_index>513</packet_index>"
+            + "<proto_receipt_info_res><result><result>" + result + "</result><code>" + code + "</code></result><receipt_seq>7</receipt_seq></proto_receipt_info_res></ProtoLobby_InAppPurchase></Answer></Request>");
+        string input = System.IO.Path.ChangeExtension(scenario, ".txt");
+        System.IO.File.WriteAllLines(input, LoggedIn("click Down_Menu/Button_Shop", "click Button_Jewel", "click Object_Jewel_Box1/Image_Jewel",
+            "wait UI_Common_Popup/Text_Contents", "wait 2s", "screen"));
+        GameRun run = GameRun.File(scenario, input, paidStore: true);
+
+        Shows(run, 0, shown);
+        Assert.DoesNotContain("Text_Loading", run.Screens[0]);
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1025);
+    }
+
+    [Fact]
+    public void VideoButtonAtTheDailyLimitSaysSoInsteadOfLookingForAVideo()
+    {
+        string scenario = Scenario("ad-video.xml", "<Request group=\"Lobby_MainMenu\" index=\"3585\"><Answer group=\"Lobby_MainMenu\"><ProtoLobby_MainMenu><packet_index>3585</packet_index>"
+            + "<proto_advertisement_res><result><result>-2</result><code>-103109002</code></result></proto_advertisement_res></ProtoLobby_MainMenu></Answer></Request>");
+        GameRun run = GameRun.Lines(scenario, null, LoggedIn("wait Object_Ad/Text_Time: 00:00", "click Object_Ad/Button_Ad", "screen"));
+
+        Shows(run, 0, "/Text_Contents: No more videos today.");
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
+    }
+}
+
 /// <summary>A store that pays every purchase, for J31 only: the store stand-in itself never pays.</summary>
 class PayingStore : IStoreBackend
 {
