@@ -55,6 +55,24 @@ public class ClanJobTests
     }
 
     [Fact]
+    public void J42MemberSearchesClansAndSeesOneReadOnly()
+    {
+        GameRun run = GameRun.File("J42-member.xml", "J42-member.txt");
+
+        Assert.True(run.Screens.Count == 2, run.Output);
+        Shows(run, 0, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Introduce: Fire and wings");
+        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Leader_Name: Pendragon");
+        Shows(run, 0, "/Popup_Clan_Info(Clone)/Button_Ok/Text_Ok: OK");
+        Lacks(run, 0, "Button_Yes");
+        ProtoLobby_ClanMember search = Assert.Single(Sent<ProtoLobby_ClanMember>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 2049));
+        Assert.Equal((ProtoLobby_ClanMember.EnumListType.eSearch, "Dr"), (search.proto_clan_list_req.type, search.proto_clan_list_req.search_string));
+        Assert.Equal("Dragons", Assert.Single(Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2561)).proto_clan_info_req.clan_name);
+        Lacks(run, 1, "Popup_Clan_Info");
+        Shows(run, 1, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+    }
+
+    [Fact]
     public void J43ClanInfoPopupJoinsTheClan()
     {
         GameRun run = GameRun.File("J43.xml", "J43.txt");
