@@ -134,10 +134,12 @@ public class ClanJobTests
         GameRun run = GameRun.File("J46.xml", "J46.txt");
 
         Assert.True(run.Screens.Count == 3, run.Output);
+        // the list asked again on the lobby's refresh push
         Shows(run, 0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
+        Shows(run, 0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Anyone up for a match?");
         Shows(run, 1, "Popup_Message(Clone)/Text_Message: Enter a message.");
         Assert.Equal("Ready for a match?", Assert.Single(Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 513)).proto_write_chat_req.msg);
-        Assert.Equal(2, Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1026).Count());
+        Assert.Equal(3, Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1026).Count());
         Shows(run, 2, "/Object_Clan_Chat/Scroll View/Content/Element_User_Chat(Clone)/Text_Chat: Ready for a match?");
         Shows(run, 2, "/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
         Lacks(run, 2, "InputField_Message [input]");
