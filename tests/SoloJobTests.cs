@@ -1,4 +1,7 @@
 using System.Linq;
+using ProtoBufInGame_Card;
+using ProtoBufInGame_Manager;
+using ProtoBufInGame_Unit;
 using ProtoBufLobby_ConnectRoom;
 using ProtoGameRoom;
 using ProtoHeaderPackage;
@@ -8,6 +11,7 @@ using Xunit;
 public class SoloJobTests
 {
     const string Stages = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Single(Clone)/Scroll View_Stage/Viewport/Content/";
+    const string Guide = "UI_Root_Arena(Clone)/UI_Canvas_Arena/UI_Tutorial_Guide(Clone)/";
     const string Result = "UI_Root_Arena(Clone)/UI_Canvas_Top/UI_Battle_Result(Clone)/";
 
     static T[] Sent<T>(GameRun run, EnumPacketGroup group, int index)
@@ -44,5 +48,36 @@ public class SoloJobTests
         Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Single && r.PacketIndex == 513));
         Shows(run, 4, "-- screen: Scene_Lobby");
         Shows(run, 4, Stages + "Object_Stage_3/Text_Jewel_Reward: 0");
+    }
+
+    [Fact]
+    public void B15_TutorialFromTheMainMenusProgressThroughItsGuideStepsBackToTheLobby()
+    {
+        GameRun run = GameRun.File("tutorial.xml", "tutorial.txt");
+
+        // progress 1 asks for the tutorial game instead of the room check and the menu
+        ProtoLobby_GameRoom.ProtoStartGame_Req start = Assert.Single(Sent<ProtoLobby_GameRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Game_Room, 2049)).proto_start_game_req;
+        Assert.Equal(ProtoCommon.EnumBattleType.eTutorial, start.play_type);
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect && r.PacketIndex == 10001);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Tutorial && r.PacketIndex == 513);
+        Shows(run, 0, Guide + "Object_Introduce/Text_Dialogue: Your opponent is ready.");
+        Shows(run, 0, Guide + "Object_Introduce/Text_Name: Opponent");
+        // the guide's steps: a card onto the field (the tutorial places it, line 0 position 1), an attack, the card it asks for
+        Shows(run, 1, Guide + "Object_Description/Text_Description: Drag a unit card from your hand onto the field.");
+        Assert.DoesNotContain("UI_Hand_1", run.Screens[1]);
+        Assert.All(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513), m => Assert.Equal((0, 1), (m.proto_put_card_req.line, m.proto_put_card_req.position_idx)));
+        Assert.Equal(new[] { "c1", "c2" }, Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513).Select(m => m.proto_put_card_req.card_uuid));
+        Shows(run, 2, Guide + "Object_Description/Text_Description: Drag your unit onto an enemy to attack.");
+        ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(Sent<ProtoInGame_Unit>(run, EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
+        Assert.Equal(("u-me-1", "u-op-1"), (attack.attack_unit_uuid, attack.target_unit_uuid));
+        Shows(run, 3, Guide + "Object_Introduce/Text_Dialogue: My unit has fallen...");
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Card && r.PacketIndex == 1025);
+        // the won game: the completion shows, is reported, and the room is left for the single-player screen
+        Assert.Contains("found " + Guide + "Object_Complete", run.Output);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Tutorial && r.PacketIndex == 1537);
+        Assert.Equal(ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.eNormalExit, Assert.Single(Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 1537)).proto_exit_game_req._exit_type);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Manager && r.PacketIndex == 2561);
+        Shows(run, 4, "-- screen: Scene_Lobby");
+        Shows(run, 4, "/UI_Single(Clone)/Popup_Single_Start(Clone)/Text_Article: <b>·  </b>Single play is a battle against the computer.");
     }
 }
