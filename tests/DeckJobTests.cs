@@ -18,6 +18,14 @@ public class DeckJobTests
         return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
     }
 
+    /// <summary>A job run from its input and scenario (JNN.txt, JNN.xml), checked to throw nothing in the client.</summary>
+    static GameRun Job(string job, string dataFolder = null)
+    {
+        GameRun run = GameRun.File(job + ".xml", job + ".txt", dataFolder);
+        Assert.False(run.Output.Contains("Exception"), run.Output);
+        return run;
+    }
+
     /// <summary>A job's input lines up to the first line that starts with <paramref name="last"/>, then the given ones.</summary>
     static string[] After(string input, string last, params string[] lines)
     {
@@ -28,7 +36,7 @@ public class DeckJobTests
     [Fact]
     public void J18PicksAHeroJobAndADeck()
     {
-        GameRun run = GameRun.File("J18.xml", "J18.txt");
+        GameRun run = Job("J18");
 
         Assert.True(run.Screens.Count == 3, run.Output);
         Assert.Contains(Deck + "Object_Job/Text_Job: Knight", run.Screens[0]);
@@ -47,7 +55,7 @@ public class DeckJobTests
     [Fact]
     public void J19BuysASkinAfterRefusingOneTooDearAndAppliesIt()
     {
-        GameRun run = GameRun.File("J19.xml", "J19.txt");
+        GameRun run = Job("J19");
 
         Assert.True(run.Screens.Count == 4, run.Output);
         // 600 jewels: skin 3 (2000) is refused by the client, skin 2 (500) is bought
@@ -67,7 +75,7 @@ public class DeckJobTests
     [Fact]
     public void J20EditsADeckWithinItsLimitsAndSavesIt()
     {
-        GameRun run = GameRun.File("J20.xml", "J20.txt");
+        GameRun run = Job("J20");
 
         Assert.True(run.Screens.Count == 4, run.Output);
         // a Footman is added (39); a fourth Footman (three owned) and a fourth Shield Guard (three at most) are not
@@ -109,7 +117,7 @@ public class DeckJobTests
     [Fact]
     public void J21FiltersTheCardsAndClearsTheFilter()
     {
-        GameRun run = GameRun.File("J21.xml", "J21.txt");
+        GameRun run = Job("J21");
 
         Assert.True(run.Screens.Count == 3, run.Output);
         string[] Names(string screen) => screen.Split('\n').Where(l => l.Contains("/UI_Card_Inventory/") && l.Contains("/Text_Name: ")).Select(l => l.Substring(l.LastIndexOf(": ") + 2)).ToArray();
@@ -122,7 +130,7 @@ public class DeckJobTests
     [Fact]
     public void J22ShowsTheDeckStatisticsAndRenamesTheDeck()
     {
-        GameRun run = GameRun.File("J22.xml", "J22.txt");
+        GameRun run = Job("J22");
 
         Assert.True(run.Screens.Count == 4, run.Output);
         string info = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Deck_Info(Clone)/";
@@ -154,7 +162,7 @@ public class DeckJobTests
     [Fact]
     public void J23ShowsACardsDetailSendsItsNewStateAndAddsOrRemovesIt()
     {
-        GameRun run = GameRun.File("J23.xml", "J23.txt");
+        GameRun run = Job("J23");
 
         Assert.True(run.Screens.Count == 4, run.Output);
         string card = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Detail(Clone)/Object_Unit/Pivot_Info/Object_Card/";
@@ -174,7 +182,7 @@ public class DeckJobTests
     [Fact]
     public void J24ListsTheCardsToMakeWithTheOwnedCountsAndThePowder()
     {
-        GameRun run = GameRun.File("J24.xml", "J24.txt");
+        GameRun run = Job("J24");
 
         Assert.True(run.Screens.Count == 3, run.Output);
         string making = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Making(Clone)/";
@@ -192,7 +200,7 @@ public class DeckJobTests
     [Fact]
     public void J25MakesACardRefusesOneTooDearAndBreaksOneDown()
     {
-        GameRun run = GameRun.File("J25.xml", "J25.txt");
+        GameRun run = Job("J25");
 
         Assert.True(run.Screens.Count == 4, run.Output);
         string screen = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Decompose(Clone)/";
@@ -225,7 +233,7 @@ public class DeckJobTests
     [Fact]
     public void J26BreaksDownAllSpareCopies()
     {
-        GameRun run = GameRun.File("J26.xml", "J26.txt");
+        GameRun run = Job("J26");
 
         Assert.True(run.Screens.Count == 2, run.Output);
         string popup = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Decompose_All_Popup(Clone)/Image_Inside_Box/";
@@ -244,8 +252,8 @@ public class DeckJobTests
     [Fact]
     public void J27ShowsEachGuideOnTheFirstVisitOnly()
     {
-        GameRun first = GameRun.File("J27.xml", "J27.txt");
-        GameRun again = GameRun.File("J27.xml", "J27.txt", first.DataFolder);
+        GameRun first = Job("J27");
+        GameRun again = Job("J27", first.DataFolder);
 
         // the deck screen, the card book and card making: each guide's OK is there the first time, and not the next run
         Assert.True(first.Screens.Count == 1 && !first.Output.Contains("no active object UI_Mask_Area"), first.Output);
