@@ -26,6 +26,21 @@ public class DeckJobTests
         return run;
     }
 
+    /// <summary>Runs a job's input lines on its scenario with some of the lobby's answers replaced (Request elements), through a temp scenario that includes it.</summary>
+    static GameRun Replaced(string job, string lobbyRequests, params string[] lines)
+    {
+        string scenario = Path.Combine(Path.GetTempPath(), job + "-" + System.Guid.NewGuid().ToString("N") + ".xml");
+        File.WriteAllText(scenario, "<Scenario include=\"" + Path.Combine(GameServer.Folder, "scenarios", job + ".xml") + "\"><Lobby>" + lobbyRequests + "</Lobby></Scenario>");
+        try
+        {
+            return GameRun.Lines(scenario, null, lines);
+        }
+        finally
+        {
+            File.Delete(scenario);
+        }
+    }
+
     /// <summary>A job's input lines up to the first line that starts with <paramref name="last"/>, then the given ones.</summary>
     static string[] After(string input, string last, params string[] lines)
     {
@@ -72,6 +87,19 @@ public class DeckJobTests
         Assert.Contains(Deck + "Object_Job/Text_Job: Knight", run.Screens[3]);
     }
 
+    [Theory]
+    [InlineData(-1001, 0, "Not enough jewels.")]
+    [InlineData(-2, -106009002, "You already own this skin.")]
+    public void J19SaysWhyTheLobbyRefusedTheBuy(int result, int code, string refusal)
+    {
+        GameRun run = Replaced("J19", "<Request group=\"Lobby_Deck_Skin\" index=\"3073\"><Answer group=\"Lobby_Deck_Skin\"><ProtoLobby_DeckSkin><packet_index>3073</packet_index><proto_buy_skin_res><result><result>"
+            + result + "</result><code>" + code + "</code></result><user_jewel>600</user_jewel></proto_buy_skin_res></ProtoLobby_DeckSkin></Answer></Request>",
+            After("J19.txt", "click UI_Popup/Button_Ok", "click Image_Skin_2", "click UI_Skin/Button_Confirm", "click UI_Popup/Button_Yes", "wait 1s", "screen"));
+
+        Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains(Popup + refusal), run.Output);
+        Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 3073));
+    }
+
     [Fact]
     public void J20EditsADeckWithinItsLimitsAndSavesIt()
     {
@@ -98,16 +126,14 @@ public class DeckJobTests
     public void J20KeepsALegendCardToTwoCopiesInADeck()
     {
         // the Mage's deck 1 (already chosen: one tap opens it) holds a Skeleton; the player owns three of the legend Demon
-        string scenario = Path.Combine(Path.GetTempPath(), "J20-legend-" + System.Guid.NewGuid().ToString("N") + ".xml");
         string Answer(int index, string body, string cards) => "<Request group=\"Lobby_Card_Book\" index=\"" + index + "\"><Answer group=\"Lobby_Card_Book\"><ProtoLobby_CardBook><packet_index>" + index
             + "</packet_index><" + body + "><result><result>1</result></result><card_list>" + cards + "</card_list></" + body + "></ProtoLobby_CardBook></Answer></Request>";
-        File.WriteAllText(scenario, "<Scenario include=\"" + Path.Combine(GameServer.Folder, "scenarios", "J20.xml") + "\"><Lobby>"
-            + Answer(513, "proto_user_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>3</card_count><state>0</state></InnerCardInfo><InnerCardInfo><card_index>1008</card_index><card_count>3</card_count><state>0</state></InnerCardInfo>")
-            + Answer(1025, "proto_deck_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>1</card_count></InnerCardInfo>") + "</Lobby></Scenario>");
         string demon = "drag UI_Card_Inventory/Scroll View/Viewport/Content/UI_Card_Unit_Legend{Demon} to UI_Deck";
-        GameRun run = GameRun.Lines(scenario, null, After("J20.txt", "wait Button_Job_1", "click Button_Job_2", "click Button_Deck_1",
+        GameRun run = Replaced("J20",
+            Answer(513, "proto_user_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>3</card_count><state>0</state></InnerCardInfo><InnerCardInfo><card_index>1008</card_index><card_count>3</card_count><state>0</state></InnerCardInfo>")
+            + Answer(1025, "proto_deck_card_list_res", "<InnerCardInfo><card_index>1006</card_index><card_count>1</card_count></InnerCardInfo>"),
+            After("J20.txt", "wait Button_Job_1", "click Button_Job_2", "click Button_Deck_1",
             "click UI_Mask_Area/Canvas/Button_Ok", "wait UI_Deck/Scroll View/Viewport/Content/UI_Card_Unit", demon, demon, demon, "screen"));
-        File.Delete(scenario);
 
         // the second Demon is taken, the third is not
         Assert.True(run.Screens.Count == 1 && run.Screens[0].Contains(CardBook + "Text_Selected_Card_Count: 3/40"), run.Output);
@@ -228,6 +254,20 @@ public class DeckJobTests
 
         Assert.Contains(refusal, run.Output);
         Assert.Empty(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025));
+    }
+
+    [Theory]
+    [InlineData(-107020001, "Not enough powder.")]
+    [InlineData(-107020002, "This card cannot be made.")]
+    [InlineData(-2, "An error occurred.(-2)")]
+    public void J25SaysWhyTheLobbyRefusedTheMaking(int result, string refusal)
+    {
+        GameRun run = Replaced("J25", "<Request group=\"Lobby_Card_Making\" index=\"1025\"><Answer group=\"Lobby_Card_Making\"><ProtoLobby_CardMaking><packet_index>1025</packet_index><proto_card_production_res><result><result>"
+            + result + "</result></result></proto_card_production_res></ProtoLobby_CardMaking></Answer></Request>",
+            After("J25.txt", "click UI_Popup/Button_Yes", "wait 1s", "screen"));
+
+        Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains(Popup + refusal), run.Output);
+        Assert.Contains("UI_Card_Decompose(Clone)/Text_Powder: 150", run.Screens[1]);
     }
 
     [Fact]
