@@ -27,6 +27,8 @@
  *   occurrence of that request; the last one answers every later occurrence. A Request with no
  *   message takes the request silently. A request with no Request element gets no answer and is
  *   logged as "no answer for <server> <group> <index> <type>".
+ * - A Replay element under a Request stands for a stored replay as the lobby sends it (its header
+ *   answer, then its chunks), packed from the recorded messages written inside it (ReplayFile.cs).
  * - include names another scenario file (relative to this one), read first; this file's entries
  *   for a request (or OnConnect) replace the included file's entries for it.
  * - Before parsing, the text's placeholders {Host}, {GatewayPort}, {LobbyPort}, {RoomPort} and
@@ -71,7 +73,7 @@ namespace GameServerStandIn
 				ServerRole role = Enum.Parse<ServerRole>(server.Name.LocalName);
 				foreach (XElement entry in server.Elements())
 				{
-					List<Message> messages = entry.Elements().Select(ReadMessage).ToList();
+					List<Message> messages = entry.Elements().SelectMany(e => e.Name == "Replay" ? ReplayFile.Messages(e, ReadMessage) : new[] { ReadMessage(e) }).ToList();
 					if (entry.Name == "OnConnect")
 					{
 						scenario.onConnect[role] = messages;
@@ -176,7 +178,7 @@ namespace GameServerStandIn
 			return new Message
 			{
 				Group = ParseGroup((string)element.Attribute("group")),
-				Envelope = SerializerOf(type).Deserialize(envelope.CreateReader()),
+				Envelope = SerializerOf(type).Deserialize(new StringReader(envelope.ToString())), // a text reader: an XNode reader cannot read base64 (byte[] fields)
 				Seq = (int?)element.Attribute("seq"),
 			};
 		}
