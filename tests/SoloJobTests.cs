@@ -80,4 +80,26 @@ public class SoloJobTests
         Shows(run, 4, "-- screen: Scene_Lobby");
         Shows(run, 4, "/UI_Single(Clone)/Popup_Single_Start(Clone)/Text_Article: <b>·  </b>Single play is a battle against the computer.");
     }
+
+    [Fact]
+    public void L09_B22_OfflineBattleFromTheTitlePlaysATurnWithNoServer()
+    {
+        GameRun run = GameRun.File("login.xml", "offline.txt");
+        const string Arena = "UI_Root_Arena(Clone)/UI_Canvas_Arena/UI_Arena/";
+        const string Footman = "Characters(Clone)/AllyLine/Unit_1001_Model/eff_03_0031(Clone)";
+
+        // DevConfigure's heroes, 30 HP and 10 elixir each, both hands dealt from the scene's deck; no room asked
+        Shows(run, 0, "-- screen: Scene_Arena");
+        Shows(run, 0, Arena + "UI_Arena_Face_0/Text_UserName: User 1");
+        Shows(run, 0, Arena + "UI_Arena_Face_1/HP: 30");
+        Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 10/<size=60%>10</size>");
+        Shows(run, 0, Arena + "UI_Hand_1/CardPivot/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Study");
+        Assert.DoesNotContain(run.Requests, r => r.Server == GameServerStandIn.ServerRole.Room);
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu);
+        // the Footman on the field, asleep; its attack takes 1 from the enemy hero; two turns on it is awake
+        Shows(run, 1, "Characters(Clone)/AllyLine/Unit_1001_Model/Unit_1001_Model(Clone) [animation]: Idle");
+        Shows(run, 1, Arena + "UI_Arena_Face_1/HP: 29");
+        string[] lines = run.Output.Split('\n');
+        Assert.Equal(new[] { false, false, true }, Enumerable.Range(0, lines.Length - 1).Where(i => lines[i].StartsWith("> find")).Select(i => lines[i + 1].StartsWith("found " + Footman)));
+    }
 }
