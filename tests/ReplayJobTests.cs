@@ -125,12 +125,12 @@ public class ReplayJobTests
 }
 
 /// <summary>
-/// The replay file's decoding (LobbyProfile and LobbyClan each have their own) and the refusals the
-/// jobs rest on. Each runs the job's scenario with the replay answer (or another) replaced by one the
-/// test makes: the recorded game of the job packed otherwise, or a file made here from the contracts
-/// and spoilt in one way.
+/// The branches and error paths the jobs rest on: the replay file's decoding (LobbyProfile and
+/// LobbyClan each have their own), the lobby's refusals, watching from the clan. Each runs a job's
+/// scenario with answers replaced or added by the test: the recorded game of the job packed
+/// otherwise, or a file made here from the contracts and spoilt in one way.
 /// </summary>
-public class ReplayDecodingTests
+public class ReplayRuleTests
 {
 	/// <summary>A scenario of the test's own: the job's scenario, with these entries in its place (a temp file).</summary>
 	static GameRun Run(string job, string lobby, string room, params string[] lines)
@@ -258,6 +258,23 @@ public class ReplayDecodingTests
 			"click Element_Replay_Data/Button_Share", "wait Text_Contents: The replay was not found.", "click UI_Popup/Button_Ok", "click Element_Replay_Data/Button_Share", "wait 1s");
 
 		Assert.Equal(2, ReplayJobTests.Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 1537).Count);
+	}
+
+	[Fact]
+	public void L39_AClanMembersBattleIsWatchedFromTheMemberList()
+	{
+		// the clan's member list of J48 (Arthur in a battle), and the lobby's and room's answers of J39
+		XElement watch = XDocument.Load(Path.Combine(GameServer.Folder, "scenarios", "J39.xml")).Root;
+		string lobby = string.Concat(watch.Element("Lobby").Elements("Request").Where(r => (string)r.Attribute("group") != "Lobby_Friend"));
+		string room = string.Concat(watch.Element("Room").Elements());
+
+		GameRun run = Run("J48.xml", lobby, room, "click Button_Clan", "wait Text_Online_Member", "click Button_Tab_Member", "wait Element_Member{Arthur}/Button_View",
+			"click Element_Member{Arthur}/Button_View", "screen", "click UI_Popup/Button_Yes", "wait UI_Observe_Result", "find UI_Observe_Result");
+
+		ReplayJobTests.Shows(run, 0, "/Text_Contents: Watch the game of Arthur?");
+		var observe = ReplayJobTests.Sent<ProtoLobby_Observe>(run, EnumPacketGroup.ePacket_Group_Lobby_Observe, 513).Single().proto_observe_request_req;
+		Assert.Equal(("Arthur", EnumRelationType.eClan), (observe.user_name, observe.relation_type));
+		Assert.Contains("found " + ReplayJobTests.Arena + "UI_Observe_Result(Clone)", run.Output);
 	}
 
 	[Theory]
