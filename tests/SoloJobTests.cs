@@ -33,7 +33,7 @@ public class SoloJobTests
         Shows(run, 0, Stages + "Object_Stage_2/Text_Jewel_Reward: 0");
         Shows(run, 0, Stages + "Object_Stage_3/Text_Jewel_Reward: 100");
         Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Clear the easy stages first.");
-        // stage 3, then the next one from the won result
+        // stage 4 is locked and asks nothing; stage 3, then the next one from the won result
         Assert.Equal(new[] { 2, 3 }, Sent<ProtoLobby_GameRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Game_Room, 2049).Select(m => m.proto_start_game_req.stage));
         Assert.Equal(new[] { (2, 0), (3, 0) }, Sent<ProtoLobby_ConnectRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, 1025).Select(m => (m.proto_room_connect_req.stage, m.proto_room_connect_req.param)));
         // the first-stages guide starts each stage instead of the arena request
@@ -48,6 +48,20 @@ public class SoloJobTests
         Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Single && r.PacketIndex == 513));
         Shows(run, 4, "-- screen: Scene_Lobby");
         Shows(run, 4, Stages + "Object_Stage_3/Text_Jewel_Reward: 0");
+    }
+
+    [Fact]
+    public void B16_StagesPastTheFourthGoStraightIntoTheArenaWithoutTheGuide()
+    {
+        GameRun run = GameRun.Lines("single-stage5.xml", null, "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image",
+            "wait UI_Lobby_Main_Menu", "click Main_Menu/Button_Single", "wait Object_Stage_4{0}", "click Object_Stage_5/Button_Challenge",
+            "wait UI_Arena_Mana_0/Text_Elixir", "wait 1s", "screen");
+
+        Assert.Equal(4, Assert.Single(Sent<ProtoLobby_GameRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Game_Room, 2049)).proto_start_game_req.stage);
+        Shows(run, 0, "-- screen: Scene_Arena");
+        Assert.DoesNotContain("UI_Single_Guide", run.Screens[0]);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Manager && r.PacketIndex == 513);
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Single);
     }
 
     [Fact]
