@@ -1,0 +1,348 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using ProtoBufInGame_Card;
+using ProtoBufInGame_Gesture;
+using ProtoBufInGame_Hero;
+using ProtoBufInGame_Info;
+using ProtoBufInGame_Manager;
+using ProtoBufInGame_Mulligan;
+using ProtoBufInGame_Turn;
+using ProtoBufInGame_Unit;
+using ProtoBufLobby_ConnectRoom;
+using ProtoBufLobby_MainMenu;
+using ProtoCommon;
+using ProtoGameRoom;
+using ProtoHeaderPackage;
+using Xunit;
+
+/// <summary>Issue 15's jobs: a ranked battle from matchmaking to the result, each run from the start (the room server's
+/// side of one short game is stubs/GameServer/scenarios/battle.xml), and the rules the jobs rest on.</summary>
+public class BattleJobTests
+{
+    const string Arena = "UI_Root_Arena(Clone)/UI_Canvas_Arena/UI_Arena/";
+    const string Hand = Arena + "UI_Hand_0/CardPivot/";
+    const string Top = "UI_Root_Arena(Clone)/UI_Canvas_Top/";
+    const string Result = Top + "UI_Battle_Result(Clone)/";
+    const string MainMenu = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Lobby_Main_Menu(Clone)/";
+
+    static T[] Sent<T>(GameRun run, EnumPacketGroup group, int index)
+    {
+        return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
+    }
+
+    static void Shows(GameRun run, int screen, string text)
+    {
+        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
+    }
+
+    static void Lacks(GameRun run, int screen, string text)
+    {
+        Assert.True(run.Screens.Count > screen && !run.Screens[screen].Contains(text), "screen " + screen + " shows " + text + "\n" + run.Output);
+    }
+
+    /// <summary>The names of the cards in the own hand, in order.</summary>
+    static string[] HandOf(GameRun run, int screen)
+    {
+        return Regex.Matches(run.Screens[screen], Regex.Escape(Hand) + @"UI_Card_\w+\(Clone\)/UI_Card_Front/Image_Description/Text_Name: (.*)").Select(m => m.Groups[1].Value.Trim()).ToArray();
+    }
+
+    /// <summary>The units' attack/hit points their stat HUDs show, in the pool's order.</summary>
+    static string[] UnitsOf(GameRun run, int screen)
+    {
+        return Regex.Matches(run.Screens[screen], @"UI_HUD_Unit_Stat\(Clone\)/Text_AT: (\d+)\s*\n.*UI_HUD_Unit_Stat\(Clone\)/Text_HP: (\d+)").Select(m => m.Groups[1].Value + "/" + m.Groups[2].Value).ToArray();
+    }
+
+    static GameRun Battle(string input)
+    {
+        return GameRun.File("battle.xml", input);
+    }
+
+    [Fact]
+    public void J17_RankedMatchingWaitsAndItsCancelLeavesTheRoom()
+    {
+        GameRun run = GameRun.File("J17.xml", "J17.txt");
+
+        Assert.Equal(EnumBattleType.eRankedMatch, Assert.Single(Sent<ProtoLobby_MainMenu>(run, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 1025)).proto_battle_join_req.battle_type);
+        Shows(run, 0, "UI_Matching(Clone)/Object_User_Info/User_Info_1/Text_User_Name: Guest");
+        Shows(run, 0, "UI_Matching(Clone)/Object_State_Info/Text_Expected_Time_Value: 30<size=30>s</size>");
+        Assert.Equal(1, Assert.Single(Sent<ProtoLobby_GameRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Game_Room, 1537)).proto_exit_room_req.req);
+        Shows(run, 1, MainMenu + "Object_Hero_Info/Text_Name: Knight");
+        Lacks(run, 1, "UI_Matching");
+    }
+
+    [Fact]
+    public void J71_TheRoomPushConnectsTheRoomWhoseStartLoadsTheArena()
+    {
+        GameRun run = Battle("J71.txt");
+
+        // the lobby's push named the room: the client asks the room server for it with the room's key
+        ProtoLobby_ConnectRoom connect = Assert.Single(Sent<ProtoLobby_ConnectRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, 1025));
+        Assert.Equal(("room-1", "game-me"), (connect.proto_room_connect_req.room_uuid, connect.proto_room_connect_req.room_key));
+        Assert.Contains(run.Requests, r => r.Server == GameServerStandIn.ServerRole.Room && r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect_Room);
+        // the arena with the start-game data: the players, their heroes' hit points and points, the turn limit
+        Shows(run, 0, "-- screen: Scene_Arena");
+        Shows(run, 0, Arena + "UI_Arena_Face_0/Text_UserName: Guest");
+        Shows(run, 0, Arena + "UI_Arena_Face_1/Text_UserName: Rival");
+        Shows(run, 0, Arena + "UI_Arena_Face_0/HP: 30");
+        Shows(run, 0, Arena + "UI_Arena_Face_1/HP: 12");
+        Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 1/<size=60%>1</size>");
+        Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Manager_Notice && r.PacketIndex == 1025
+            && ((ProtoBufManager_Notice.ProtoManager_Notice)r.Message).proto_change_connection_state_req.connect_state == EnumUserConnectionState.eBattle);
+    }
+
+    [Fact]
+    public void B0_TheArenaChangesSceneAndAfterTheIntroSaysItIsInWhichStartsTheSequence()
+    {
+        GameRun run = Battle("B0.txt");
+
+        // during the intro the directing canvas is up and the battle UI hidden; afterwards the reverse
+        Assert.Contains("found UI_Root_Arena(Clone)/UI_Canvas_Directing/Image_Touch", run.Output);
+        string afterIntro = run.Output.Substring(run.Output.IndexOf("> wait Object_Single"));
+        Assert.Contains("Player: no active object Image_Touch", afterIntro);
+        Assert.Contains("found " + Arena.TrimEnd('/'), afterIntro);
+        // change scene first, then into the arena; its answer set the sequence, so the numbered mulligan push opened
+        var room = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Manager).Select(r => r.PacketIndex).ToArray();
+        Assert.Equal(new[] { 2049, 513 }, room);
+        Assert.Equal(1, Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 2049)[0].proto_change_scene_req.req);
+        Shows(run, 0, Top + "UI_Mulligan(Clone)/Object_Single/Text_Priority: You go first.");
+    }
+
+    [Fact]
+    public void B1_TheMulliganChangesTheMarkedCardAndTheReadyPushStartsTheGame()
+    {
+        GameRun run = Battle("B1.txt");
+
+        Shows(run, 0, Top + "UI_Mulligan(Clone)/Object_Single/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Knight Captain");
+        Shows(run, 0, Top + "UI_Mulligan(Clone)/Object_Single/Object_RemainTime/Text_RemainTime_Value: ");
+        Assert.Contains("found " + Top + "UI_Mulligan(Clone)/Object_Single/Content/UI_Card_Unit(Clone)/UI_Ban(Clone)", run.Output);
+        Assert.Equal(new[] { "c4" }, Assert.Single(Sent<ProtoInGame_Mulligan>(run, EnumPacketGroup.ePacket_Group_InGame_Mulligan, 1025)).proto_change_card_in_deck_req.hand_card_uuid);
+        // Knight Captain changed for Shield Guard; the mulligan gone, turn 0 mine
+        Assert.Equal(new[] { "Footman", "Slinger", "Fire Bolt", "Shield Guard" }, HandOf(run, 1));
+        Lacks(run, 1, "UI_Mulligan");
+        Shows(run, 1, Arena + "UI_Arena_TurnEnd/Text_Current_Turn: End Turn");
+        Shows(run, 1, Arena + "Object_Current_Turn/Text_Turn: <color=\"white\"><size=70%>TURN</size>  1/1</color>");
+    }
+
+    [Fact]
+    public void B21_TheSpectatorsAreCounted()
+    {
+        GameRun run = Battle("B21.txt");
+
+        Shows(run, 0, Arena + "Observer_Info/User_Count: 2");
+    }
+
+    [Fact]
+    public void B2_AUnitCardGoesOntoTheBackLineButNotTheDearerFrontLine()
+    {
+        GameRun run = Battle("B2.txt");
+
+        // 2 elixir: the front line would cost 2 + 1; refused, the card back in the hand
+        Shows(run, 0, Top + "UI_Message_Box(Clone)/Text_Message: Not enough elixir to place the unit there.");
+        Assert.Contains("Shield Guard", HandOf(run, 0));
+        // the back line: played, summoned, the points synced
+        ProtoInGame_Card.ProtoPutCard_Req put = Assert.Single(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513)).proto_put_card_req;
+        Assert.Equal(("c5", 0, EnumSummonState.eNeedSummon, ""), (put.card_uuid, put.line, put.summon_state, put.target_card_uuid));
+        Assert.DoesNotContain("Shield Guard", HandOf(run, 1));
+        Assert.Equal(new[] { "1/3" }, UnitsOf(run, 1));
+        Shows(run, 1, Arena + "UI_Arena_Mana_0/Text_Elixir: 0/<size=60%>2</size>");
+        // the card held was shown to the opponent, and let go
+        Assert.Equal(ProtoInGame_Gesture.EnumSomethingType.eCard, Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 513)[0].proto_pick_something_req.something_type);
+        Assert.Equal(2, Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 10001).Length);
+    }
+
+    [Fact]
+    public void B3_ASummonEffectsTargetIsChosenOrCancelled()
+    {
+        GameRun run = Battle("B3.txt");
+
+        // Slinger stands on the front line and asks for a target
+        Shows(run, 0, Top + "UI_Message_Box2(Clone)/Text_Message: Choose a target");
+        Assert.Contains("2/2", UnitsOf(run, 0));
+        // a touch on nothing: cancelled, the unit gone, the card in the hand, nothing sent
+        Lacks(run, 1, "UI_Message_Box2");
+        Assert.DoesNotContain("2/2", UnitsOf(run, 1));
+        Assert.Contains("Slinger", HandOf(run, 1));
+        // again, the enemy hero chosen: played with that target; the effect's damage shown
+        ProtoInGame_Card.ProtoPutCard_Req put = Assert.Single(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513).Where(m => m.proto_put_card_req.card_uuid == "c2")).proto_put_card_req;
+        Assert.Equal((1, "hero-op", EnumSummonState.eAlreadySummon), (put.line, put.target_card_uuid, put.summon_state));
+        Shows(run, 2, Arena + "UI_Arena_Face_1/HP: 10");
+        Shows(run, 2, Arena + "UI_Arena_Mana_0/Text_Elixir: 0/<size=60%>8</size>");
+        Assert.Contains("2/2", UnitsOf(run, 2));
+    }
+
+    [Fact]
+    public void B4_ASpellGoesOnlyOnATargetItsRulesAllow()
+    {
+        GameRun run = Battle("B4.txt");
+
+        // Fire Bolt (an enemy unit or hero) onto the own Shield Guard: no target, back in the hand
+        Assert.Contains("Fire Bolt", HandOf(run, 0));
+        // onto the enemy Archer: cast at it; Archer takes 3 and dies, the spell points synced
+        ProtoInGame_Card.ProtoPutCard_Req put = Assert.Single(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513).Where(m => m.proto_put_card_req.card_uuid == "c3")).proto_put_card_req;
+        Assert.Equal("o1", put.target_card_uuid);
+        Assert.DoesNotContain("Fire Bolt", HandOf(run, 1));
+        Shows(run, 1, "DamageHudPool/UI_HUD_Damage(Clone)/Text_Damage: -3");
+        Assert.DoesNotContain("2/1", UnitsOf(run, 1));
+        Shows(run, 1, Arena + "UI_Arena_Mana_0/Text_Mana: 2/<size=60%>3</size>");
+        // the aim was shown to the opponent from the own hero
+        Assert.Contains(Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 2561), m => m.proto_touch_start_req.start_uuid == "hero-me" && m.proto_touch_start_req.end_uuid == "o1");
+    }
+
+    [Fact]
+    public void B5_AnExtraCardCostsFourElixirOnceATurn()
+    {
+        GameRun run = Battle("B5.txt");
+
+        Assert.Equal(1, Assert.Single(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 1025)).proto_get_card_req.type);
+        Assert.Equal(new[] { "Footman", "Slinger", "Fire Bolt", "Skeleton", "Footman" }, HandOf(run, 0));
+        Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 4/<size=60%>8</size>");
+    }
+
+    [Fact]
+    public void B6_AUnitAttacksUnlessSummonedThisTurnAndTheHitPointsChange()
+    {
+        GameRun run = Battle("B6.txt");
+
+        Shows(run, 0, Top + "UI_Message_Box(Clone)/Text_Message: A unit cannot attack on the turn it is summoned.");
+        ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(Sent<ProtoInGame_Unit>(run, EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
+        Assert.Equal(("c5", "o2"), (attack.attack_unit_uuid, attack.target_unit_uuid));
+        // Wolf Rider (3/2) is left with 1, Shield Guard (1/3) falls to its counter-attack
+        Assert.Equal(new[] { "3/1", "2/2" }, UnitsOf(run, 1));
+        Shows(run, 1, "UI_HUD_Damage(Clone)/Text_Damage: -1");
+    }
+
+    [Fact]
+    public void B7_TheHeroSkillIsUsedOnceATurn()
+    {
+        GameRun run = Battle("B7.txt");
+
+        Assert.Equal("", Assert.Single(Sent<ProtoInGame_Hero>(run, EnumPacketGroup.ePacket_Group_InGame_Hero, 513)).proto_hero_ability_req.target_uuid);
+        Assert.Contains("Study", HandOf(run, 0));
+    }
+
+    [Fact]
+    public void B8_TheTurnEndsAndPastTheLimitTheTurnStartsWithDamage()
+    {
+        GameRun run = Battle("B8.txt");
+
+        Shows(run, 0, Arena + "Object_Current_Turn/Text_Turn: <color=\"white\"><size=70%>TURN</size>  1/1</color>");
+        ProtoInGame_Turn.ProtoTurnEnd_Req end = Assert.Single(Sent<ProtoInGame_Turn>(run, EnumPacketGroup.ePacket_Group_InGame_Turn, 513)).proto_turn_end_req;
+        Assert.Equal((1, 0), (end.trun, end.is_turn_expired));
+        // turn 2 is past the limit: its damage shown, the hero hit, the turn count red, the time left shown
+        Shows(run, 1, Arena + "UI_Turn_Limit(Clone)/Text_Damage: -2");
+        Shows(run, 2, Arena + "UI_Arena_Face_0/HP: 28");
+        Shows(run, 2, Arena + "Object_Current_Turn/Text_Turn: <color=\"red\"><size=70%>TURN</size>  2/1</color>");
+        Shows(run, 2, Arena + "UI_Arena_TurnEnd/Turn_Limit_Time/Text_Time: ");
+        Shows(run, 2, Arena + "UI_Arena_TurnEnd/Text_Current_Turn: End Turn");
+    }
+
+    [Fact]
+    public void B9_TheRoomsPushesChangeWhatIsShown()
+    {
+        GameRun run = Battle("B9.txt");
+
+        // the opponent's turn: its two units with their values, its points; turn 2: the card drawn, the own points
+        Assert.Equal(new[] { "1/3", "2/1", "3/2" }, UnitsOf(run, 0));
+        Shows(run, 0, Arena + "UI_Arena_Mana_1/Text_Elixir: 0/<size=60%>5</size>");
+        Assert.Contains("Skeleton", HandOf(run, 0));
+        Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 8/<size=60%>8</size>");
+        // the spell results (the enemy hero hit by Slinger, Archer by Fire Bolt) and Archer's death
+        Shows(run, 1, Arena + "UI_Arena_Face_1/HP: 10");
+        Assert.Equal(new[] { "1/3", "3/2", "2/2" }, UnitsOf(run, 1));
+    }
+
+    [Fact]
+    public void B10_GesturesGoToTheOpponentAndTheOpponentsArrive()
+    {
+        GameRun run = Battle("B10.txt");
+
+        // the opponent's pointing at the own hero drew the arrow; the own touch took it away
+        Assert.True(run.Output.Contains("found UI_Arrow_Indicate(Clone)"), run.Output);
+        Assert.Contains("Player: no active object UI_Arrow_Indicate", run.Output);
+        // the card held was shown to the opponent, and let go
+        ProtoInGame_Gesture.ProtoPickSomething_Req pick = Assert.Single(Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 513)).proto_pick_something_req;
+        Assert.Equal((ProtoInGame_Gesture.EnumSomethingType.eCard, "c1"), (pick.something_type, pick.something_uuid));
+        Assert.Single(Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 10001));
+    }
+
+    [Fact]
+    public void B11_EmotesAreSentAndShownTheBlockedChatIsNotAndAnIdleTurnSendsOne()
+    {
+        GameRun run = Battle("B11.txt");
+
+        int[] sent = Sent<ProtoInGame_Hero>(run, EnumPacketGroup.ePacket_Group_InGame_Hero, 1025).Select(m => m.proto_hero_message_req.message_index).ToArray();
+        Assert.Equal(new[] { 1, 50 }, sent);
+        Shows(run, 0, Arena + "UI_Arena_Face_0/Text_Message: Well played.");
+        Shows(run, 0, Arena + "UI_Arena_Face_1/Text_Message: Hello.");
+        Shows(run, 1, Arena + "UI_Arena_Face_1/CharacterView/Button_Block/Text_Block: Block Chat");
+        // the idle emote shown; the opponent's answer to it hidden by the block
+        Shows(run, 2, Arena + "UI_Arena_Face_0/Text_Message: My turn.");
+        Shows(run, 2, Arena + "UI_Arena_Face_1/Text_Message: Hello.");
+    }
+
+    [Fact]
+    public void B12_CardsAndUnitsAreInspected()
+    {
+        GameRun run = Battle("B12.txt");
+
+        const string Held = Top + "Object_Pivots/UI_Hand_CardView_Pivot_0/UI_Card_Unit(Clone)/";
+        Shows(run, 0, Held + "UI_Card_Attack_Type(Clone)/Text_Attack_Type: Ranged");
+        Shows(run, 0, Held + "UI_Card_ToolTip(Clone)/Text_Description: Summon: takes effect when the unit is placed.");
+        Shows(run, 0, Held + "UI_Card_ToolTip(Clone)/Text_Description: Deals damage.");
+        Shows(run, 1, Top + "UI_Bigcard_Front(Clone)/Text_Name: Shield Guard");
+        Shows(run, 1, Top + "UI_Bigcard_Front(Clone)/UI_Card_Attack_Type(Clone)/Text_Attack_Type: Melee");
+        Assert.Contains("Player: no active object UI_Bigcard_Front", run.Output);
+    }
+
+    [Fact]
+    public void B13_SurrenderEndsTheGameLost()
+    {
+        GameRun run = Battle("B13.txt");
+
+        Shows(run, 0, "UI_Root_Arena(Clone)/UI_Canvas_Arena/UI_Surrender(Clone)/Text_Message: Surrender this game?");
+        Assert.Equal(ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.eNormalExit, Assert.Single(Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 1537)).proto_exit_game_req._exit_type);
+        Assert.Contains("GoogleAnalyticsV4: LogEvent PlayEvent RankedMatch Lose 1", run.Output);
+        Shows(run, 1, Result + "Object_Exp/Text_Lv: Lv.1");
+        Shows(run, 1, Result + "Object_Reward/Object_Reward_1/Object_Contents/Text_Value: <color=#ffffff>0");
+        Assert.Single(Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 2561));
+        Shows(run, 2, MainMenu + "Object_Hero_Info/Text_Name: Knight");
+    }
+
+    [Fact]
+    public void B14_TheWonGameShowsItsResultAndGoesBackToTheMainMenu()
+    {
+        GameRun run = Battle("B14.txt");
+
+        Assert.Contains("GoogleAnalyticsV4: LogEvent PlayEvent RankedMatch Win 1", run.Output);
+        Shows(run, 0, Result + "Object_Reward/Object_Reward_1/Object_Contents/Text_Value: <color=#00ff00>+30");
+        Shows(run, 0, Result + "Object_Reward/Object_Reward_2/Object_Contents/Text_Value: <color=#00BFFF>+5");
+        Shows(run, 0, Result + "Object_Reward/Object_Reward_3/Object_Contents/Text_Value: Small Box");
+        Shows(run, 0, Result + "Object_Exp/Text_Lv: Lv.2");
+        Assert.Single(Sent<ProtoBufLobby_Mission.ProtoLobby_Mission>(run, EnumPacketGroup.ePacket_Group_Lobby_Mission, 2561));
+        Assert.Equal(1, Assert.Single(Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 2561)).proto_finish_game_req.req);
+        Shows(run, 1, "-- screen: Scene_Lobby");
+        Shows(run, 1, MainMenu + "Object_Hero_Info/Text_Name: Knight");
+    }
+
+    [Fact]
+    public void B19_J08_AGameIsResumedAtLoginAndASequenceGapIsAskedFor()
+    {
+        GameRun run = GameRun.File("B19.xml", "B19.txt");
+
+        ProtoLobby_ConnectRoom again = Assert.Single(Sent<ProtoLobby_ConnectRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, 2049));
+        Assert.Equal(("room-1", "game-me"), (again.proto_room_new_connect_req.room_uuid, again.proto_room_new_connect_req.room_key));
+        Assert.Single(Sent<ProtoInGame_Info>(run, EnumPacketGroup.ePacket_Group_InGame_Info, 513));
+        Assert.Empty(Sent<ProtoInGame_Manager>(run, EnumPacketGroup.ePacket_Group_InGame_Manager, 513));
+        // the packets after the game's 30 asked for; 33 came after 31, so again from 31
+        Assert.Equal(new[] { 30, 31 }, Sent<ProtoInGame_Info>(run, EnumPacketGroup.ePacket_Group_InGame_Info, 1537).Select(m => m.proto_lost_packet_req.message_seq));
+        // the game as it stands: hands, units, turn, and what the packets sent again set
+        Assert.Equal(new[] { "Footman", "Fire Bolt" }, HandOf(run, 0));
+        Assert.Equal(new[] { "1/3", "3/2" }, UnitsOf(run, 0));
+        Shows(run, 0, Arena + "Object_Current_Turn/Text_Turn: <color=\"white\"><size=70%>TURN</size>  3/10</color>");
+        Shows(run, 0, Arena + "UI_Arena_TurnEnd/Text_Current_Turn: End Turn");
+        Shows(run, 0, Arena + "UI_Arena_Face_0/HP: 26");
+        Shows(run, 0, Arena + "UI_Arena_Face_1/HP: 7");
+        Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 5/<size=60%>5</size>");
+    }
+}
