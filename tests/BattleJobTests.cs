@@ -345,4 +345,25 @@ public class BattleJobTests
         Shows(run, 0, Arena + "UI_Arena_Face_1/HP: 7");
         Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 5/<size=60%>5</size>");
     }
+
+    [Fact]
+    public void Rules_FullLinesAnUntargetableUnitTooLittleElixirAndAnEarlyNumberedPushAreRefused()
+    {
+        GameRun run = GameRun.File("battle-rules.xml", "battle-rules.txt");
+
+        // the numbered push that came before the game's sequence (30) was known was dropped: its 9 elixir never showed
+        Assert.DoesNotContain("Text_Elixir: 9/", run.Output);
+        Assert.Equal(new[] { 30 }, Sent<ProtoInGame_Info>(run, EnumPacketGroup.ePacket_Group_InGame_Info, 1537).Select(m => m.proto_lost_packet_req.message_seq));
+        // a unit card onto a full line (4 at the back, 3 at the front) is not played; a spell finds no target in a unit
+        // under c0303 but goes at the enemy hero
+        ProtoInGame_Card.ProtoPutCard_Req put = Assert.Single(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 513)).proto_put_card_req;
+        Assert.Equal(("c3", "hero-op"), (put.card_uuid, put.target_card_uuid));
+        Assert.Equal(new[] { "Footman", "Fire Bolt" }, HandOf(run, 1));
+        // nor can that unit be attacked; the hero can
+        Shows(run, 2, Top + "UI_Message_Box(Clone)/Text_Message: This unit cannot be attacked.");
+        ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(Sent<ProtoInGame_Unit>(run, EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
+        Assert.Equal(("r1", "hero-op"), (attack.attack_unit_uuid, attack.target_unit_uuid));
+        // 3 elixir: no extra card asked for
+        Assert.Empty(Sent<ProtoInGame_Card>(run, EnumPacketGroup.ePacket_Group_InGame_Card, 1025));
+    }
 }
