@@ -183,7 +183,7 @@ public class BattleJobTests
         Assert.Equal("o1", put.target_card_uuid);
         Assert.DoesNotContain("Fire Bolt", HandOf(run, 1));
         Shows(run, 1, "DamageHudPool/UI_HUD_Damage(Clone)/Text_Damage: -3");
-        Assert.DoesNotContain("2/1", UnitsOf(run, 1));
+        Assert.DoesNotContain("3/2", UnitsOf(run, 1));
         Shows(run, 1, Arena + "UI_Arena_Mana_0/Text_Mana: 2/<size=60%>3</size>");
         // the aim was shown to the opponent from the own hero
         Assert.Contains(Sent<ProtoInGame_Gesture>(run, EnumPacketGroup.ePacket_Group_InGame_Gesture, 2561), m => m.proto_touch_start_req.start_uuid == "hero-me" && m.proto_touch_start_req.end_uuid == "o1");
@@ -207,8 +207,8 @@ public class BattleJobTests
         Shows(run, 0, Top + "UI_Message_Box(Clone)/Text_Message: A unit cannot attack on the turn it is summoned.");
         ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(Sent<ProtoInGame_Unit>(run, EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
         Assert.Equal(("c5", "o2"), (attack.attack_unit_uuid, attack.target_unit_uuid));
-        // Wolf Rider (3/2) is left with 1, Shield Guard (1/3) falls to its counter-attack
-        Assert.Equal(new[] { "3/1", "2/2" }, UnitsOf(run, 1));
+        // War Hound (4/3 with Rally) is left with 2, Shield Guard (1/3) falls to its counter-attack
+        Assert.Equal(new[] { "4/2", "2/2" }, UnitsOf(run, 1));
         Shows(run, 1, "UI_HUD_Damage(Clone)/Text_Damage: -1");
     }
 
@@ -242,14 +242,16 @@ public class BattleJobTests
     {
         GameRun run = Battle("B9.txt");
 
-        // the opponent's turn: its two units with their values, its points; turn 2: the card drawn, the own points
-        Assert.Equal(new[] { "1/3", "2/1", "3/2" }, UnitsOf(run, 0));
-        Shows(run, 0, Arena + "UI_Arena_Mana_1/Text_Elixir: 0/<size=60%>5</size>");
+        // the opponent's turn: its two units with Rally's values, its points; turn 2: the card drawn, the own points
+        Assert.Equal(new[] { "1/3", "3/2", "4/3" }, UnitsOf(run, 0));
+        Shows(run, 0, Arena + "UI_Arena_Mana_1/Text_Mana: 1/<size=60%>3</size>");
         Assert.Contains("Skeleton", HandOf(run, 0));
         Shows(run, 0, Arena + "UI_Arena_Mana_0/Text_Elixir: 8/<size=60%>8</size>");
+        // Rally's buff on War Hound, on its big card
+        Shows(run, 1, Top + "UI_Bigcard_Front(Clone)/Buff_Info/Text_Buff: +1 attack, +1 health");
         // the spell results (the enemy hero hit by Slinger, Archer by Fire Bolt) and Archer's death
-        Shows(run, 1, Arena + "UI_Arena_Face_1/HP: 10");
-        Assert.Equal(new[] { "1/3", "3/2", "2/2" }, UnitsOf(run, 1));
+        Shows(run, 2, Arena + "UI_Arena_Face_1/HP: 10");
+        Assert.Equal(new[] { "1/3", "4/3", "2/2" }, UnitsOf(run, 2));
     }
 
     [Fact]
