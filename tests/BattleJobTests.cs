@@ -53,15 +53,23 @@ public class BattleJobTests
         return Regex.Matches(run.Screens[screen], @"UI_HUD_Unit_Stat\(Clone\)/Text_AT: (\d+)\s*\n.*UI_HUD_Unit_Stat\(Clone\)/Text_HP: (\d+)").Select(m => m.Groups[1].Value + "/" + m.Groups[2].Value).ToArray();
     }
 
+    /// <summary>A job's run, which throws nothing in the client.</summary>
+    static GameRun Played(string scenario, string input)
+    {
+        GameRun run = GameRun.File(scenario, input);
+        Assert.False(run.Output.Contains("Exception"), run.Output);
+        return run;
+    }
+
     static GameRun Battle(string input)
     {
-        return GameRun.File("battle.xml", input);
+        return Played("battle.xml", input);
     }
 
     [Fact]
     public void J17_RankedMatchingWaitsAndItsCancelLeavesTheRoom()
     {
-        GameRun run = GameRun.File("J17.xml", "J17.txt");
+        GameRun run = Played("J17.xml", "J17.txt");
 
         Assert.Equal(EnumBattleType.eRankedMatch, Assert.Single(Sent<ProtoLobby_MainMenu>(run, EnumPacketGroup.ePacket_Group_Lobby_MainMenu, 1025)).proto_battle_join_req.battle_type);
         Shows(run, 0, "UI_Matching(Clone)/Object_User_Info/User_Info_1/Text_User_Name: Guest");
@@ -330,7 +338,7 @@ public class BattleJobTests
     [Fact]
     public void B19_J08_AGameIsResumedAtLoginAndASequenceGapIsAskedFor()
     {
-        GameRun run = GameRun.File("B19.xml", "B19.txt");
+        GameRun run = Played("B19.xml", "B19.txt");
 
         ProtoLobby_ConnectRoom again = Assert.Single(Sent<ProtoLobby_ConnectRoom>(run, EnumPacketGroup.ePacket_Group_Lobby_Connect_Room, 2049));
         Assert.Equal(("room-1", "game-me"), (again.proto_room_new_connect_req.room_uuid, again.proto_room_new_connect_req.room_key));
@@ -351,7 +359,7 @@ public class BattleJobTests
     [Fact]
     public void Rules_FullLinesAnUntargetableUnitTooLittleElixirAndAnEarlyNumberedPushAreRefused()
     {
-        GameRun run = GameRun.File("battle-rules.xml", "battle-rules.txt");
+        GameRun run = Played("battle-rules.xml", "battle-rules.txt");
 
         // the numbered push that came before the game's sequence (30) was known was dropped: its 9 elixir never showed
         Assert.DoesNotContain("Text_Elixir: 9/", run.Output);
