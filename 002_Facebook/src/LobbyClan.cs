@@ -580,21 +580,7 @@ public class LobbyClan :MonoBehaviour
                         break;
 
                     case 1:
-                        foreach (KeyValuePair<string, InnerMemberInfo> info in clanMembers)
-                        {
-                            ExObject.SetActive(info.Value.buttonBan.gameObject, true);
-                            ExObject.SetActive(info.Value.objectOnline, true);
-                            ExObject.SetActive(info.Value.buttonBattle.gameObject, true);
-                            ExObject.SetActive(info.Value.buttonView.gameObject, true);
-                            ExObject.SetActive(info.Value.textState.gameObject, true);
-                            ExObject.SetActive(info.Value.imageFlag.gameObject, true);
-                        }
-
-                        while (scrollMember.content.childCount > 0)      ///리스트 삭제 순서 주의
-                            Singleton<LobbyObjectManager>.Instance.Push(scrollMember.content.GetChild(0).gameObject);
-                        clanMembers.Clear();
-                        
-                        RequestMemberList();
+                        RefreshMemberList();
                         break;
                 }
             });
@@ -950,19 +936,7 @@ public class LobbyClan :MonoBehaviour
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(_template_msg, kickOutUserName.ToString()), Popup.ButtonKind.eOne_Button, null);
 
                         RequestClanInfo();
-                        foreach (KeyValuePair<string, InnerMemberInfo> info in clanMembers)
-                        {
-                            ExObject.SetActive(info.Value.buttonBan.gameObject, true);
-                            ExObject.SetActive(info.Value.objectOnline, true);
-                            ExObject.SetActive(info.Value.buttonBattle.gameObject, true);
-                            ExObject.SetActive(info.Value.buttonView.gameObject, true);
-                            ExObject.SetActive(info.Value.textState.gameObject, true);
-                            ExObject.SetActive(info.Value.imageFlag.gameObject, true);
-                        }
-                        while (scrollMember.content.childCount > 0)
-                            Singleton<LobbyObjectManager>.Instance.Push(scrollMember.content.GetChild(0).gameObject);
-                        clanMembers.Clear();
-                        RequestMemberList();
+                        RefreshMemberList();
                     }
 
                     break;
@@ -1030,6 +1004,26 @@ public class LobbyClan :MonoBehaviour
     void OnButtonClanElementMember(string clanName)
     {
         LobbyClanInfoPopup.Popup(clanName, false);
+    }
+
+    // Returns the member rows to the pool, their parts active again, and asks the list anew.
+    void RefreshMemberList()
+    {
+        foreach (KeyValuePair<string, InnerMemberInfo> info in clanMembers)
+        {
+            ExObject.SetActive(info.Value.buttonBan.gameObject, true);
+            ExObject.SetActive(info.Value.objectOnline, true);
+            ExObject.SetActive(info.Value.buttonBattle.gameObject, true);
+            ExObject.SetActive(info.Value.buttonView.gameObject, true);
+            ExObject.SetActive(info.Value.textState.gameObject, true);
+            ExObject.SetActive(info.Value.imageFlag.gameObject, true);
+        }
+
+        while (scrollMember.content.childCount > 0)      ///리스트 삭제 순서 주의
+            Singleton<LobbyObjectManager>.Instance.Push(scrollMember.content.GetChild(0).gameObject);
+        clanMembers.Clear();
+
+        RequestMemberList();
     }
 
     void RequestMemberList()
