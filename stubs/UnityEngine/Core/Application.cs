@@ -10,26 +10,14 @@ namespace UnityEngine
 		public static event LogCallback logMessageReceivedThreaded;
 
 		public static string persistentDataPath { get { return Headless.Host.DataFolder; } }
-		public static string temporaryCachePath { get { return Headless.Host.DataFolder; } }
-		public static string dataPath { get { return Headless.Host.ResourcesFolder; } }
-		public static string streamingAssetsPath { get { return Headless.Host.ResourcesFolder; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isMobilePlatform { get { return true; } }
 		public static bool isConsolePlatform { get { return false; } }
 		public static bool isWebPlayer { get { return false; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isFocused { get { return true; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 		public static string version { get; set; } = "1.0";
-		public static string unityVersion { get { return "2018.4.0f1"; } }
-		public static string identifier { get { return "com.headless.cardbattle"; } }
-		public static string productName { get { return "CardBattle"; } }
-		public static string companyName { get { return "Headless"; } }
 		public static string absoluteURL { get { return ""; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		public static void OpenURL(string url) { System.Console.WriteLine("OpenURL: " + url); }
 
@@ -45,6 +33,4 @@ namespace UnityEngine
 			if (logMessageReceivedThreaded != null) logMessageReceivedThreaded(condition, stackTrace, type);
 		}
 	}
-
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 }

@@ -33,12 +33,6 @@ namespace UnityEngine
 			return bundle;
 		}
 
-		public static AssetBundle LoadFromFile(string path) { return LoadFromMemory(File.ReadAllBytes(path)); }
-
-		public bool Contains(string name) { return FindEntry(name) != null; }
-		public string[] GetAllAssetNames() { return new List<string>(entries.Keys).ToArray(); }
-
-		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 		public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
 		public Object LoadAsset(string name, Type type)
 		{
@@ -53,7 +47,5 @@ namespace UnityEngine
 				if (entry == name || Path.GetFileName(entry) == name || Path.GetFileNameWithoutExtension(entry) == name) return entry;
 			return null;
 		}
-
-		public void Unload(bool unloadAllLoadedObjects) { entries.Clear(); }
 	}
 }

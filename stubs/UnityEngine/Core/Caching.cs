@@ -21,10 +21,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static bool ClearCache() { return CleanCache(); }
-
-		public static bool ready { get { return true; } }
-
 		internal static byte[] Get(string url, int version)
 		{
 			byte[] data;

@@ -6,6 +6,5 @@ namespace UnityEngine
 		bool isEnabled = true;
 
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
-		public bool isTrigger { get; set; }
 	}
 }

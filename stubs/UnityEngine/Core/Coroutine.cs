@@ -9,7 +9,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator root;
 		internal readonly string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waitingFor;
@@ -20,7 +19,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator root, string methodName)
 		{
 			this.owner = owner;
-			this.root = root;
 			this.methodName = methodName;
 			stack.Push(root);
 		}

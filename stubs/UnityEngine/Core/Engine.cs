@@ -265,7 +265,6 @@ namespace UnityEngine
 			doomed.RemoveAll(d => d.Key.destroyed);
 			Sweep();
 			activeSceneName = name;
-			Time.SceneLoaded();
 			Hold();
 			try
 			{
@@ -276,8 +275,6 @@ namespace UnityEngine
 				Release();
 			}
 		}
-
-		internal static bool HasScene(string name) { return sceneBuilders.ContainsKey(name); }
 
 		// ---- look-ups ----
 
@@ -291,19 +288,6 @@ namespace UnityEngine
 					if (type.IsInstanceOfType(c)) return c;
 			}
 			return null;
-		}
-
-		internal static List<Object> FindObjectsOfType(Type type)
-		{
-			List<Object> found = new List<Object>();
-			foreach (GameObject go in sceneObjects)
-			{
-				if (go.destroyed || !go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
-				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c)) found.Add(c);
-			}
-			return found;
 		}
 
 		internal static IEnumerable<GameObject> Roots()

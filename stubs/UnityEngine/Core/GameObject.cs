@@ -48,8 +48,6 @@ namespace UnityEngine
 				return parent == null || parent.owner.activeInHierarchy;
 			}
 		}
-		[Obsolete("use activeSelf / SetActive")]
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -63,9 +61,6 @@ namespace UnityEngine
 
 		public int layer { get { return layerValue; } set { layerValue = value; } }
 		public string tag { get { return tagValue; } set { tagValue = value; } }
-		public bool CompareTag(string tag) { return tagValue == tag; }
-		public bool isStatic { get; set; }
-		public SceneManagement.Scene scene { get { return dontDestroyOnLoad ? new SceneManagement.Scene("DontDestroyOnLoad") : SceneManagement.SceneManager.GetActiveScene(); } }
 
 		// ---- components ----
 
@@ -83,12 +78,6 @@ namespace UnityEngine
 			{
 				if (!(ownTransform is RectTransform)) ownTransform.ReplaceWithRectTransform();
 				return ownTransform;
-			}
-			foreach (object attribute in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				RequireComponent require = (RequireComponent)attribute;
-				foreach (Type required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-					if (required != null && FindComponent(required) == null) AddComponent(required);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Cloner.EmptySerializedCollections(c);
@@ -118,19 +107,12 @@ namespace UnityEngine
 			return c;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type || c.GetType().FullName == type) return c;
-			return null;
-		}
 		public bool TryGetComponent<T>(out T component)
 		{
 			component = (T)(object)FindComponent(typeof(T));
 			return component != null;
 		}
 
-		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -144,7 +126,6 @@ namespace UnityEngine
 				if (c is T) results.Add((T)(object)c);
 		}
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			List<Component> found = new List<Component>();
@@ -158,13 +139,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> found = new List<Component>();
-			CollectInChildren(type, includeInactive, found, false);
-			return found.ToArray();
-		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -172,7 +146,6 @@ namespace UnityEngine
 			GetComponentsInChildren(includeInactive, list);
 			return list.ToArray();
 		}
-		public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
 		{
 			List<Component> found = new List<Component>();
@@ -208,24 +181,9 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = ownTransform; t != null; t = t.parentTransform)
-			{
-				if (!includeInactive && !t.owner.activeInHierarchy) continue;
-				foreach (Component c in t.owner.components)
-					if (c is T) list.Add((T)(object)c);
-			}
-			return list.ToArray();
-		}
 
 		// ---- messages ----
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
@@ -233,16 +191,6 @@ namespace UnityEngine
 				if (c is MonoBehaviour && Messages.Send(c, methodName, value, true)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (MonoBehaviour m in GetComponentsInChildren<MonoBehaviour>())
-				if (Messages.Send(m, methodName, parameter, true)) received = true;
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
 
 		// ---- look-ups ----
@@ -265,18 +213,6 @@ namespace UnityEngine
 				if (match && (!anchored || t.parentTransform == null)) return go;
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.sceneObjects)
-				if (!go.destroyed && go.activeInHierarchy && go.tagValue == tag) return go;
-			return null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return Engine.sceneObjects.FindAll(go => !go.destroyed && go.activeInHierarchy && go.tagValue == tag).ToArray();
 		}
 	}
 }

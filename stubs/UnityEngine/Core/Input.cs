@@ -34,19 +34,12 @@ namespace UnityEngine
 		}
 
 		public static Vector3 mousePosition { get { return Headless.Host.PointerPosition; } }
-		public static bool mousePresent { get { return true; } }
-		public static bool touchSupported { get { return true; } }
-		public static bool multiTouchEnabled { get; set; } = true;
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && downThisFrame; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && upThisFrame; }
 		public static bool GetMouseButton(int button) { return button == 0 && (held || downThisFrame); }
 
 		public static bool GetKeyDown(KeyCode key) { return keysThisFrame.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysThisFrame.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return keysThisFrame.Contains(key); }
-		public static bool anyKeyDown { get { return keysThisFrame.Count > 0 || downThisFrame; } }
-		public static bool anyKey { get { return keysThisFrame.Count > 0 || held; } }
 
 		public static int touchCount { get { return downThisFrame || held || upThisFrame ? 1 : 0; } }
 		public static Touch[] touches { get { return touchCount == 0 ? new Touch[0] : new[] { GetTouch(0) }; } }
@@ -81,5 +74,5 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3 }
 }

@@ -28,11 +28,6 @@ namespace UnityEngine
 				if (t.target == (object)target && (methodName == null || t.method == methodName)) t.cancelled = true;
 		}
 
-		internal static bool IsInvoking(MonoBehaviour target, string methodName)
-		{
-			return timers.Exists(t => !t.cancelled && t.target == (object)target && (methodName == null || t.method == methodName));
-		}
-
 		/// <summary>Calls every timer that is due (each at most once this frame).</summary>
 		internal static void Run()
 		{

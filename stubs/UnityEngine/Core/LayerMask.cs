@@ -21,25 +21,6 @@ namespace UnityEngine
 			names[13] = "Layer_Hero_2";
 		}
 
-		int mask;
-
-		public int value { get { return mask; } set { mask = value; } }
-
-		public static implicit operator int(LayerMask m) { return m.mask; }
-		public static implicit operator LayerMask(int intVal) { LayerMask m; m.mask = intVal; return m; }
-
 		public static int NameToLayer(string layerName) { return System.Array.IndexOf(names, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? names[layer] ?? "" : ""; }
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int m = 0;
-			foreach (string n in layerNames)
-			{
-				int layer = NameToLayer(n);
-				if (layer != -1) m |= 1 << layer;
-			}
-			return m;
-		}
 	}
 }

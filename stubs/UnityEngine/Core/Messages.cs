@@ -34,8 +34,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static bool Has(Component target, string name) { return Find(target.GetType(), name, false) != null; }
-
 		/// <summary>Calls the message if the component has it; an exception is logged, as Unity does.</summary>
 		internal static bool Send(Component target, string name) { return Send(target, name, null, false); }
 		internal static bool Send(Component target, string name, object argument, bool withArgument)

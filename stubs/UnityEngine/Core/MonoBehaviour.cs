@@ -14,7 +14,6 @@ namespace UnityEngine
 			return Coroutines.Start(this, routine, null);
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo method = Messages.Find(GetType(), methodName, value != null);
@@ -27,7 +26,6 @@ namespace UnityEngine
 			return Coroutines.Start(this, (IEnumerator)method.Invoke(this, args), methodName);
 		}
 
-		public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, c => c.root == routine); }
 		public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, c => c == routine); }
 		public void StopCoroutine(string methodName) { Coroutines.Stop(this, c => c.methodName == methodName); }
 		public void StopAllCoroutines() { Coroutines.Stop(this, c => true); }
@@ -36,9 +34,5 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invokes.Add(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Invokes.Cancel(this, null); }
 		public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
-		public bool IsInvoking() { return Invokes.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Invokes.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		// Each value is stored with its kind: "i:12", "f:0.5", "s:text".
+		// Each value is stored with its kind: "i:12", "s:text".
 		static Dictionary<string, string> values;
 
 		static string FilePath { get { return Path.Combine(Headless.Host.DataFolder, "PlayerPrefs.json"); } }
@@ -43,7 +43,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			string v = Get(key, 'i');
@@ -51,31 +50,8 @@ namespace UnityEngine
 		}
 		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
 
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			string v = Get(key, 'f');
-			return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture);
-		}
-		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
-
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
 		public static void SetString(string key, string value) { Set(key, 's', value); }
-
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-			Save();
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
-		}
 
 		public static void Save()
 		{

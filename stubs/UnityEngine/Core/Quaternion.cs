@@ -14,21 +14,6 @@ namespace UnityEngine
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-		public float this[int index]
-		{
-			get { switch (index) { case 0: return x; case 1: return y; case 2: return z; case 3: return w; default: throw new IndexOutOfRangeException("Invalid Quaternion index!"); } }
-			set { switch (index) { case 0: x = value; break; case 1: y = value; break; case 2: z = value; break; case 3: w = value; break; default: throw new IndexOutOfRangeException("Invalid Quaternion index!"); } }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return ToEuler(this); }
-			set { this = Euler(value); }
-		}
-		public Quaternion normalized { get { return Normalize(this); } }
-
-		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			axis = axis.normalized;
@@ -42,37 +27,6 @@ namespace UnityEngine
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		}
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
-
-		static Vector3 ToEuler(Quaternion q)
-		{
-			float m02 = 2f * (q.x * q.z + q.w * q.y);
-			float m22 = 1f - 2f * (q.x * q.x + q.y * q.y);
-			float m10 = 2f * (q.x * q.y + q.w * q.z);
-			float m11 = 1f - 2f * (q.x * q.x + q.z * q.z);
-			float m12 = 2f * (q.y * q.z - q.w * q.x);
-			float ex, ey, ez;
-			if (Math.Abs(m12) < 0.99999f)
-			{
-				ex = (float)Math.Asin(-m12);
-				ey = (float)Math.Atan2(m02, m22);
-				ez = (float)Math.Atan2(m10, m11);
-			}
-			else
-			{
-				float m00 = 1f - 2f * (q.y * q.y + q.z * q.z);
-				float m20 = 2f * (q.x * q.z - q.w * q.y);
-				ex = m12 < 0f ? Mathf.PI * 0.5f : -Mathf.PI * 0.5f;
-				ey = (float)Math.Atan2(-m20, m00);
-				ez = 0f;
-			}
-			return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
-		}
-
-		static float Wrap(float degrees)
-		{
-			degrees %= 360f;
-			return degrees < 0f ? degrees + 360f : degrees;
-		}
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
@@ -159,18 +113,10 @@ namespace UnityEngine
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
 
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return LerpUnclamped(a, b, Mathf.Clamp01(t)); }
 		public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
 		{
 			if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			if (angle == 0f) return to;
-			return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)

@@ -4,12 +4,10 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		internal Transform hitTransform;
-		internal Collider hitCollider;
 
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Transform transform { get { return hitTransform; } }
-		public Collider collider { get { return hitCollider; } }
 	}
 }

@@ -15,19 +15,8 @@ namespace UnityEngine
 
 		internal RectTransform() { }
 
-		public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-		public enum Axis { Horizontal = 0, Vertical = 1 }
-
-		public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-		public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
 		public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
-		public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { m_AnchoredPosition = value; } }
 		public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
-		public Vector3 anchoredPosition3D
-		{
-			get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, localPos.z); }
-			set { m_AnchoredPosition = new Vector2(value.x, value.y); localPos.z = value.z; }
-		}
 
 		public Vector2 offsetMin
 		{
@@ -87,44 +76,6 @@ namespace UnityEngine
 		{
 			m_AnchoredPosition = new Vector2(value.x, value.y) - AnchorReference();
 			localPos = value;
-		}
-
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			int i = (int)axis;
-			Vector2 s = m_SizeDelta;
-			s[i] = size - ParentSize()[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-			m_SizeDelta = s;
-		}
-
-		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-		{
-			int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-			bool end = edge == Edge.Top || edge == Edge.Right;
-			Vector2 min = m_AnchorMin, max = m_AnchorMax, position = m_AnchoredPosition, delta = m_SizeDelta;
-			min[axis] = end ? 1f : 0f;
-			max[axis] = min[axis];
-			delta[axis] = size;
-			position[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
-			m_AnchorMin = min;
-			m_AnchorMax = max;
-			m_SizeDelta = delta;
-			m_AnchoredPosition = position;
-		}
-
-		public void GetLocalCorners(Vector3[] fourCornersArray)
-		{
-			Rect r = rect;
-			fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
-			fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
-			fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
-			fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
-		}
-
-		public void GetWorldCorners(Vector3[] fourCornersArray)
-		{
-			GetLocalCorners(fourCornersArray);
-			for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
 		}
 
 		internal override void CopyLocalValues(Transform source)

@@ -84,16 +84,5 @@ namespace UnityEngine
 			}
 			return RuntimeHelpers.GetUninitializedObject(type);
 		}
-
-		public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
-		public static Object[] LoadAll(string path) { return new Object[0]; }
-
-		public static void UnloadAsset(Object assetToUnload) { }
-		public static AsyncOperation UnloadUnusedAssets()
-		{
-			AsyncOperation operation = new AsyncOperation();
-			operation.Complete();
-			return operation;
-		}
 	}
 }

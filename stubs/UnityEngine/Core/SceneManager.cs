@@ -5,9 +5,6 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		public static int sceneCount { get { return 1; } }
-		public static int sceneCountInBuildSettings { get { return Engine.sceneBuilders.Count; } }
-
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
 		public static void LoadScene(string sceneName, LoadSceneMode mode) { Engine.RequestScene(sceneName, null); }
 
@@ -22,7 +19,7 @@ namespace UnityEngine.SceneManagement
 		public static Scene GetActiveScene() { return new Scene(Engine.activeSceneName); }
 	}
 
-	public enum LoadSceneMode { Single = 0, Additive = 1 }
+	public enum LoadSceneMode { Single = 0 }
 
 	public struct Scene
 	{
@@ -31,16 +28,6 @@ namespace UnityEngine.SceneManagement
 		internal Scene(string name) { sceneName = name; }
 
 		public string name { get { return sceneName; } }
-		public string path { get { return "Assets/Scenes/" + sceneName + ".unity"; } }
-		public int buildIndex { get { return new System.Collections.Generic.List<string>(Engine.sceneBuilders.Keys).IndexOf(sceneName); } }
-		public bool isLoaded { get { return sceneName == Engine.activeSceneName; } }
-		public bool IsValid() { return !string.IsNullOrEmpty(sceneName); }
-
-		public GameObject[] GetRootGameObjects()
-		{
-			string own = sceneName;
-			return new System.Collections.Generic.List<GameObject>(Engine.Roots()).FindAll(g => g.dontDestroyOnLoad == (own == "DontDestroyOnLoad")).ToArray();
-		}
 
 		public static bool operator ==(Scene a, Scene b) { return a.sceneName == b.sceneName; }
 		public static bool operator !=(Scene a, Scene b) { return a.sceneName != b.sceneName; }

@@ -1,7 +1,6 @@
 // Part of the headless stand-in for the Unity engine: UnityEngine.Transform, the hierarchy (parent,
 // ordered children, Find by name and path) and the local position, rotation and scale; world values
 // are composed along the parent chain.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -23,16 +22,6 @@ namespace UnityEngine
 		{
 			get { return parentTransform; }
 			set { SetParent(value, true); }
-		}
-
-		public Transform root
-		{
-			get
-			{
-				Transform t = this;
-				while (t.parentTransform != null) t = t.parentTransform;
-				return t;
-			}
 		}
 
 		public int childCount { get { return children.Count; } }
@@ -86,19 +75,6 @@ namespace UnityEngine
 			siblings.Insert(Mathf.Clamp(index, 0, siblings.Count), this);
 		}
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentTransform)
-				if (t == p) return true;
-			return false;
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in children.ToArray()) child.SetParent(null, true);
-		}
 
 		/// <summary>The child of that name, or the descendant at path "A/B"; inactive ones included.</summary>
 		public Transform Find(string n)
@@ -125,9 +101,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		[Obsolete("use Transform.Find")]
-		public Transform FindChild(string n) { return Find(n); }
-
 		public IEnumerator GetEnumerator()
 		{
 			for (int i = 0; i < children.Count; i++) yield return children[i];
@@ -140,7 +113,6 @@ namespace UnityEngine
 		internal virtual void SetLocalPosition(Vector3 value) { localPos = value; }
 
 		public Quaternion localRotation { get { return localRot; } set { localRot = Quaternion.Normalize(value); } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
 		// ---- world values ----
@@ -157,20 +129,16 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
 		public Vector3 lossyScale { get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
 
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			Vector3 p = localPosition + localRot * Vector3.Scale(localScl, point);
 			return parentTransform == null ? p : parentTransform.TransformPoint(p);
 		}
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
 		public Vector3 InverseTransformPoint(Vector3 point)
 		{
@@ -178,24 +146,10 @@ namespace UnityEngine
 			p = Quaternion.Inverse(localRot) * (p - localPosition);
 			return new Vector3(Divide(p.x, localScl.x), Divide(p.y, localScl.y), Divide(p.z, localScl.z));
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-		public Vector3 TransformVector(Vector3 vector) { return TransformPoint(vector) - TransformPoint(Vector3.zero); }
-		public Vector3 InverseTransformVector(Vector3 vector) { return InverseTransformPoint(vector) - InverseTransformPoint(Vector3.zero); }
 
 		static float Divide(float a, float b) { return b == 0f ? 0f : a / b; }
 
 		// ---- moving ----
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.World ? translation : TransformDirection(translation);
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 
 		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
 		public void Rotate(Vector3 eulers, Space relativeTo)
@@ -204,23 +158,13 @@ namespace UnityEngine
 			if (relativeTo == Space.Self) localRotation = localRot * q;
 			else rotation = q * rotation;
 		}
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			if (relativeTo == Space.Self) localRotation = localRot * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
 		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
@@ -262,5 +206,5 @@ namespace UnityEngine
 		}
 	}
 
-	public enum Space { World = 0, Self = 1 }
+	public enum Space { Self = 1 }
 }

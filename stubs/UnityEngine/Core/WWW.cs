@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -14,7 +13,6 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
 		static readonly List<WWW> inFlight = new List<WWW>();
 
-		readonly string address;
 		readonly Task finishing;
 		volatile bool completed; // set by the download task
 		bool done;               // what the main thread sees: set at the start of a frame
@@ -26,7 +24,6 @@ namespace UnityEngine
 
 		WWW(string url, bool useCache, int version)
 		{
-			address = url;
 			byte[] cached = useCache ? Caching.Get(url, version) : null;
 			if (useCache && cached != null)
 			{
@@ -63,7 +60,6 @@ namespace UnityEngine
 
 		/// <summary>Downloads to the cache (or takes the cached copy of that url and version).</summary>
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url, true, version); }
-		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url, true, version); }
 
 		/// <summary>Waits for the downloads started before this frame (Host.Frame calls it first).</summary>
 		internal static void FinishDownloads()
@@ -81,22 +77,10 @@ namespace UnityEngine
 			}
 		}
 
-		public string url { get { return address; } }
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0f; } }
-		public float uploadProgress { get { return 1f; } }
-		public int bytesDownloaded { get { return done ? data.Length : 0; } }
 		public string error { get { return done ? failure : null; } }
 		public byte[] bytes { get { return done ? data : new byte[0]; } }
-		public string text
-		{
-			get
-			{
-				byte[] b = bytes;
-				int start = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
-				return Encoding.UTF8.GetString(b, start, b.Length - start);
-			}
-		}
 
 		/// <summary>The download read as an asset bundle (a zip); null while not done or on error.</summary>
 		public AssetBundle assetBundle
@@ -111,8 +95,5 @@ namespace UnityEngine
 		public override bool keepWaiting { get { return !done; } }
 
 		public void Dispose() { }
-
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 	}
 }

@@ -1,5 +1,4 @@
 // Part of the headless stand-in for the Unity engine: what a coroutine can yield.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -13,8 +12,6 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	/// <summary>A yield that holds the coroutine while keepWaiting is true (checked once a frame).</summary>
 	public abstract class CustomYieldInstruction : IEnumerator
@@ -41,19 +38,5 @@ namespace UnityEngine
 				return false;
 			}
 		}
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return !predicate(); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return predicate(); } }
 	}
 }
