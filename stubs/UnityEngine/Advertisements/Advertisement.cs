@@ -13,8 +13,6 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		public static bool isShowing { get { return false; } }
-
 		public static void Initialize(string gameId) { Debug.Log("Advertisement: Initialize " + gameId); }
 
 		public static bool IsReady(string placementId) { return false; }

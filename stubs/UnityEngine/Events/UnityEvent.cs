@@ -13,21 +13,17 @@ namespace UnityEngine.Events
 		public void RemoveAllListeners() { listeners.Clear(); }
 
 		internal void Add(Delegate call) { if (call != null) listeners.Add(call); }
-		internal void Remove(Delegate call) { listeners.Remove(call); }
 		internal Delegate[] Calls() { return listeners.ToArray(); }
 	}
 
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { Add(call); }
-		public void RemoveListener(UnityAction call) { Remove(call); }
 		public void Invoke() { foreach (Delegate d in Calls()) ((UnityAction)d)(); }
 	}
 
 	public class UnityEvent<T0> : UnityEventBase
 	{
-		public void AddListener(UnityAction<T0> call) { Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { Remove(call); }
 		public void Invoke(T0 arg0) { foreach (Delegate d in Calls()) ((UnityAction<T0>)d)(arg0); }
 	}
 }

@@ -9,9 +9,9 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+	public enum WrapMode { Loop = 2 }
 
-	public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
+	public enum AnimationCullingType { AlwaysAnimate = 0 }
 
 	public class AnimationClip : Object
 	{
@@ -101,7 +101,6 @@ namespace UnityEngine
 		}
 
 		// There is no blending here: a cross-fade switches to the state at once.
-		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 
 		public void Stop()

@@ -3,7 +3,7 @@
 // until stopped, when it loops).
 namespace UnityEngine
 {
-	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
+	public enum AudioRolloffMode { Linear = 1 }
 
 	public class AudioClip : Object
 	{
@@ -37,7 +37,6 @@ namespace UnityEngine
 		public void Stop() { started = false; }
 
 		// Plays a clip over whatever plays; it does not change clip or isPlaying.
-		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 }

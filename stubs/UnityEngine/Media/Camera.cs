@@ -6,7 +6,7 @@ using UnityEngine.Headless;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, Depth = 3 }
 
 	public class Camera : Behaviour
 	{

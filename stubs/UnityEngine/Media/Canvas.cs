@@ -17,6 +17,5 @@ namespace UnityEngine
 
 		public float alpha { get { return groupAlpha; } set { groupAlpha = Mathf.Clamp01(value); } }
 		public bool blocksRaycasts { get; set; } = true;
-		public bool interactable { get; set; } = true;
 	}
 }

@@ -2,9 +2,9 @@
 // keeps its settings.
 namespace UnityEngine
 {
-	public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
+	public enum LightType { Directional = 1, Point = 2 }
 
-	public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
+	public enum LightShadows { Hard = 1 }
 
 	public class Light : Behaviour
 	{

@@ -4,7 +4,7 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-	public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1 }
+	public enum LightmapsMode { CombinedDirectional = 1 }
 
 	public class LightmapData
 	{

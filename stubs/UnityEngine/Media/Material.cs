@@ -52,9 +52,6 @@ namespace UnityEngine
 		public Shader shader { get; set; }
 		public int renderQueue { get; set; }
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-
 		public void SetColor(string name, Color value) { colors[name] = value; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public void SetInt(string name, int value) { floats[name] = value; }

@@ -2,7 +2,7 @@
 // rendered; the chosen level and settings are kept for the run.
 namespace UnityEngine
 {
-	public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
+	public enum BlendWeights { TwoBones = 2, FourBones = 4 }
 
 	public static class QualitySettings
 	{

@@ -40,8 +40,6 @@ namespace UnityEngine.Purchasing
 			return new ConfigurationBuilder();
 		}
 
-		public ConfigurationBuilder AddProduct(string id, ProductType type) { return AddProduct(id, type, null); }
-
 		public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
 		{
 			string storeId = storeIDs == null ? id : storeIDs.ForStore(StoreName, id);

@@ -9,7 +9,6 @@ namespace UnityEngine.Purchasing
 	public interface IStoreListener
 	{
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-		void OnInitializeFailed(InitializationFailureReason error);
 		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
 		void OnPurchaseFailed(Product i, PurchaseFailureReason p);
 	}
@@ -18,9 +17,6 @@ namespace UnityEngine.Purchasing
 	{
 		ProductCollection products { get; }
 		void InitiatePurchase(Product product, string payload);
-		void InitiatePurchase(string productId, string payload);
-		void InitiatePurchase(Product product);
-		void InitiatePurchase(string productId);
 		void ConfirmPendingPurchase(Product product);
 	}
 

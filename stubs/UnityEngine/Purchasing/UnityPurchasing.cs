@@ -29,10 +29,6 @@ namespace UnityEngine.Purchasing
 
 			public ProductCollection products { get; private set; }
 
-			public void InitiatePurchase(Product product) { InitiatePurchase(product, ""); }
-			public void InitiatePurchase(string productId) { InitiatePurchase(products.WithID(productId), ""); }
-			public void InitiatePurchase(string productId, string payload) { InitiatePurchase(products.WithID(productId), payload); }
-
 			public void InitiatePurchase(Product product, string payload)
 			{
 				string receipt;

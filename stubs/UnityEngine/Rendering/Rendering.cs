@@ -2,7 +2,7 @@
 // names.
 namespace UnityEngine.Rendering
 {
-	public enum ShadowCastingMode { Off = 0, On = 1, TwoSided = 2, ShadowsOnly = 3 }
+	public enum ShadowCastingMode { Off = 0, On = 1 }
 
-	public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
+	public enum AmbientMode { }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine.UI
 		Material ownMaterial;
 
 		public virtual Color color { get; set; } = Color.white;
-		public bool raycastTarget { get; set; } = true;
 
 		// The material set on this graphic, or the shared default UI material when none is set.
 		public virtual Material material

@@ -1,7 +1,7 @@
 // Part of the headless stand-in for the Unity engine: UnityEngine.UI.ScrollRect. It keeps its
-// content and normalized positions (0..1, 1 = top or right as in Unity); a drag moves the content by
+// content and vertical normalized position (0..1, 1 = top as in Unity); a drag moves the content by
 // the pointer's delta along the enabled axes. There is no view to measure, so the normalized
-// positions do not follow the content's position. A placeholder scroll view's content is its Content child.
+// position does not follow the content's position. A placeholder scroll view's content is its Content child.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 	public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
 		float verticalPosition = 1f;
-		float horizontalPosition;
 		bool dragging;
 
 		RectTransform contentRect;
@@ -29,7 +28,6 @@ namespace UnityEngine.UI
 		public bool vertical { get; set; } = true;
 
 		public float verticalNormalizedPosition { get { return verticalPosition; } set { verticalPosition = Mathf.Clamp01(value); } }
-		public float horizontalNormalizedPosition { get { return horizontalPosition; } set { horizontalPosition = Mathf.Clamp01(value); } }
 
 		public virtual void OnBeginDrag(PointerEventData eventData)
 		{

@@ -16,7 +16,6 @@ namespace UnityEngine.Video
 
 		public bool playOnAwake { get; set; } = true;
 		public bool isLooping { get; set; }
-		public bool isPlaying { get { return playing; } }
 
 		public void Play()
 		{
