@@ -15,7 +15,6 @@ public partial class CameraShake : MonoBehaviour
 {
 	public enum ShakeMode
 	{
-		LocalPosition,
 	}
 
 	class Running

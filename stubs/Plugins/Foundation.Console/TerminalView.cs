@@ -1,8 +1,7 @@
 // Stand-in for the Foundation.Console developer console: TerminalView, the console prefab's view.
 // It stays across scene loads, as the ConsoleHandler that makes it once does. The console key
 // (KeyCode.BackQuote) opens and closes it (IsVisible; nothing is drawn). While open it holds one
-// button per registered command, named and labelled after the command, which runs it; lines typed
-// into it go to the Terminal (Submit).
+// button per registered command, named and labelled after the command, which runs it.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -40,11 +39,6 @@ namespace Foundation.Console.Internal
 		void Update()
 		{
 			if (Input.GetKeyDown(KeyCode.BackQuote)) IsVisible = !IsVisible;
-		}
-
-		public void Submit(string line)
-		{
-			Terminal.Submit(line);
 		}
 	}
 }

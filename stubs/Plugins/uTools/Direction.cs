@@ -3,7 +3,6 @@ namespace uTools
 {
 	public enum Direction
 	{
-		Reverse = -1,
 		Forward = 1,
 	}
 }
