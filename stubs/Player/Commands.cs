@@ -393,7 +393,7 @@ namespace HeadlessPlayer
 		{
 			if (!go.activeInHierarchy) return false;
 			foreach (Component c in go.GetComponents<Component>())
-				if ((c is Text && ((Text)c).enabled && ((Text)c).text == text) || (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled && ((TMPro.TMP_Text)c).text == text)) return true;
+				if (Label(c) == text) return true;
 			foreach (Transform child in go.transform)
 				if (Shows(child.gameObject, text)) return true;
 			return false;
@@ -412,13 +412,24 @@ namespace HeadlessPlayer
 		{
 			string all = "";
 			foreach (Component c in go.GetComponents<Component>())
-			{
-				if (c is Text && ((Text)c).enabled) all += ((Text)c).text;
-				else if (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled) all += ((TMPro.TMP_Text)c).text;
-				else if (c is InputField) all += ((InputField)c).text;
-				else if (c is TMPro.TMP_InputField) all += ((TMPro.TMP_InputField)c).text;
-			}
+				all += Label(c) ?? Entry(c);
 			return all;
+		}
+
+		/// <summary>The text an enabled UI or TextMeshPro text shows; null for any other component.</summary>
+		static string Label(Component c)
+		{
+			if (c is Text) return ((Text)c).enabled ? ((Text)c).text : null;
+			if (c is TMPro.TMP_Text) return ((TMPro.TMP_Text)c).enabled ? ((TMPro.TMP_Text)c).text : null;
+			return null;
+		}
+
+		/// <summary>The text of a UI or TextMeshPro input field; null for any other component.</summary>
+		static string Entry(Component c)
+		{
+			if (c is InputField) return ((InputField)c).text;
+			if (c is TMPro.TMP_InputField) return ((TMPro.TMP_InputField)c).text;
+			return null;
 		}
 
 		static void Found(string name)
@@ -443,10 +454,7 @@ namespace HeadlessPlayer
 					foreach (AnimationState state in (Animation)c)
 						if (((Animation)c).IsPlaying(state.name)) { shown = state.name; kind = " [animation]"; }
 				}
-				else if (c is Text && ((Text)c).enabled) shown = ((Text)c).text;
-				else if (c is TMPro.TMP_Text && ((TMPro.TMP_Text)c).enabled) shown = ((TMPro.TMP_Text)c).text;
-				else if (c is InputField) { shown = ((InputField)c).text; kind = " [input]"; }
-				else if (c is TMPro.TMP_InputField) { shown = ((TMPro.TMP_InputField)c).text; kind = " [input]"; }
+				else if ((shown = Label(c)) == null && (shown = Entry(c)) != null) kind = " [input]";
 				if (!string.IsNullOrEmpty(shown))
 					Console.WriteLine(path + kind + ": " + shown.Replace("\r", "").Replace("\n", "\\n"));
 			}
