@@ -13,28 +13,23 @@ public class ClanJobTests
 {
     internal static readonly string[] ToMainMenu = { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait Object_User_Grade" };
 
-    internal static IEnumerable<T> Sent<T>(GameRun run, EnumPacketGroup group, int index)
-    {
-        return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message);
-    }
-
     [Fact]
     public void J41ClanScreenShowsTheClanOfAMember()
     {
         GameRun run = GameRun.File("J41.xml", "J41.txt");
 
         Assert.True(run.Screens.Count == 1, run.Output);
-        Shows(run, 0, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Knights");
-        Shows(run, 0, "/Object_Clan_Info/Text_Introduce: We fight together");
-        Shows(run, 0, "/Object_Clan_Info/Text_Leader_Name: Arthur");
-        Shows(run, 0, "/Object_Clan_Info/Text_Member_Count: 3 / 30");
-        Shows(run, 0, "/Object_Clan_Info/Text_Clan_Trophy: 1200");
-        Shows(run, 0, "/Object_Clan_Info/Text_Terms: 500");
-        Shows(run, 0, "/Object_Clan_Info/Text_Online_Member: Online [ 2 / 3 ]");
-        Shows(run, 0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_User_Name: Arthur");
-        Shows(run, 0, "/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
-        Lacks(run, 0, "UI_Clan_Nonmember");
-        Assert.Single(Sent<ProtoLobby_ClanMember>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 513), m => m.proto_clan_info_req.req == 1);
+        run.Shows(0, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Knights");
+        run.Shows(0, "/Object_Clan_Info/Text_Introduce: We fight together");
+        run.Shows(0, "/Object_Clan_Info/Text_Leader_Name: Arthur");
+        run.Shows(0, "/Object_Clan_Info/Text_Member_Count: 3 / 30");
+        run.Shows(0, "/Object_Clan_Info/Text_Clan_Trophy: 1200");
+        run.Shows(0, "/Object_Clan_Info/Text_Terms: 500");
+        run.Shows(0, "/Object_Clan_Info/Text_Online_Member: Online [ 2 / 3 ]");
+        run.Shows(0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_User_Name: Arthur");
+        run.Shows(0, "/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
+        run.Lacks(0, "UI_Clan_Nonmember");
+        Assert.Single(run.Sent<ProtoLobby_ClanMember>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 513), m => m.proto_clan_info_req.req == 1);
     }
 
     [Fact]
@@ -43,13 +38,13 @@ public class ClanJobTests
         GameRun run = GameRun.File("J42.xml", "J42.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "/UI_Clan_Nonmember/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Knights");
-        Shows(run, 0, "/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Member_Count: 12 / 30");
-        Shows(run, 0, "/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
-        Shows(run, 1, "/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
-        Shows(run, 1, "/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Trophy: 2100");
-        Lacks(run, 1, "Object_Recommend_Clan");
-        List<ProtoLobby_Clan> lists = Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1537).ToList();
+        run.Shows(0, "/UI_Clan_Nonmember/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Knights");
+        run.Shows(0, "/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Member_Count: 12 / 30");
+        run.Shows(0, "/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+        run.Shows(1, "/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+        run.Shows(1, "/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Trophy: 2100");
+        run.Lacks(1, "Object_Recommend_Clan");
+        List<ProtoLobby_Clan> lists = run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1537).ToList();
         Assert.Equal(new[] { ProtoLobby_Clan.EnumListType.eRecommend, ProtoLobby_Clan.EnumListType.eSearch }, lists.Select(m => m.proto_clan_list_req.type));
         Assert.Equal("Dr", lists[1].proto_clan_list_req.search_string);
     }
@@ -60,16 +55,16 @@ public class ClanJobTests
         GameRun run = GameRun.File("J42-member.xml", "J42-member.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Introduce: Fire and wings");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Leader_Name: Pendragon");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Button_Ok/Text_Ok: OK");
-        Lacks(run, 0, "Button_Yes");
-        ProtoLobby_ClanMember search = Assert.Single(Sent<ProtoLobby_ClanMember>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 2049));
+        run.Shows(0, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Introduce: Fire and wings");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Leader_Name: Pendragon");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Button_Ok/Text_Ok: OK");
+        run.Lacks(0, "Button_Yes");
+        ProtoLobby_ClanMember search = Assert.Single(run.Sent<ProtoLobby_ClanMember>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 2049));
         Assert.Equal((ProtoLobby_ClanMember.EnumListType.eSearch, "Dr"), (search.proto_clan_list_req.type, search.proto_clan_list_req.search_string));
-        Assert.Equal("Dragons", Assert.Single(Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2561)).proto_clan_info_req.clan_name);
-        Lacks(run, 1, "Popup_Clan_Info");
-        Shows(run, 1, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
+        Assert.Equal("Dragons", Assert.Single(run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2561)).proto_clan_info_req.clan_name);
+        run.Lacks(1, "Popup_Clan_Info");
+        run.Shows(1, "/UI_Clan_Member/Object_Search_Results/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
     }
 
     [Fact]
@@ -78,16 +73,16 @@ public class ClanJobTests
         GameRun run = GameRun.File("J43.xml", "J43.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Name: Knights");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Introduce: We fight together");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Leader_Name: Arthur");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Terms: 500");
-        Shows(run, 0, "/Popup_Clan_Info(Clone)/Button_Yes/Text_Yes: Yes");
-        Assert.Equal("Knights", Assert.Single(Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2561)).proto_clan_info_req.clan_name);
-        Assert.Equal("Knights", Assert.Single(Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2049)).proto_enroll_req.clan_name);
-        Lacks(run, 1, "Popup_Clan_Info");
-        Shows(run, 1, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Knights");
-        Shows(run, 1, "/Object_Clan_Info/Text_Member_Count: 13 / 30");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Name: Knights");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Text_Clan_Introduce: We fight together");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Leader_Name: Arthur");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Object_Info/Image_Box/Text_Terms: 500");
+        run.Shows(0, "/Popup_Clan_Info(Clone)/Button_Yes/Text_Yes: Yes");
+        Assert.Equal("Knights", Assert.Single(run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2561)).proto_clan_info_req.clan_name);
+        Assert.Equal("Knights", Assert.Single(run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 2049)).proto_enroll_req.clan_name);
+        run.Lacks(1, "Popup_Clan_Info");
+        run.Shows(1, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Knights");
+        run.Shows(1, "/Object_Clan_Info/Text_Member_Count: 13 / 30");
     }
 
     [Fact]
@@ -96,15 +91,15 @@ public class ClanJobTests
         GameRun run = GameRun.File("J44.xml", "J44.txt");
 
         Assert.True(run.Screens.Count == 3, run.Output);
-        Shows(run, 0, "/Popup_Clan_Make(Clone)/Text_Title: Create a clan");
-        Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Enter a clan name of at least 3 characters.");
-        Shows(run, 1, "/Object_Clan_Terms_Cost/Text_Cost: 1000");
-        Shows(run, 1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: This clan name is already used.");
-        Lacks(run, 2, "Popup_Clan_Make");
-        Shows(run, 2, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Wolves");
-        Shows(run, 2, "/Object_Clan_Info/Text_Leader_Name: Guest");
+        run.Shows(0, "/Popup_Clan_Make(Clone)/Text_Title: Create a clan");
+        run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Enter a clan name of at least 3 characters.");
+        run.Shows(1, "/Object_Clan_Terms_Cost/Text_Cost: 1000");
+        run.Shows(1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: This clan name is already used.");
+        run.Lacks(2, "Popup_Clan_Make");
+        run.Shows(2, "/UI_Clan_Member/Object_Clan_Menu/Object_Clan_Info/Text_Clan_Name: Wolves");
+        run.Shows(2, "/Object_Clan_Info/Text_Leader_Name: Guest");
         // the empty name was never sent; the used one and the made one were, with the introduction and terms
-        List<ProtoLobby_Clan.ProtoMakeClan_Req> made = Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1025).Select(m => m.proto_make_clan_req).ToList();
+        List<ProtoLobby_Clan.ProtoMakeClan_Req> made = run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1025).Select(m => m.proto_make_clan_req).ToList();
         Assert.Equal(new[] { "Knights", "Wolves" }, made.Select(m => m.name));
         Assert.All(made, m => Assert.Equal(("Hunt as a pack", 1000), (m.introduce, m.terms)));
     }
@@ -115,17 +110,17 @@ public class ClanJobTests
         GameRun run = GameRun.File("J45.xml", "J45.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "/Popup_Clan_Make(Clone)/Text_Title: Clan settings");
-        Shows(run, 0, "/Popup_Clan_Make(Clone)/Object_Make/InputField_Clan_Name [input]: Wolves");
-        Shows(run, 0, "/Popup_Clan_Make(Clone)/Object_Make/InputField_Clan_Introduce [input]: Hunt as a pack");
-        Shows(run, 0, "/Object_Clan_Terms_Cost/Text_Cost: 1000");
-        Shows(run, 0, "/Popup_Clan_Make(Clone)/Button_Yes/Text_Yes: Save");
-        ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req modify = Assert.Single(Sent<ProtoLobby_ClanMemberManager>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, 513)).proto_modify_info_req;
+        run.Shows(0, "/Popup_Clan_Make(Clone)/Text_Title: Clan settings");
+        run.Shows(0, "/Popup_Clan_Make(Clone)/Object_Make/InputField_Clan_Name [input]: Wolves");
+        run.Shows(0, "/Popup_Clan_Make(Clone)/Object_Make/InputField_Clan_Introduce [input]: Hunt as a pack");
+        run.Shows(0, "/Object_Clan_Terms_Cost/Text_Cost: 1000");
+        run.Shows(0, "/Popup_Clan_Make(Clone)/Button_Yes/Text_Yes: Save");
+        ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req modify = Assert.Single(run.Sent<ProtoLobby_ClanMemberManager>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, 513)).proto_modify_info_req;
         Assert.Equal(("Hunt as one", 1500), (modify.introduce, modify.terms));
-        Lacks(run, 1, "Popup_Clan_Make");
-        Shows(run, 1, "/Object_Clan_Info/Text_Introduce: Hunt as one");
-        Shows(run, 1, "/Object_Clan_Info/Text_Terms: 1500");
-        Shows(run, 1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The clan settings were saved.");
+        run.Lacks(1, "Popup_Clan_Make");
+        run.Shows(1, "/Object_Clan_Info/Text_Introduce: Hunt as one");
+        run.Shows(1, "/Object_Clan_Info/Text_Terms: 1500");
+        run.Shows(1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The clan settings were saved.");
     }
 
     [Fact]
@@ -135,14 +130,14 @@ public class ClanJobTests
 
         Assert.True(run.Screens.Count == 3, run.Output);
         // the list asked again on the lobby's refresh push
-        Shows(run, 0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
-        Shows(run, 0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Anyone up for a match?");
-        Shows(run, 1, "Popup_Message(Clone)/Text_Message: Enter a message.");
-        Assert.Equal("Ready for a match?", Assert.Single(Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 513)).proto_write_chat_req.msg);
-        Assert.Equal(3, Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1026).Count());
-        Shows(run, 2, "/Object_Clan_Chat/Scroll View/Content/Element_User_Chat(Clone)/Text_Chat: Ready for a match?");
-        Shows(run, 2, "/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
-        Lacks(run, 2, "InputField_Message [input]");
+        run.Shows(0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
+        run.Shows(0, "/Object_Clan_Chat/Scroll View/Content/Element_Member_Chat(Clone)/Text_Chat: Anyone up for a match?");
+        run.Shows(1, "Popup_Message(Clone)/Text_Message: Enter a message.");
+        Assert.Equal("Ready for a match?", Assert.Single(run.Sent<ProtoLobby_ClanMemberChat>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 513)).proto_write_chat_req.msg);
+        Assert.Equal(3, run.Sent<ProtoLobby_ClanMemberChat>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1026).Count());
+        run.Shows(2, "/Object_Clan_Chat/Scroll View/Content/Element_User_Chat(Clone)/Text_Chat: Ready for a match?");
+        run.Shows(2, "/Element_Member_Chat(Clone)/Text_Chat: Welcome, Guest");
+        run.Lacks(2, "InputField_Message [input]");
     }
 
     [Fact]
@@ -157,7 +152,7 @@ public class ClanJobTests
         // the player's own row shows no state
         Assert.Equal(new[] { "Online", "<color=#B7B7B7FF>Last login" }, Rows(run.Screens[0], "Text_Status").Select(s => s.Split(" : ")[0]));
         Assert.Equal(new[] { "In battle", "Online" }, Rows(run.Screens[1], "Text_Status"));
-        Shows(run, 1, "/Object_Clan_Info/Text_Online_Member: Online [ 3 / 3 ]");
+        run.Shows(1, "/Object_Clan_Info/Text_Online_Member: Online [ 3 / 3 ]");
         // the member tab repeats the check (every 5 s)
         Assert.True(run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_State && r.PacketIndex == 513) >= 2);
     }
@@ -168,11 +163,11 @@ public class ClanJobTests
         GameRun run = GameRun.File("J49.xml", "J49.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Remove Merlin from the clan?");
-        Assert.Equal("Merlin", Assert.Single(Sent<ProtoLobby_ClanMemberManager>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, 1025)).proto_kick_out_req.user_name);
-        Shows(run, 1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Merlin was removed from the clan.");
+        run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Remove Merlin from the clan?");
+        Assert.Equal("Merlin", Assert.Single(run.Sent<ProtoLobby_ClanMemberManager>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, 1025)).proto_kick_out_req.user_name);
+        run.Shows(1, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Merlin was removed from the clan.");
         Assert.Equal(new[] { "Guest" }, Rows(run.Screens[1], "Text_User_Name"));
-        Shows(run, 1, "/Object_Clan_Info/Text_Member_Count: 1 / 30");
+        run.Shows(1, "/Object_Clan_Info/Text_Member_Count: 1 / 30");
         Assert.DoesNotContain("Exception", run.Output);
     }
 
@@ -182,20 +177,10 @@ public class ClanJobTests
         GameRun run = GameRun.File("J50.xml", "J50.txt");
 
         Assert.True(run.Screens.Count == 2, run.Output);
-        Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Leave the clan?");
-        Assert.Single(Sent<ProtoLobby_ClanMember>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 1537), m => m.proto_drop_out_req.req == 1);
-        Lacks(run, 1, "UI_Clan_Member");
-        Shows(run, 1, "/UI_Clan_Nonmember/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
-    }
-
-    internal static void Shows(GameRun run, int screen, string part)
-    {
-        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(part), "screen " + screen + " lacks " + part + "\n" + run.Output);
-    }
-
-    internal static void Lacks(GameRun run, int screen, string part)
-    {
-        Assert.True(run.Screens.Count > screen && !run.Screens[screen].Contains(part), "screen " + screen + " shows " + part + "\n" + run.Output);
+        run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Leave the clan?");
+        Assert.Single(run.Sent<ProtoLobby_ClanMember>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member, 1537), m => m.proto_drop_out_req.req == 1);
+        run.Lacks(1, "UI_Clan_Member");
+        run.Shows(1, "/UI_Clan_Nonmember/Object_Recommend_Clan/Scroll_View/Content/Element_Clan_Info(Clone)/Text_Clan_Name: Dragons");
     }
 
     /// <summary>The texts of the member list's rows at that child's name, in order.</summary>
@@ -297,7 +282,7 @@ public class ClanRuleTests
         });
 
         AssertMessages(run, new[] { "Enter at least 2 characters.", "The message contains words that are not allowed." });
-        ProtoLobby_Clan search = Assert.Single(ClanJobTests.Sent<ProtoLobby_Clan>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1537), m => m.proto_clan_list_req.type == ProtoLobby_Clan.EnumListType.eSearch);
+        ProtoLobby_Clan search = Assert.Single(run.Sent<ProtoLobby_Clan>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, 1537), m => m.proto_clan_list_req.type == ProtoLobby_Clan.EnumListType.eSearch);
         Assert.Equal("Dr", search.proto_clan_list_req.search_string);
     }
 
@@ -325,7 +310,7 @@ public class ClanRuleTests
         Assert.True(run.Screens.Count == 3, run.Output);
         string[] shown = run.Screens.Select(s => Assert.Single(s.Split('\n'), l => l.StartsWith("Popup_Message(Clone)/Text_Message: ")).TrimEnd('\r')).ToArray();
         Assert.Equal(new[] { "The message is too long.", "The message contains words that are not allowed.", "The message contains words that are not allowed." }, shown.Select(l => l.Substring(l.IndexOf(": ") + 2)));
-        Assert.Equal("damn it", Assert.Single(ClanJobTests.Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 513)).proto_write_chat_req.msg);
+        Assert.Equal("damn it", Assert.Single(run.Sent<ProtoLobby_ClanMemberChat>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 513)).proto_write_chat_req.msg);
     }
 
     [Fact]
@@ -341,6 +326,6 @@ public class ClanRuleTests
             "Online", "Online", "Waiting for a match", "In battle", "In single play", "Watching a game", "Watching a replay",
             "Editing a deck", "Busy", "<color=#B7B7B7FF>Last login",
         }, ClanJobTests.Rows(screen, "Text_Status").Select(s => s.Split(" : ")[0]));
-        ClanJobTests.Shows(run, 0, "/Object_Clan_Info/Text_Online_Member: Online [ 10 / 11 ]");
+        run.Shows(0, "/Object_Clan_Info/Text_Online_Member: Online [ 10 / 11 ]");
     }
 }

@@ -13,11 +13,6 @@ public class DeckJobTests
     const string CardBook = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Card_Book(Clone)/";
     const string Popup = "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: ";
 
-    static T[] Sent<T>(GameRun run, EnumPacketGroup group, int index)
-    {
-        return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
-    }
-
     /// <summary>A job run from its input and scenario (JNN.txt, JNN.xml), checked to throw nothing in the client.</summary>
     static GameRun Job(string job, string dataFolder = null)
     {
@@ -62,7 +57,7 @@ public class DeckJobTests
         Assert.Contains(Deck + "Object_Deck_List/Button_Deck_2/Text_Deck_Name: Archers", run.Screens[1]);
         Assert.Contains(Deck + "Object_Hero_Ability/Text_Ability_Name: Fire Shot", run.Screens[1]);
 
-        ProtoLobby_DeckSkin.ProtoChangeHeroAndDeck_Req choice = Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 1025)).proto_change_hero_and_deck_req;
+        ProtoLobby_DeckSkin.ProtoChangeHeroAndDeck_Req choice = Assert.Single(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 1025)).proto_change_hero_and_deck_req;
         Assert.Equal((2, 1, 1), (choice.hero_job, choice.hero_skin, choice.deck_seq));
         Assert.Contains("/UI_Lobby_Main_Menu(Clone)/Object_Hero_Info/Text_Name:", run.Screens[2]);
     }
@@ -77,12 +72,12 @@ public class DeckJobTests
         Assert.Contains(Popup + "Not enough jewels.", run.Screens[0]);
         Assert.Contains(Popup + "The skin was bought.", run.Screens[1]);
         Assert.Contains("/UI_Skin/Text_Jewel: 100", run.Screens[1]);
-        ProtoLobby_DeckSkin.ProtoBuySkin_Req buy = Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 3073)).proto_buy_skin_req;
+        ProtoLobby_DeckSkin.ProtoBuySkin_Req buy = Assert.Single(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 3073)).proto_buy_skin_req;
         Assert.Equal((1, 2), (buy.job, buy.skin));
 
         // the skin info now owns skin 2: it applies
         Assert.Contains("/UI_Skin/Button_Confirm/Text_Confirm: Apply", run.Screens[2]);
-        ProtoLobby_DeckSkin.ProtoChangeHeroSkin_Req change = Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 1537)).proto_change_hero_skin_req;
+        ProtoLobby_DeckSkin.ProtoChangeHeroSkin_Req change = Assert.Single(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 1537)).proto_change_hero_skin_req;
         Assert.Equal((1, 2), (change.hero_job, change.hero_skin));
         Assert.Contains(Deck + "Object_Job/Text_Job: Knight", run.Screens[3]);
     }
@@ -97,7 +92,7 @@ public class DeckJobTests
             After("J19.txt", "click UI_Popup/Button_Ok", "click Image_Skin_2", "click UI_Skin/Button_Confirm", "click UI_Popup/Button_Yes", "wait 1s", "screen"));
 
         Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains(Popup + refusal), run.Output);
-        Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 3073));
+        Assert.Single(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 3073));
     }
 
     [Fact]
@@ -114,7 +109,7 @@ public class DeckJobTests
         Assert.Contains("Popup_Message(Clone)/Text_Message: A deck holds at most 40 cards.", run.Screens[1]);
         Assert.Contains(Popup + "Save the deck?", run.Screens[2]);
 
-        ProtoLobby_CardBook.ProtoModUserDeck_Req saved = Assert.Single(Sent<ProtoLobby_CardBook>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Book, 1537)).proto_mod_user_deck_req;
+        ProtoLobby_CardBook.ProtoModUserDeck_Req saved = Assert.Single(run.Sent<ProtoLobby_CardBook>(EnumPacketGroup.ePacket_Group_Lobby_Card_Book, 1537)).proto_mod_user_deck_req;
         Assert.Equal((1, 0), (saved.hero_job, saved.deck_seq));
         Assert.Equal(GameDefine.MAX_CARD_COUNT_IN_DECK, saved.card_list.Sum(c => c.card_count));
         var counts = saved.card_list.ToDictionary(c => c.card_index, c => c.card_count);
@@ -167,7 +162,7 @@ public class DeckJobTests
 
         // an empty name is refused by the client; the new one is sent for the deck's own job (the card book was on the neutral tab)
         Assert.Contains(Popup + "Enter a deck name.", run.Screens[1]);
-        ProtoLobby_DeckSkin.ProtoChangeDeckName_Req rename = Assert.Single(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049)).proto_change_deck_name_req;
+        ProtoLobby_DeckSkin.ProtoChangeDeckName_Req rename = Assert.Single(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049)).proto_change_deck_name_req;
         Assert.Equal((1, 0, "Vanguard"), (rename.hero_job, rename.deck_seq, rename.deck_name));
         Assert.Contains(CardBook + "Job_name: Vanguard", run.Screens[2]);
         Assert.Contains(Deck + "Object_Deck_List/Button_Deck_1/Text_Deck_Name: Vanguard", run.Screens[3]);
@@ -182,7 +177,7 @@ public class DeckJobTests
             "type InputField_Deck_Name " + name, "click Popup_Deck_Name_Edit/Button_Confirm", "screen"));
 
         Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains("Popup_Message(Clone)/Text_Message: " + refusal), run.Output);
-        Assert.Empty(Sent<ProtoLobby_DeckSkin>(run, EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049));
+        Assert.Empty(run.Sent<ProtoLobby_DeckSkin>(EnumPacketGroup.ePacket_Group_Lobby_Deck_Skin, 2049));
     }
 
     [Fact]
@@ -198,7 +193,7 @@ public class DeckJobTests
         Assert.Contains(card + "Text_Count: Owned : 2", run.Screens[0]);
         Assert.Contains(card + "Text_Grade: <color=#25D1FFFF>Rare</color>", run.Screens[0]);
         Assert.Contains(card + "Button_Yes/Text_Yes: Add", run.Screens[0]);
-        Assert.Equal("1005", Assert.Single(Sent<ProtoLobby_CardBook>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Book, 2049)).proto_change_card_state_req.card_index);
+        Assert.Equal("1005", Assert.Single(run.Sent<ProtoLobby_CardBook>(EnumPacketGroup.ePacket_Group_Lobby_Card_Book, 2049)).proto_change_card_state_req.card_index);
 
         Assert.Contains(CardBook + "Text_Selected_Card_Count: 39/40", run.Screens[1]);
         Assert.Contains(card + "Button_Yes/Text_Yes: Remove", run.Screens[2]);
@@ -220,7 +215,7 @@ public class DeckJobTests
         Assert.Contains(cards + "UI_Card_Front/Image_Description/Text_Name: Ogre", run.Screens[1]);
         Assert.Contains("Text_Name: Knight Captain", run.Screens[2]);
         Assert.DoesNotContain("Text_Name: Footman", run.Screens[2]);
-        Assert.Contains(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513), m => m.proto_user_card_list_req.refresh == 1);
+        Assert.Contains(run.Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513), m => m.proto_user_card_list_req.refresh == 1);
     }
 
     [Fact]
@@ -240,7 +235,7 @@ public class DeckJobTests
         Assert.Contains("Player: UI_Card_Decompose/Button_Make takes no touch", run.Output);
         Assert.Contains("UI_Card_Making(Clone)/Text_Powder: 210", run.Screens[3]);
 
-        var production = Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025).Select(m => m.proto_card_production_req).ToArray();
+        var production = run.Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025).Select(m => m.proto_card_production_req).ToArray();
         Assert.Equal(new[] { ("1010", "eCard_Make"), ("1014", "eCard_Decompose") }, production.Select(p => (p.card_index, p.type.ToString())).ToArray());
     }
 
@@ -253,7 +248,7 @@ public class DeckJobTests
             card == "Crossbowman" ? "click UI_Card_Making/Button_Next" : "# on the first page", "click ScrollView_Cards/Content/UI_Card_Unit{" + card + "}", "click " + button, "wait 1s"));
 
         Assert.Contains(refusal, run.Output);
-        Assert.Empty(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025));
+        Assert.Empty(run.Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1025));
     }
 
     [Theory]
@@ -284,9 +279,9 @@ public class DeckJobTests
         Assert.Contains(popup + "Image_Grade/Text_Rare_Powder: 20", run.Screens[0]);
         Assert.Contains(popup + "Image_Grade/Text_Normal: Normal  ( X  2 )", run.Screens[0]);
         Assert.Contains(popup + "Text_Total_Powder: 630", run.Screens[0]);
-        Assert.Equal(630, Assert.Single(Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1537)).proto_card_decompose_all_req.powder);
+        Assert.Equal(630, Assert.Single(run.Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 1537)).proto_card_decompose_all_req.powder);
         Assert.Contains("UI_Card_Making(Clone)/Text_Powder: 780", run.Screens[1]);
-        Assert.Equal(2, Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(run, EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513).Length);
+        Assert.Equal(2, run.Sent<ProtoBufLobby_CardMaking.ProtoLobby_CardMaking>(EnumPacketGroup.ePacket_Group_Lobby_Card_Making, 513).Length);
     }
 
     [Fact]

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using GameServerStandIn;
+using ProtoHeaderPackage;
+using Xunit;
 
 /// <summary>
 /// Runs the game as start.sh does, for job tests: the GameServer stand-in in this process on free
@@ -36,6 +38,24 @@ public sealed class GameRun
             }
             return screens;
         }
+    }
+
+    /// <summary>The requests of that group and packet index the servers received, in order.</summary>
+    public T[] Sent<T>(EnumPacketGroup group, int index)
+    {
+        return Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToArray();
+    }
+
+    /// <summary>Asserts that that screen (counted from 0) shows the text.</summary>
+    public void Shows(int screen, string text)
+    {
+        Assert.True(Screens.Count > screen && Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + Output);
+    }
+
+    /// <summary>Asserts that that screen (counted from 0) does not show the text.</summary>
+    public void Lacks(int screen, string text)
+    {
+        Assert.True(Screens.Count > screen && !Screens[screen].Contains(text), "screen " + screen + " shows " + text + "\n" + Output);
     }
 
     /// <summary>Runs a scenario (a file name in stubs/GameServer/scenarios, or a path) with an input file (a file name in stubs/Player/inputs, or a path); develop runs a development build (Player --develop);

@@ -174,8 +174,8 @@ public class LoginJobTests
         File.Delete(scenario);
 
         Assert.Contains("/Object_LogIn/Text_Invalid: This name is already used.", Assert.Single(run.Screens));
-        Assert.Equal(new[] { "Hero77", "Hero78" }, run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect && r.PacketIndex == 1538)
-            .Select(r => ((ProtoLobby_Connect)r.Message).proto_enroll_req_v14.user_name));
+        Assert.Equal(new[] { "Hero77", "Hero78" }, run.Sent<ProtoLobby_Connect>(EnumPacketGroup.ePacket_Group_Lobby_Connect, 1538)
+            .Select(m => m.proto_enroll_req_v14.user_name));
     }
 
     [Fact]

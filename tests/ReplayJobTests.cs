@@ -24,19 +24,9 @@ public class ReplayJobTests
 	/// <summary>From the main menu to the clan chat, and View on its replay card.</summary>
 	internal static readonly string[] ClanView = { "click Button_Clan", "wait Element_Battle/Button_View", "click Element_Battle/Button_View" };
 
-	internal static List<T> Sent<T>(GameRun run, EnumPacketGroup group, int index)
-	{
-		return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToList();
-	}
-
-	internal static void Shows(GameRun run, int screen, string text)
-	{
-		Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
-	}
-
 	static EnumUserConnectionState[] States(GameRun run)
 	{
-		return Sent<ProtoManager_Notice>(run, EnumPacketGroup.ePacket_Group_Manager_Notice, 1025).Select(n => n.proto_change_connection_state_req.connect_state).ToArray();
+		return run.Sent<ProtoManager_Notice>(EnumPacketGroup.ePacket_Group_Manager_Notice, 1025).Select(n => n.proto_change_connection_state_req.connect_state).ToArray();
 	}
 
 	[Fact]
@@ -44,30 +34,30 @@ public class ReplayJobTests
 	{
 		GameRun run = GameRun.File("J39.xml", "J39.txt");
 
-		Shows(run, 0, "/Text_Contents: Watch the game of Alice?");
-		var observe = Sent<ProtoLobby_Observe>(run, EnumPacketGroup.ePacket_Group_Lobby_Observe, 513).Single().proto_observe_request_req;
+		run.Shows(0, "/Text_Contents: Watch the game of Alice?");
+		var observe = run.Sent<ProtoLobby_Observe>(EnumPacketGroup.ePacket_Group_Lobby_Observe, 513).Single().proto_observe_request_req;
 		Assert.Equal(("Alice", EnumRelationType.eFriend), (observe.user_name, observe.relation_type));
 		// the observer's connect goes to the room the lobby named
 		ReceivedRequest connect = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Observe && r.PacketIndex == 1537);
 		var connectReq = ((ProtoLobby_Observe)connect.Message).proto_observe_connect_req;
 		Assert.Equal((ServerRole.Room, "room-7", "game-alice", "Guest"), (connect.Server, connectReq.room_uuid, connectReq.room_key, connectReq.observer_name));
 		// in the arena, on Alice's side: the game so far (turn 2, her hand and her Footman)
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Alice");
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Bob");
-		Shows(run, 1, "<size=70%>TURN</size>  2/20");
-		Shows(run, 1, "/UI_Hand_0/CardPivot/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Shield Guard");
-		Shows(run, 1, "Characters(Clone)/AllyLine/Unit_1001_Model");
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Alice");
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Bob");
+		run.Shows(1, "<size=70%>TURN</size>  2/20");
+		run.Shows(1, "/UI_Hand_0/CardPivot/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Shield Guard");
+		run.Shows(1, "Characters(Clone)/AllyLine/Unit_1001_Model");
 		Assert.Equal(new[] { EnumUserConnectionState.eObserve, EnumUserConnectionState.eLobby }, States(run));
 		Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Observe && r.PacketIndex == 2561 && r.Server == ServerRole.Lobby);
 		Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Info && r.PacketIndex == 2049 && r.Server == ServerRole.Room);
 		// what came after the room's message 6 is asked for, and played: Shield Guard on the board, Bob defeated
-		Assert.Equal(6, Sent<ProtoInGame_Info>(run, EnumPacketGroup.ePacket_Group_InGame_Info, 1537).Single().proto_lost_packet_req.message_seq);
-		Shows(run, 2, "Characters(Clone)/AllyLine/Unit_1003_Model");
+		Assert.Equal(6, run.Sent<ProtoInGame_Info>(EnumPacketGroup.ePacket_Group_InGame_Info, 1537).Single().proto_lost_packet_req.message_seq);
+		run.Shows(2, "Characters(Clone)/AllyLine/Unit_1003_Model");
 		Assert.DoesNotContain("Text_Name: Shield Guard", run.Screens[2]);
-		Shows(run, 2, Arena + "UI_Arena/UI_Arena_Face_1/Text_Message: I am defeated.");
+		run.Shows(2, Arena + "UI_Arena/UI_Arena_Face_1/Text_Message: I am defeated.");
 		Assert.Contains("found " + Arena + "UI_Observe_Result(Clone)", run.Output);
-		Shows(run, 3, "-- screen: Scene_Lobby");
-		Shows(run, 3, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
+		run.Shows(3, "-- screen: Scene_Lobby");
+		run.Shows(3, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
 	}
 
 	[Fact]
@@ -75,23 +65,23 @@ public class ReplayJobTests
 	{
 		GameRun run = GameRun.File("J54.xml", "J54.txt");
 
-		Shows(run, 0, "/Element_Replay_Data(Clone)/Text_Trophy: <color=#00ff00>+30");
-		Shows(run, 0, "/Element_Replay_Data(Clone)/Object_User_2/Text_User_Name: Rival");
-		Assert.Equal(77, Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Single().proto_replay_data_req.identifier);
+		run.Shows(0, "/Element_Replay_Data(Clone)/Text_Trophy: <color=#00ff00>+30");
+		run.Shows(0, "/Element_Replay_Data(Clone)/Object_User_2/Text_User_Name: Rival");
+		Assert.Equal(77, run.Sent<ProtoLobby_Replay>(EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Single().proto_replay_data_req.identifier);
 		// the arena on my side, the replay's controls at x1; the speed button steps x2, x4, x8
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Guest");
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Rival");
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Guest");
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Rival");
 		string[] speeds = run.Screens.Skip(1).Take(4).Select(s => s.Split('\n').Single(l => l.Contains("/Button_Velo/Text_Velo: ")).Split(": ")[1].Trim()).ToArray();
 		Assert.Equal(new[] { "x1", "x2", "x4", "x8" }, speeds);
 		Assert.Equal(new[] { EnumUserConnectionState.eReplay, EnumUserConnectionState.eLobby }, States(run));
 		Assert.DoesNotContain(run.Requests, r => r.Server == ServerRole.Room);
 		// the recorded game to its end: Shield Guard played (out of the hand, on the board), Rival defeated, x1 again
-		Shows(run, 5, Arena + "UI_Arena/UI_Arena_Face_1/Text_Message: I am defeated.");
-		Shows(run, 5, "UI_HUD_Unit_Stat(Clone)/Text_HP: 3");
+		run.Shows(5, Arena + "UI_Arena/UI_Arena_Face_1/Text_Message: I am defeated.");
+		run.Shows(5, "UI_HUD_Unit_Stat(Clone)/Text_HP: 3");
 		Assert.DoesNotContain("Text_Name: Shield Guard", run.Screens[5]);
-		Shows(run, 5, "/Button_Velo/Text_Velo: x1");
+		run.Shows(5, "/Button_Velo/Text_Velo: x1");
 		Assert.Contains("found " + Arena + "UI_Replay_Result(Clone)", run.Output);
-		Shows(run, 6, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
+		run.Shows(6, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
 	}
 
 	[Fact]
@@ -99,17 +89,17 @@ public class ReplayJobTests
 	{
 		GameRun run = GameRun.File("J47.xml", "J47.txt");
 
-		Shows(run, 0, "/Element_Battle(Clone)/Text_User_Name: <color=#D9B45CFF>Arthur</color> <size=15>shared a replay</size>");
-		Shows(run, 0, "/Element_Battle(Clone)/Text_Hit: Views : 4");
-		Shows(run, 0, "/Element_Battle(Clone)/Object_Player_2/Text_Name: Morgan");
-		Assert.Equal(9, Sent<ProtoLobby_ClanMemberChat>(run, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1537).Single().proto_replay_view_req.seq);
-		Assert.Equal(88, Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Single().proto_replay_data_req.identifier);
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Arthur");
-		Shows(run, 1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Morgan");
+		run.Shows(0, "/Element_Battle(Clone)/Text_User_Name: <color=#D9B45CFF>Arthur</color> <size=15>shared a replay</size>");
+		run.Shows(0, "/Element_Battle(Clone)/Text_Hit: Views : 4");
+		run.Shows(0, "/Element_Battle(Clone)/Object_Player_2/Text_Name: Morgan");
+		Assert.Equal(9, run.Sent<ProtoLobby_ClanMemberChat>(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Chat, 1537).Single().proto_replay_view_req.seq);
+		Assert.Equal(88, run.Sent<ProtoLobby_Replay>(EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Single().proto_replay_data_req.identifier);
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_0/Text_UserName: Arthur");
+		run.Shows(1, Arena + "UI_Arena/UI_Arena_Face_1/Text_UserName: Morgan");
 		// Morgan won: Arthur, on whose side the replay plays, is defeated
-		Shows(run, 2, Arena + "UI_Arena/UI_Arena_Face_0/Text_Message: I am defeated.");
+		run.Shows(2, Arena + "UI_Arena/UI_Arena_Face_0/Text_Message: I am defeated.");
 		Assert.Contains("found " + Arena + "UI_Replay_Result(Clone)", run.Output);
-		Shows(run, 3, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
+		run.Shows(3, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Object_User_Info/Text_User_Name: Guest");
 	}
 
 	[Fact]
@@ -117,8 +107,8 @@ public class ReplayJobTests
 	{
 		GameRun run = GameRun.File("J55.xml", "J55.txt");
 
-		Assert.Equal(5, Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 1537).Single().proto_replay_share_req.identifier);
-		Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The replay was shared.");
+		Assert.Equal(5, run.Sent<ProtoLobby_Replay>(EnumPacketGroup.ePacket_Group_Lobby_Replay, 1537).Single().proto_replay_share_req.identifier);
+		run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The replay was shared.");
 		Assert.Contains("Player: no active object Element_Replay_Data/Button_Share", run.Output);
 		Assert.Contains("found UI_Root_Lobby/UI_Canvas_Lobby/UI_Profile(Clone)/Object_Profile_Replay/Scroll_View/Content/Element_Replay_Data(Clone)/Button_Play", run.Output);
 	}
@@ -191,7 +181,7 @@ public class ReplayRuleTests
 
 		GameRun run = Run(job, request, "", Opening(job).Concat(new[] { "wait UI_Replay", "click Button_Velo", "click Button_Velo", "click Button_Velo", "wait UI_Replay_Result", "screen" }).ToArray());
 
-		ReplayJobTests.Shows(run, 0, ReplayJobTests.Arena + "UI_Arena/" + defeated + "/Text_Message: I am defeated.");
+		run.Shows(0, ReplayJobTests.Arena + "UI_Arena/" + defeated + "/Text_Message: I am defeated.");
 	}
 
 	public enum Spoilt { NegativeSize, ChunkPastTheFile, HeaderPastTheEnd, RecordFieldsCut, RecordPastTheEnd, ViewerNotRecorded }
@@ -227,11 +217,11 @@ public class ReplayRuleTests
 
 		GameRun run = Run(job, answer, "", Opening(job).Concat(new[] { "wait Text_Contents: An error occurred.", "screen", "click UI_Popup/Button_Ok", again, "wait 1s" }).ToArray());
 
-		ReplayJobTests.Shows(run, 0, "-- screen: Scene_Lobby");
-		ReplayJobTests.Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: An error occurred.");
+		run.Shows(0, "-- screen: Scene_Lobby");
+		run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: An error occurred.");
 		Assert.DoesNotContain("UI_Replay", run.Output);
 		// the button is usable again: a second tap asks for the file again
-		Assert.Equal(2, ReplayJobTests.Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Count);
+		Assert.Equal(2, run.Sent<ProtoLobby_Replay>(EnumPacketGroup.ePacket_Group_Lobby_Replay, 513).Length);
 	}
 
 	[Theory]
@@ -245,8 +235,8 @@ public class ReplayRuleTests
 	{
 		GameRun run = Run(job, Answer(result, code, 0, ""), "", Opening(job).Concat(new[] { "wait Text_Contents: " + shown, "screen" }).ToArray());
 
-		ReplayJobTests.Shows(run, 0, "-- screen: Scene_Lobby");
-		ReplayJobTests.Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: " + shown);
+		run.Shows(0, "-- screen: Scene_Lobby");
+		run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: " + shown);
 	}
 
 	[Fact]
@@ -257,7 +247,7 @@ public class ReplayRuleTests
 		GameRun run = Run("J55.xml", refused, "", "click Button_User_Info", "wait Object_Profile/Text_User_Name{Guest}", "click Button_Replay", "wait Element_Replay_Data/Button_Share",
 			"click Element_Replay_Data/Button_Share", "wait Text_Contents: The replay was not found.", "click UI_Popup/Button_Ok", "click Element_Replay_Data/Button_Share", "wait 1s");
 
-		Assert.Equal(2, ReplayJobTests.Sent<ProtoLobby_Replay>(run, EnumPacketGroup.ePacket_Group_Lobby_Replay, 1537).Count);
+		Assert.Equal(2, run.Sent<ProtoLobby_Replay>(EnumPacketGroup.ePacket_Group_Lobby_Replay, 1537).Length);
 	}
 
 	[Fact]
@@ -271,8 +261,8 @@ public class ReplayRuleTests
 		GameRun run = Run("J48.xml", lobby, room, "click Button_Clan", "wait Text_Online_Member", "click Button_Tab_Member", "wait Element_Member{Arthur}/Button_View",
 			"click Element_Member{Arthur}/Button_View", "screen", "click UI_Popup/Button_Yes", "wait UI_Observe_Result", "find UI_Observe_Result");
 
-		ReplayJobTests.Shows(run, 0, "/Text_Contents: Watch the game of Arthur?");
-		var observe = ReplayJobTests.Sent<ProtoLobby_Observe>(run, EnumPacketGroup.ePacket_Group_Lobby_Observe, 513).Single().proto_observe_request_req;
+		run.Shows(0, "/Text_Contents: Watch the game of Arthur?");
+		var observe = run.Sent<ProtoLobby_Observe>(EnumPacketGroup.ePacket_Group_Lobby_Observe, 513).Single().proto_observe_request_req;
 		Assert.Equal(("Arthur", EnumRelationType.eClan), (observe.user_name, observe.relation_type));
 		Assert.Contains("found " + ReplayJobTests.Arena + "UI_Observe_Result(Clone)", run.Output);
 	}
@@ -288,8 +278,8 @@ public class ReplayRuleTests
 		GameRun run = Run("J39.xml", lobby, room, "click Button_Menu_4", "wait Element_Friend_Info{Alice}/Button_View", "click Element_Friend_Info{Alice}/Button_View", "click UI_Popup/Button_Yes",
 			"wait Text_Contents: The game cannot be watched.", "screen");
 
-		ReplayJobTests.Shows(run, 0, "-- screen: Scene_Lobby");
-		ReplayJobTests.Shows(run, 0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The game cannot be watched.");
+		run.Shows(0, "-- screen: Scene_Lobby");
+		run.Shows(0, "UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The game cannot be watched.");
 		Assert.Equal(roomRefuses ? 1 : 0, run.Requests.Count(r => r.Server == ServerRole.Room && r.Group == EnumPacketGroup.ePacket_Group_Lobby_Observe));
 	}
 }

@@ -7,12 +7,6 @@ using Xunit;
 /// <summary>Issue 12's jobs: shop, purchases, rewards, missions and coupons, each run from the start, logged in.</summary>
 public class ShopJobTests
 {
-    /// <summary>Asserts that screen number <paramref name="screen"/> shows the text; on failure prints the whole run.</summary>
-    static void Shows(GameRun run, int screen, string text)
-    {
-        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
-    }
-
     [Fact]
     public void J12_TappingTheVideoButtonFindsNoVideoReadyAndAsksNoReward()
     {
@@ -20,8 +14,8 @@ public class ShopJobTests
 
         Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 3585);
         Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
-        Shows(run, 0, "/Object_Ad/Text_Time: 00:00");
-        Shows(run, 0, "/Top_Menu/Text_Jewel: 100");
+        run.Shows(0, "/Object_Ad/Text_Time: 00:00");
+        run.Shows(0, "/Top_Menu/Text_Jewel: 100");
         Assert.DoesNotContain("UI_Popup", run.Screens[0]);
     }
 
@@ -30,11 +24,11 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("share-reward.xml", "share-reward.txt");
 
-        Shows(run, 0, "/Text_Contents: Share this?");
+        run.Shows(0, "/Text_Contents: Share this?");
         Assert.Contains("OpenURL: http://www.facebook.com/sharer/sharer.php?u=https://media.example/videos/1490748164352564", run.Output);
         var share = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 11001);
         Assert.Equal(0, ((ProtoBufLobby_MainMenu.ProtoLobby_MainMenu)share.Message).proto_share_sns_req.type);
-        Shows(run, 1, "/Top_Menu/Text_Jewel: 150");
+        run.Shows(1, "/Top_Menu/Text_Jewel: 150");
     }
 
     [Fact]
@@ -43,21 +37,21 @@ public class ShopJobTests
         GameRun run = GameRun.File("reward-box.xml", "reward-box.txt");
 
         // the small box's popup, then its unlocking started (its time bar shows on the tray)
-        Shows(run, 1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Name: Small Box");
-        Shows(run, 1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Expire_Time: 01:00:00");
+        run.Shows(1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Name: Small Box");
+        run.Shows(1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Expire_Time: 01:00:00");
         var unlock = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 513);
         Assert.Equal(11, ((ProtoBufLobby_RewardBox.ProtoLobby_RewardBox)unlock.Message).proto_unlock_start_req.product_seq);
-        Shows(run, 2, "/Image_Reward_Box/Reward_Box_1/Object_Box/Image_Text_Bar/Text_Time: ");
+        run.Shows(2, "/Image_Reward_Box/Reward_Box_1/Object_Box/Image_Text_Bar/Text_Time: ");
         Assert.DoesNotContain("Popup_Reward_Box", run.Screens[2]);
         // the medium box, unlocked, opens by itself for nothing and reveals its cards
         var open = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 1025);
         var openRequest = ((ProtoBufLobby_RewardBox.ProtoLobby_RewardBox)open.Message).proto_open_box_req;
         Assert.Equal(12, openRequest.product_seq);
         Assert.Equal(ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req.OpenType.eExpired_Time, openRequest.open_type);
-        Shows(run, 3, "/UI_Appear_Card(Clone)/Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Archer");
-        Shows(run, 4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Skeleton");
-        Shows(run, 4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Study");
-        Shows(run, 4, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x2</color> <color=#5dd9ff>Rare x1</color>");
+        run.Shows(3, "/UI_Appear_Card(Clone)/Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Archer");
+        run.Shows(4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Skeleton");
+        run.Shows(4, "/UI_Appear_Card(Clone)/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Study");
+        run.Shows(4, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x2</color> <color=#5dd9ff>Rare x1</color>");
     }
 
     [Fact]
@@ -66,10 +60,10 @@ public class ShopJobTests
         GameRun run = GameRun.File("shop.xml", "shop.txt");
 
         Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Shop && r.PacketIndex == 513);
-        Shows(run, 0, "/UI_Shop(Clone)/Tab_Special/Object_Special_Pack_1/Text_Price: <color=#D03D3DFF>Sold out</color>");
-        Shows(run, 0, "/UI_Shop(Clone)/Tab_Special/Object_Special_Pack_2/Text_Price: -");
-        Shows(run, 1, "/Tab_JobPack/Content/Image_Tab1/Text_Price: <color=#D03D3DFF>Sold out</color>");
-        Shows(run, 1, "/Tab_JobPack/Content/Image_Tab2/Text_Price: -");
+        run.Shows(0, "/UI_Shop(Clone)/Tab_Special/Object_Special_Pack_1/Text_Price: <color=#D03D3DFF>Sold out</color>");
+        run.Shows(0, "/UI_Shop(Clone)/Tab_Special/Object_Special_Pack_2/Text_Price: -");
+        run.Shows(1, "/Tab_JobPack/Content/Image_Tab1/Text_Price: <color=#D03D3DFF>Sold out</color>");
+        run.Shows(1, "/Tab_JobPack/Content/Image_Tab2/Text_Price: -");
     }
 
     [Fact]
@@ -78,16 +72,16 @@ public class ShopJobTests
         GameRun run = GameRun.File("shop-card-pack.xml", "shop-card-pack.txt");
 
         // 500 jewels: the 2000-jewel pack is refused before anything is sent; only pack 0 is bought
-        Shows(run, 0, "/Text_Contents: Not enough jewels.");
+        run.Shows(0, "/Text_Contents: Not enough jewels.");
         var buy = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Shop && r.PacketIndex == 11001);
         Assert.Equal(0, ((ProtoBufLobby_Shop.ProtoLobby_Shop)buy.Message).proto_buy_card_pack_req.product_index);
-        Shows(run, 1, "/Popup_Buy_Pack(Clone)/Text_Content: Buy a Card Pack?\\n<sprite=5> 200");
+        run.Shows(1, "/Popup_Buy_Pack(Clone)/Text_Content: Buy a Card Pack?\\n<sprite=5> 200");
         // the opened pack shows its first card, then all three with their grades, and the jewels left
-        Shows(run, 2, "/Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Footman");
-        Shows(run, 3, "/Object_Result/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Slinger");
-        Shows(run, 3, "/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Fire Bolt");
-        Shows(run, 3, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x1</color> <color=#5dd9ff>Rare x1</color>");
-        Shows(run, 3, "/UI_Shop(Clone)/Text_Jewel: 300");
+        run.Shows(2, "/Pivot_Card/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Footman");
+        run.Shows(3, "/Object_Result/Content/UI_Card_Unit(Clone)/UI_Card_Front/Image_Description/Text_Name: Slinger");
+        run.Shows(3, "/Object_Result/Content/UI_Card_Spell(Clone)/UI_Card_Front/Image_Description/Text_Name: Fire Bolt");
+        run.Shows(3, "/Object_Result/Text_Result:  <color=#d9d9d9>Normal x1</color> <color=#5dd9ff>Rare x1</color>");
+        run.Shows(3, "/UI_Shop(Clone)/Text_Jewel: 300");
     }
 
     [Fact]
@@ -98,8 +92,8 @@ public class ShopJobTests
         // a payload is asked for each purchase (jewels, then the job pack after its popup); no receipt follows
         Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1537));
         Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex != 1537);
-        Shows(run, 1, "/Popup_Buy_Pack(Clone)/Text_Content: Buy this pack?");
-        Shows(run, 2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 100");
+        run.Shows(1, "/Popup_Buy_Pack(Clone)/Text_Content: Buy this pack?");
+        run.Shows(2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 100");
         Assert.DoesNotContain("Text_Loading", run.Screens[2]);
     }
 
@@ -108,18 +102,18 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("shop-receipt.xml", "shop-receipt.txt", paidStore: true);
 
-        var receipts = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 513)
-            .Select(r => ((ProtoLobby_InAppPurchase)r.Message).proto_receipt_info_req).ToList();
+        var receipts = run.Sent<ProtoLobby_InAppPurchase>(EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, 513)
+            .Select(m => m.proto_receipt_info_req).ToList();
         Assert.Equal(2, receipts.Count); // after the purchase, and again when the main menu opens with it pending
         Assert.All(receipts, receipt => Assert.Equal("sl.jewel80.google", receipt.product_id));
         Assert.All(receipts, receipt => Assert.Equal(PayingStore.Receipt, receipt.receipt));
-        var checks = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1025).ToList();
-        Assert.True(checks.Count >= 3, run.Output);
-        Assert.Equal(7, ((ProtoLobby_InAppPurchase)checks[0].Message).proto_receipt_check_req.receipt_seq);
-        Shows(run, 0, "UI_Loading_Box(Clone)/Text_Loading: Purchasing");
-        Shows(run, 1, "UI_Loading_Box(Clone)/Text_Loading: Checking the purchase");
-        Shows(run, 2, "/Text_Contents: The jewels were added.");
-        Shows(run, 2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 180");
+        var checks = run.Sent<ProtoLobby_InAppPurchase>(EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase, 1025);
+        Assert.True(checks.Length >= 3, run.Output);
+        Assert.Equal(7, checks[0].proto_receipt_check_req.receipt_seq);
+        run.Shows(0, "UI_Loading_Box(Clone)/Text_Loading: Purchasing");
+        run.Shows(1, "UI_Loading_Box(Clone)/Text_Loading: Checking the purchase");
+        run.Shows(2, "/Text_Contents: The jewels were added.");
+        run.Shows(2, "/UI_Lobby_Main_Menu(Clone)/Top_Menu/Text_Jewel: 180");
         Assert.DoesNotContain("Text_Loading", run.Screens[2]);
     }
 
@@ -128,17 +122,17 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("presents.xml", "presents.txt");
 
-        Shows(run, 0, "/Element_Present(Clone)/Text_Title: Launch gift");
-        Shows(run, 0, "/Element_Present(Clone)/Text_Value: <color=#18D5FFFF>X 50</color>");
-        Shows(run, 0, "/Element_Present(Clone)/Text_Title: Gift"); // the [!json!] title, from the language file
-        Shows(run, 0, "/Element_Present(Clone)/Text_Content: A reward for you.");
+        run.Shows(0, "/Element_Present(Clone)/Text_Title: Launch gift");
+        run.Shows(0, "/Element_Present(Clone)/Text_Value: <color=#18D5FFFF>X 50</color>");
+        run.Shows(0, "/Element_Present(Clone)/Text_Title: Gift"); // the [!json!] title, from the language file
+        run.Shows(0, "/Element_Present(Clone)/Text_Content: A reward for you.");
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 1025);
         var claimRequest = ((ProtoBufLobby_Present.ProtoLobby_Present)claim.Message).proto_present_get_req;
         Assert.Equal(101, claimRequest.present_seq);
         Assert.Equal(0, claimRequest.present_type);
-        Shows(run, 1, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 50");
+        run.Shows(1, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 50");
         Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 1537);
-        Shows(run, 2, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 20\\n<sprite=6> : 30");
+        run.Shows(2, "/Text_Contents: The present was received.\\n\\n<sprite=5> : 20\\n<sprite=6> : 30");
     }
 
     [Fact]
@@ -147,11 +141,11 @@ public class ShopJobTests
         GameRun run = GameRun.File("notices.xml", "notices.txt");
 
         Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Present && r.PacketIndex == 10001);
-        Shows(run, 0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Title: Maintenance");
-        Shows(run, 0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Date: 2018-03-15");
-        Shows(run, 1, "/Object_NoticePopup/Text_Content: The servers rest on Monday.\\nThank you.");
+        run.Shows(0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Title: Maintenance");
+        run.Shows(0, "/Tab_Notice/Scroll View/Content/Element_Notice(Clone)/Text_Date: 2018-03-15");
+        run.Shows(1, "/Object_NoticePopup/Text_Content: The servers rest on Monday.\\nThank you.");
         Assert.Contains("WebViewObject: would show http://notice.example/spring", run.Output);
-        Shows(run, 2, "/Object_NoticePopup/Text_Date: 2018-03-15");
+        run.Shows(2, "/Object_NoticePopup/Text_Date: 2018-03-15");
         Assert.DoesNotContain("/Object_NoticePopup/Text_Content", run.Screens[2]);
     }
 
@@ -160,13 +154,13 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("missions.xml", "missions.txt");
 
-        Shows(run, 0, "/Element_Mission(Clone)/Text_Name: Victory");
-        Shows(run, 0, "/Element_Mission(Clone)/Text_Progress: Progress : 3 / 3");
-        Shows(run, 0, "/Element_Mission(Clone)/Text_Progress: Progress : 2 / 5");
-        Shows(run, 0, "/Element_Mission(Clone)/Text_Name: Next mission : ");
+        run.Shows(0, "/Element_Mission(Clone)/Text_Name: Victory");
+        run.Shows(0, "/Element_Mission(Clone)/Text_Progress: Progress : 3 / 3");
+        run.Shows(0, "/Element_Mission(Clone)/Text_Progress: Progress : 2 / 5");
+        run.Shows(0, "/Element_Mission(Clone)/Text_Name: Next mission : ");
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Mission && r.PacketIndex == 2049);
         Assert.Equal(1, ((ProtoBufLobby_Mission.ProtoLobby_Mission)claim.Message).proto_mission_complete_req.slot_index);
-        Shows(run, 1, "/Text_Contents: Mission complete.\\n\\nReward : <sprite=5> 10");
+        run.Shows(1, "/Text_Contents: Mission complete.\\n\\nReward : <sprite=5> 10");
     }
 
     [Fact]
@@ -174,15 +168,15 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("achievements.xml", "achievements.txt");
 
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Name: Winner (1/3)");
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Win 5 battles.");
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Progress: Progress : 5 / 5");
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Collect 10 cards.");
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Progress: Progress : 4 / 10");
-        Shows(run, 0, "/Element_Achievement(Clone)/Text_Content: Reach Bronze 2.");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Name: Winner (1/3)");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Content: Win 5 battles.");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Progress: Progress : 5 / 5");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Content: Collect 10 cards.");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Progress: Progress : 4 / 10");
+        run.Shows(0, "/Element_Achievement(Clone)/Text_Content: Reach Bronze 2.");
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Mission && r.PacketIndex == 1025);
         Assert.Equal(2, ((ProtoBufLobby_Mission.ProtoLobby_Mission)claim.Message).proto_achievement_complete_req.type);
-        Shows(run, 1, "/Text_Contents: Achievement complete.\\n\\nReward : <sprite=5> 20");
+        run.Shows(1, "/Text_Contents: Achievement complete.\\n\\nReward : <sprite=5> 20");
     }
 
     [Fact]
@@ -190,12 +184,12 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("quests.xml", "quests.txt");
 
-        Shows(run, 0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Title: First Battle");
-        Shows(run, 0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Jewel: X 20");
+        run.Shows(0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Title: First Battle");
+        run.Shows(0, "/Element_Quest_Box(Clone)/Image_Inside/Text_Jewel: X 20");
         Assert.DoesNotContain("First Win", run.Screens[0]); // the third quest is locked
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Quest && r.PacketIndex == 1025);
         Assert.Equal(2, ((ProtoBufLobby_Quest.ProtoLobby_Quest)claim.Message).proto_quest_confirm_req.quest_index);
-        Shows(run, 1, "/Text_Contents: The reward was received.");
+        run.Shows(1, "/Text_Contents: The reward was received.");
     }
 
     [Fact]
@@ -203,12 +197,12 @@ public class ShopJobTests
     {
         GameRun run = GameRun.File("coupon.xml", "coupon.txt");
 
-        Shows(run, 0, "/UI_Coupon_Popup(Clone)/Text_Error: Enter a valid coupon code.");
-        Shows(run, 1, "/UI_Coupon_Popup(Clone)/Text_Error: This coupon does not exist.");
-        var codes = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu && r.PacketIndex == 513)
-            .Select(r => ((ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu)r.Message).proto_coupon_confirm_req.coupon_number);
+        run.Shows(0, "/UI_Coupon_Popup(Clone)/Text_Error: Enter a valid coupon code.");
+        run.Shows(1, "/UI_Coupon_Popup(Clone)/Text_Error: This coupon does not exist.");
+        var codes = run.Sent<ProtoBufLobby_ExtensionMenu.ProtoLobby_ExtensionMenu>(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, 513)
+            .Select(m => m.proto_coupon_confirm_req.coupon_number);
         Assert.Equal(new[] { "NOSUCHCODE", "SPRING2018" }, codes);
-        Shows(run, 2, "/Text_Contents: The coupon was used.\\n<sprite=5> : 100");
+        run.Shows(2, "/Text_Contents: The coupon was used.\\n<sprite=5> : 100");
         Assert.DoesNotContain("UI_Coupon_Popup", run.Screens[2]);
     }
 }
@@ -229,11 +223,6 @@ public class ShopRuleTests
         return new[] { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait UI_Lobby_Main_Menu" }.Concat(lines).ToArray();
     }
 
-    static void Shows(GameRun run, int screen, string text)
-    {
-        Assert.True(run.Screens.Count > screen && run.Screens[screen].Contains(text), "screen " + screen + " lacks " + text + "\n" + run.Output);
-    }
-
     [Theory]
     [InlineData("AB", 0, "Enter a valid coupon code.")]
     [InlineData("O'NEIL", 0, "Enter a valid coupon code.")]
@@ -247,7 +236,7 @@ public class ShopRuleTests
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Object_Menu/Button_Menu_1", "click Object_Menu/Button_Coupon",
             "type InputField_Coupon " + code, "click Button_Confirm", "wait Text_Error: " + message, "click Button_Confirm", "screen"));
 
-        Shows(run, 0, "/UI_Coupon_Popup(Clone)/Text_Error: " + message);
+        run.Shows(0, "/UI_Coupon_Popup(Clone)/Text_Error: " + message);
         // refused by the client: nothing is sent; refused by the lobby: sent once, not again for the same code
         Assert.Equal(lobbyCode == 0 ? 0 : 1, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu && r.PacketIndex == 513));
     }
@@ -263,8 +252,8 @@ public class ShopRuleTests
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Down_Menu/Button_Shop", "click Button_CardPack", "click Object_Card_Pack_1/Button_Product",
             "click Button_Yes", "wait UI_Common_Popup/Text_Contents", "screen"));
 
-        Shows(run, 0, shown);
-        Shows(run, 0, "/UI_Shop(Clone)/Text_Jewel: 500");
+        run.Shows(0, shown);
+        run.Shows(0, "/UI_Shop(Clone)/Text_Jewel: 500");
         Assert.DoesNotContain("UI_Open_Card_Pack", run.Screens[0]);
     }
 
@@ -280,7 +269,7 @@ public class ShopRuleTests
             "wait UI_Common_Popup/Text_Contents", "wait 2s", "screen"));
         GameRun run = GameRun.File(scenario, input, paidStore: true);
 
-        Shows(run, 0, shown);
+        run.Shows(0, shown);
         Assert.DoesNotContain("Text_Loading", run.Screens[0]);
         Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_InAppPurchase && r.PacketIndex == 1025);
     }
@@ -292,7 +281,7 @@ public class ShopRuleTests
             + "<proto_advertisement_res><result><result>-2</result><code>-103109002</code></result></proto_advertisement_res></ProtoLobby_MainMenu></Answer></Request>");
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("wait Object_Ad/Text_Time: 00:00", "click Object_Ad/Button_Ad", "screen"));
 
-        Shows(run, 0, "/Text_Contents: No more videos today.");
+        run.Shows(0, "/Text_Contents: No more videos today.");
         Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
     }
 }

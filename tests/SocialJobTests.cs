@@ -19,11 +19,6 @@ public class SocialJobTests
 		return screen.Split('\n').Where(l => l.Contains(key)).Select(l => l.Substring(l.IndexOf(key) + key.Length).TrimEnd('\r')).ToList();
 	}
 
-	static List<T> Sent<T>(GameRun run, EnumPacketGroup group, int index)
-	{
-		return run.Requests.Where(r => r.Group == group && r.PacketIndex == index).Select(r => (T)r.Message).ToList();
-	}
-
 	static GameRun Run(string scenario, params string[] lines)
 	{
 		return GameRun.Lines(scenario, null, Login.Concat(lines).ToArray());
@@ -44,7 +39,7 @@ public class SocialJobTests
 		// 5 s on: the state check asked again finds Alice in a battle, and the pushed state brings Bob online
 		Assert.Equal(new[] { "In battle", "<color=#B7B7B7FF>Last login : 2 days ago", "Online" }, Texts(run.Screens[1], "Text_Status"));
 		Assert.Contains("/Tab_Friend/Text_Online: 2", run.Screens[1]);
-		Assert.True(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 11001).Count >= 2);
+		Assert.True(run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 11001).Length >= 2);
 	}
 
 	[Fact]
@@ -54,10 +49,10 @@ public class SocialJobTests
 
 		Assert.True(run.Screens.Count == 3, run.Output);
 		Assert.Contains("/Text_Contents: Enter at least 2 characters.", run.Screens[0]);
-		Assert.Equal("Car", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
+		Assert.Equal("Car", Assert.Single(run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
 		Assert.Equal(new[] { "Carol" }, Texts(run.Screens[1], "Text_User_Name"));
 		Assert.Contains("/Text_Contents: Send a friend request?", run.Screens[1]);
-		Assert.Equal("Carol", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 1025)).proto_friend_request_req.name);
+		Assert.Equal("Carol", Assert.Single(run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 1025)).proto_friend_request_req.name);
 		Assert.Contains("/Text_Contents: Friend request sent.", run.Screens[2]);
 	}
 
@@ -72,7 +67,7 @@ public class SocialJobTests
 		Assert.Contains("/Text_Contents: Friend request accepted.", run.Screens[1]);
 		Assert.Equal(new[] { "Erin" }, Texts(run.Screens[2], "Text_User_Name"));
 		Assert.Contains("/Text_Contents: Friend request declined.", run.Screens[2]);
-		var answers = Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 2561).Select(f => f.proto_friend_response_req);
+		var answers = run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 2561).Select(f => f.proto_friend_response_req);
 		Assert.Equal(new[] { "Dave eAccept", "Erin eRefuse" }, answers.Select(a => a.name + " " + a.type));
 	}
 
@@ -83,7 +78,7 @@ public class SocialJobTests
 
 		Assert.True(run.Screens.Count == 1, run.Output);
 		Assert.Contains("/Text_Contents: Remove this friend?", run.Screens[0]);
-		Assert.Equal("Alice", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 3073)).proto_friend_ban_req.name);
+		Assert.Equal("Alice", Assert.Single(run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 3073)).proto_friend_ban_req.name);
 	}
 
 	[Fact]
@@ -95,9 +90,9 @@ public class SocialJobTests
 		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Waiting for Alice to answer.", run.Screens[0]);
 		Assert.Contains("UI_Popup(Clone)/Button_Ok/Text_Ok: Cancel", run.Screens[0]);
 		Assert.DoesNotContain("UI_Popup(Clone)", run.Screens[1]);
-		var invite = Assert.Single(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 513)).proto_friendly_match_request_req;
+		var invite = Assert.Single(run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 513)).proto_friendly_match_request_req;
 		Assert.Equal("Alice eFriend", invite.name + " " + invite.relation_type);
-		var cancel = Assert.Single(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 2049)).proto_friendly_match_request_cancel_req;
+		var cancel = Assert.Single(run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 2049)).proto_friendly_match_request_cancel_req;
 		Assert.Equal("Alice eFriend", cancel.name + " " + cancel.relation_type);
 	}
 
@@ -111,7 +106,7 @@ public class SocialJobTests
 		Assert.Contains("/Popup_Request_Friendly_Match(Clone)/Text_Time: <color=#FBCA4EFF><size=38>20</color></size>s", run.Screens[0]);
 		Assert.Contains("/Popup_Request_Friendly_Match(Clone)/Text_Sender: ( <color=#FBCA4EFF>Bob</color> )", run.Screens[1]);
 		Assert.DoesNotContain("Alice", run.Screens[1]);
-		var answers = Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
+		var answers = run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
 		Assert.Equal(new[] { "Refuse 7 3 30", "Accept 7 4 40" }, answers.Select(a => a.response + " " + a.server_session_id + " " + a.user_session_id + " " + a.user_session_seq));
 	}
 
@@ -121,7 +116,7 @@ public class SocialJobTests
 		GameRun run = GameRun.File("J40.xml", "J40.txt");
 
 		Assert.True(run.Screens.Count == 2, run.Output);
-		Assert.Equal("Alice", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
+		Assert.Equal("Alice", Assert.Single(run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
 		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Alice", run.Screens[0]);
 		Assert.Contains("/Object_Grade/Text_Grade: Bronze 2", run.Screens[0]);
 		Assert.Contains("/Object_Total_Record/Text_Won_Count: 40", run.Screens[0]);
@@ -135,7 +130,7 @@ public class SocialJobTests
 		GameRun run = GameRun.File("J52.xml", "J52.txt");
 
 		string profile = Assert.Single(run.Screens);
-		Assert.Equal("Guest", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
+		Assert.Equal("Guest", Assert.Single(run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 514)).proto_user_profile_data_req_v14.user_name);
 		Assert.Contains("/Object_Profile/Text_User_Name: Guest", profile);
 		Assert.Contains("/Object_Profile/Text_Clan_Name: Knights", profile);
 		Assert.Contains("/Object_Grade/Text_Grade: Bronze 3", profile);
@@ -154,14 +149,14 @@ public class SocialJobTests
 		GameRun run = GameRun.File("J53.xml", "J53.txt");
 
 		string deck = Assert.Single(run.Screens);
-		Assert.Equal("Guest", Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 1025)).proto_user_profile_deck_req.user_name);
+		Assert.Equal("Guest", Assert.Single(run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 1025)).proto_user_profile_deck_req.user_name);
 		Assert.Equal(new[] { "Footman", "War Hound", "Fire Bolt" }, Texts(deck, "Text_Name"));
 		Assert.Equal(new[] { "X2", "X2" }, Texts(deck, "Text_Count"));
 		Assert.Equal(new[] { "4", "0", "1", "0", "0", "0", "0" }, Texts(deck, "Text_Amount"));
 		Assert.Equal(new[] { "3", "2", "3", "2" }, Texts(deck, "Text_Figure"));
 		Assert.Contains("/Object_Deck_Info/Text_Average: 1.4", deck);
 		// the first tap asks for a public deck; its answer read, the second asks for a private one
-		Assert.Equal(new[] { 1, 0 }, Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 2561).Select(p => p.proto_public_deck_req_v14.public_state));
+		Assert.Equal(new[] { 1, 0 }, run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 2561).Select(p => p.proto_public_deck_req_v14.public_state));
 	}
 
 	[Fact]
@@ -172,7 +167,7 @@ public class SocialJobTests
 		Assert.True(run.Screens.Count == 2, run.Output);
 		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Guest", run.Screens[0]);
 		// the flag screen opened again starts on flag 3, so its confirm sends no second change
-		Assert.Equal(3, Assert.Single(Sent<ProtoLobby_Profile>(run, EnumPacketGroup.ePacket_Group_Lobby_Profile, 2049)).proto_change_flag_req_v14.flag_index);
+		Assert.Equal(3, Assert.Single(run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 2049)).proto_change_flag_req_v14.flag_index);
 		Assert.Contains("/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Guest", run.Screens[1]);
 	}
 
@@ -185,9 +180,9 @@ public class SocialJobTests
 		Assert.Equal(new[] { "Good morning", "Anyone up for a match?" }, Texts(run.Screens[0], "Text_Chat"));
 		Assert.Equal(new[] { "Bob", "Alice" }, Texts(run.Screens[0], "Text_User_Name"));
 		Assert.Equal(new[] { "2 hours ago", "10 minutes ago" }, Texts(run.Screens[0], "Text_Time"));
-		Assert.Equal("Hello all", Assert.Single(Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
+		Assert.Equal("Hello all", Assert.Single(run.Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
 		Assert.Contains("/Element_My_Chat(Clone)/Text_Chat: Hello all", run.Screens[1]);
-		Assert.Equal(2, Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 514).Count);
+		Assert.Equal(2, run.Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(EnumPacketGroup.ePacket_Group_Lobby_Chat, 514).Length);
 	}
 
 	[Fact]
@@ -221,7 +216,7 @@ public class SocialJobTests
 
 		Assert.True(run.Screens.Count == 6, run.Output);
 		Assert.Contains("/Text_Contents: The message contains words that are not allowed.", run.Screens[0]);
-		Assert.Equal("Car", Assert.Single(Sent<ProtoLobby_Friend>(run, EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
+		Assert.Equal("Car", Assert.Single(run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 514)).proto_friend_search_req_v14.name);
 		Assert.Equal(new[] { "The player's friend requests are full.", "You already sent a request.", "You are already friends.", "An error occurred.(DB:-114020000)", "An error occurred.(-5)" },
 			run.Screens.Skip(1).Select(screen => Texts(screen, "Text_Contents").Single()));
 	}
@@ -247,8 +242,8 @@ public class SocialJobTests
 		// the fourth is not answered: after 20 s the client gives up on it
 		Assert.Equal(new[] { "Your deck is not complete.", "The friendly battle was refused.", "A friendly battle is not possible now.", "The friendly battle request was declined." },
 			run.Screens.Select(screen => Texts(screen, "Text_Contents").Single()));
-		Assert.Equal(4, Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 513).Count);
-		Assert.Empty(Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 2049));
+		Assert.Equal(4, run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 513).Length);
+		Assert.Empty(run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 2049));
 	}
 
 	[Fact]
@@ -258,7 +253,7 @@ public class SocialJobTests
 
 		Assert.True(run.Screens.Count == 2, run.Output);
 		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: The friendly battle request was cancelled.", run.Screens[0]);
-		var answers = Sent<ProtoManager_Relation>(run, EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
+		var answers = run.Sent<ProtoManager_Relation>(EnumPacketGroup.ePacket_Group_Manager_Relation, 1537).Select(r => r.proto_friendly_match_response_req);
 		Assert.Equal(new[] { "Impossible 7 4 40", "Refuse 7 5 50", "Accept 7 6 60" }, answers.Select(a => a.response + " " + a.server_session_id + " " + a.user_session_id + " " + a.user_session_seq));
 		Assert.Contains("UI_Popup(Clone)/UI_Common_Popup/Text_Contents: Your deck is not complete.", run.Screens[1]);
 		// Bob's came while Alice's was open; Carol's ran out of time
@@ -280,6 +275,6 @@ public class SocialJobTests
 		Assert.Contains("/Text_Message: The message contains words that are not allowed.", run.Screens[2]);
 		Assert.Equal(new[] { "The message contains words that are not allowed." }, Texts(run.Screens[3], "Text_Message"));
 		Assert.Contains("/InputField_Message [input]: Hello all", run.Screens[3]);
-		Assert.Equal("Hello all", Assert.Single(Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(run, EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
+		Assert.Equal("Hello all", Assert.Single(run.Sent<ProtoBufLobby_Chat.ProtoLobby_Chat>(EnumPacketGroup.ePacket_Group_Lobby_Chat, 1025)).proto_write_chat_req.msg);
 	}
 }
