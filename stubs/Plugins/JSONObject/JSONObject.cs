@@ -1,12 +1,14 @@
 // Stand-in for JSONObject (Defective Studios), the JSON reader and writer that ExPlayerPrefs keeps
-// the player's local data with. A small real one: the constructor reads JSON text (objects,
-// arrays, strings with escapes, numbers, true, false, null; text that is not JSON gives a NULL
-// object, and the depth and strictness arguments are taken and not used), Print writes it back,
-// and objects keep their fields in the order added. AddField on a NULL object makes it an object.
-using System;
+// the player's local data with. The constructor reads JSON text through System.Text.Json (text that
+// is not JSON gives a NULL object; the depth and strictness arguments are taken and not used), Print
+// writes it back the same way, and objects keep their fields in the order added. AddField on a NULL
+// object makes it an object.
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 
 public class JSONObject
 {
@@ -43,11 +45,16 @@ public class JSONObject
 	{
 		if (str == null)
 			return;
-		int at = 0;
-		JSONObject parsed = Read(str, ref at);
-		SkipSpace(str, ref at);
-		if (parsed == null || at != str.Length)
+		JSONObject parsed;
+		try
+		{
+			using (JsonDocument document = JsonDocument.Parse(str))
+				parsed = Read(document.RootElement);
+		}
+		catch (JsonException)
+		{
 			return;
+		}
 		type = parsed.type;
 		this.str = parsed.str;
 		n = parsed.n;
@@ -116,14 +123,10 @@ public class JSONObject
 
 	public string Print(bool pretty = false)
 	{
-		StringBuilder builder = new StringBuilder();
-		Write(builder, pretty, 0);
-		return builder.ToString();
-	}
-
-	public override string ToString()
-	{
-		return Print();
+		MemoryStream text = new MemoryStream();
+		using (Utf8JsonWriter writer = new Utf8JsonWriter(text, new JsonWriterOptions { Indented = pretty, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }))
+			Write(writer);
+		return Encoding.UTF8.GetString(text.ToArray());
 	}
 
 	static JSONObject Number(double value)
@@ -140,196 +143,66 @@ public class JSONObject
 		return flag;
 	}
 
-	void Write(StringBuilder builder, bool pretty, int depth)
+	void Write(Utf8JsonWriter writer)
 	{
 		switch (type)
 		{
 			case Type.STRING:
-				WriteString(builder, str);
+				writer.WriteStringValue(str);
 				break;
 			case Type.NUMBER:
-				builder.Append(n.ToString("R", CultureInfo.InvariantCulture));
+				writer.WriteNumberValue(n);
 				break;
 			case Type.BOOL:
-				builder.Append(b ? "true" : "false");
+				writer.WriteBooleanValue(b);
 				break;
 			case Type.OBJECT:
-			case Type.ARRAY:
-				bool isObject = type == Type.OBJECT;
-				builder.Append(isObject ? '{' : '[');
+				writer.WriteStartObject();
 				for (int i = 0; i < list.Count; ++i)
 				{
-					if (i > 0)
-						builder.Append(',');
-					if (pretty)
-						builder.Append('\n').Append('\t', depth + 1);
-					if (isObject)
-					{
-						WriteString(builder, keys[i]);
-						builder.Append(pretty ? ": " : ":");
-					}
-					list[i].Write(builder, pretty, depth + 1);
+					writer.WritePropertyName(keys[i]);
+					list[i].Write(writer);
 				}
-				if (pretty && list.Count > 0)
-					builder.Append('\n').Append('\t', depth);
-				builder.Append(isObject ? '}' : ']');
+				writer.WriteEndObject();
+				break;
+			case Type.ARRAY:
+				writer.WriteStartArray();
+				foreach (JSONObject item in list)
+					item.Write(writer);
+				writer.WriteEndArray();
 				break;
 			default:
-				builder.Append("null");
+				writer.WriteNullValue();
 				break;
 		}
 	}
 
-	static void WriteString(StringBuilder builder, string text)
+	static JSONObject Read(JsonElement element)
 	{
-		builder.Append('"');
-		foreach (char c in text)
+		switch (element.ValueKind)
 		{
-			switch (c)
-			{
-				case '"': builder.Append("\\\""); break;
-				case '\\': builder.Append("\\\\"); break;
-				case '\n': builder.Append("\\n"); break;
-				case '\r': builder.Append("\\r"); break;
-				case '\t': builder.Append("\\t"); break;
-				case '\b': builder.Append("\\b"); break;
-				case '\f': builder.Append("\\f"); break;
-				default:
-					if (c < ' ')
-						builder.Append("\\u").Append(((int)c).ToString("x4"));
-					else
-						builder.Append(c);
-					break;
-			}
-		}
-		builder.Append('"');
-	}
-
-	static void SkipSpace(string text, ref int at)
-	{
-		while (at < text.Length && char.IsWhiteSpace(text[at]))
-			at++;
-	}
-
-	// Reads one value at text[at] and moves at past it; null when the text is not JSON there.
-	static JSONObject Read(string text, ref int at)
-	{
-		SkipSpace(text, ref at);
-		if (at >= text.Length)
-			return null;
-		char c = text[at];
-		if (c == '{' || c == '[')
-		{
-			bool isObject = c == '{';
-			char close = isObject ? '}' : ']';
-			JSONObject container = new JSONObject(isObject ? Type.OBJECT : Type.ARRAY);
-			at++;
-			SkipSpace(text, ref at);
-			if (at < text.Length && text[at] == close)
-			{
-				at++;
+			case JsonValueKind.Object:
+				JSONObject container = new JSONObject(Type.OBJECT);
+				foreach (JsonProperty field in element.EnumerateObject())
+					container.AddField(field.Name, Read(field.Value));
 				return container;
-			}
-			while (true)
-			{
-				string key = null;
-				if (isObject)
-				{
-					SkipSpace(text, ref at);
-					key = ReadString(text, ref at);
-					SkipSpace(text, ref at);
-					if (key == null || at >= text.Length || text[at] != ':')
-						return null;
-					at++;
-				}
-				JSONObject item = Read(text, ref at);
-				if (item == null)
-					return null;
-				if (isObject)
-					container.keys.Add(key);
-				container.list.Add(item);
-				SkipSpace(text, ref at);
-				if (at >= text.Length)
-					return null;
-				if (text[at] == ',')
-				{
-					at++;
-					continue;
-				}
-				if (text[at] != close)
-					return null;
-				at++;
-				return container;
-			}
+			case JsonValueKind.Array:
+				JSONObject array = new JSONObject(Type.ARRAY);
+				foreach (JsonElement item in element.EnumerateArray())
+					array.list.Add(Read(item));
+				return array;
+			case JsonValueKind.String:
+				JSONObject text = new JSONObject(Type.STRING);
+				text.str = element.GetString();
+				return text;
+			case JsonValueKind.Number:
+				return Number(element.GetDouble());
+			case JsonValueKind.True:
+				return Bool(true);
+			case JsonValueKind.False:
+				return Bool(false);
+			default:
+				return new JSONObject(Type.NULL);
 		}
-		if (c == '"')
-		{
-			string read = ReadString(text, ref at);
-			if (read == null)
-				return null;
-			JSONObject value = new JSONObject(Type.STRING);
-			value.str = read;
-			return value;
-		}
-		if (Word(text, ref at, "true"))
-			return Bool(true);
-		if (Word(text, ref at, "false"))
-			return Bool(false);
-		if (Word(text, ref at, "null"))
-			return new JSONObject(Type.NULL);
-		int start = at;
-		while (at < text.Length && "+-0123456789.eE".IndexOf(text[at]) >= 0)
-			at++;
-		double number;
-		if (at > start && double.TryParse(text.Substring(start, at - start), NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-			return Number(number);
-		return null;
-	}
-
-	static bool Word(string text, ref int at, string word)
-	{
-		if (string.CompareOrdinal(text, at, word, 0, word.Length) != 0)
-			return false;
-		at += word.Length;
-		return true;
-	}
-
-	static string ReadString(string text, ref int at)
-	{
-		if (at >= text.Length || text[at] != '"')
-			return null;
-		StringBuilder builder = new StringBuilder();
-		at++;
-		while (at < text.Length)
-		{
-			char c = text[at++];
-			if (c == '"')
-				return builder.ToString();
-			if (c != '\\')
-			{
-				builder.Append(c);
-				continue;
-			}
-			if (at >= text.Length)
-				return null;
-			char escaped = text[at++];
-			switch (escaped)
-			{
-				case 'n': builder.Append('\n'); break;
-				case 'r': builder.Append('\r'); break;
-				case 't': builder.Append('\t'); break;
-				case 'b': builder.Append('\b'); break;
-				case 'f': builder.Append('\f'); break;
-				case 'u':
-					int code;
-					if (at + 4 > text.Length || !int.TryParse(text.Substring(at, 4), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out code))
-						return null;
-					builder.Append((char)code);
-					at += 4;
-					break;
-				default: builder.Append(escaped); break;
-			}
-		}
-		return null;
 	}
 }
