@@ -1,8 +1,9 @@
 // Stands in for the FreeNet networking library's CPacket, written from its callers here: one packet,
 // a byte buffer with a read/write cursor, little-endian. Layout (notes/network-and-data.md A.3):
 // int16 total size | int16 protocol id | int32 enType (1) | int32 version (1) | uint32 checksum | body.
-// create writes the header but the size; record_size writes the size and the checksum (CRC-32 of the
-// body). pop_packet_size rewinds to 0 first, so one packet can be read by several handlers in turn.
+// create writes the header but the size; record_size writes the size and the checksum (the client's
+// Crc32Wrap CRC-32 of the body; the client never checks it). pop_packet_size rewinds to 0 first, so
+// one packet can be read by several handlers in turn.
 using System;
 using System.Buffers.Binary;
 
@@ -53,7 +54,7 @@ namespace FreeNet
 		public void record_size()
 		{
 			BinaryPrimitives.WriteInt16LittleEndian(new Span<byte>(this.data, 0, 2), (short)this.length);
-			BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(this.data, 12, 4), checksum(this.data, Defines.HEADERSIZE, this.length - Defines.HEADERSIZE));
+			BinaryPrimitives.WriteUInt32LittleEndian(new Span<byte>(this.data, 12, 4), Crc32Wrap.ComputeChecksum(this.data, Defines.HEADERSIZE, this.length - Defines.HEADERSIZE));
 		}
 
 		public void push(int value)
@@ -137,21 +138,6 @@ namespace FreeNet
 		{
 			this.position += count;
 			this.length = Math.Max(this.length, this.position);
-		}
-
-		// CRC-32 (polynomial 0xEDB88320), the checksum the header carries; the client never checks it.
-		static uint checksum(byte[] bytes, int offset, int count)
-		{
-			uint crc = 0xFFFFFFFF;
-			for (int i = offset; i < offset + count; i++)
-			{
-				crc ^= bytes[i];
-				for (int bit = 0; bit < 8; bit++)
-				{
-					crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-				}
-			}
-			return ~crc;
 		}
 	}
 }
