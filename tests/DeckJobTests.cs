@@ -285,6 +285,16 @@ public class DeckJobTests
     }
 
     [Fact]
+    public void J26SaysWhyTheLobbyRefusedTheBreakDown()
+    {
+        GameRun run = Replaced("J26", "<Request group=\"Lobby_Card_Making\" index=\"1537\"><Answer group=\"Lobby_Card_Making\"><ProtoLobby_CardMaking><packet_index>1537</packet_index><proto_card_decompose_all_res><result><result>-2</result></result>"
+            + "</proto_card_decompose_all_res></ProtoLobby_CardMaking></Answer></Request>",
+            After("J26.txt", "click UI_Card_Decompose_All_Popup/Button_Yes", "wait 1s", "screen"));
+
+        Assert.True(run.Screens.Count == 2 && run.Screens[1].Contains(Popup + "An error occurred.(-2)"), run.Output);
+    }
+
+    [Fact]
     public void J27ShowsEachGuideOnTheFirstVisitOnly()
     {
         GameRun first = Job("J27");

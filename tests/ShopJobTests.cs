@@ -180,7 +180,7 @@ public class ShopJobTests
     }
 
     [Fact]
-    public void J62_QuestsShowClaimedClearedAndLockedAndTheClearedOnesRewardIsClaimed()
+    public void J62_QuestsShowClaimedClearedAndLockedTheClearedOnesRewardIsClaimedAndTheNextOnesMoveGoesToItsScreen()
     {
         GameRun run = GameRun.File("quests.xml", "quests.txt");
 
@@ -190,6 +190,9 @@ public class ShopJobTests
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Quest && r.PacketIndex == 1025);
         Assert.Equal(2, ((ProtoBufLobby_Quest.ProtoLobby_Quest)claim.Message).proto_quest_confirm_req.quest_index);
         run.Shows(1, "/Text_Contents: The reward was received.");
+        // the third quest's Move, once the second is claimed, goes to the deck screen
+        run.Shows(2, "/UI_Deck_Skin(Clone)/UI_Deck/");
+        Assert.DoesNotContain("UI_Quest", run.Screens[2]);
     }
 
     [Fact]

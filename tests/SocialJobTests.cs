@@ -172,6 +172,16 @@ public class SocialJobTests
 	}
 
 	[Fact]
+	public void J56_AfterAnotherPlayersProfileMyOwnStillHasItsFlagButton()
+	{
+		GameRun run = GameRun.File("J56-after-J40.xml", "J56-after-J40.txt");
+
+		Assert.Equal(new[] { "Alice", "Guest" }, run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 514).Select(m => m.proto_user_profile_data_req_v14.user_name));
+		Assert.Equal(3, Assert.Single(run.Sent<ProtoLobby_Profile>(EnumPacketGroup.ePacket_Group_Lobby_Profile, 2049)).proto_change_flag_req_v14.flag_index);
+		run.Shows(0, "/UI_Profile(Clone)/Object_Profile_Data/Object_Profile/Text_User_Name: Guest");
+	}
+
+	[Fact]
 	public void J51_LobbyChatShowsTheMessagesAndSendsMine()
 	{
 		GameRun run = GameRun.File("J51.xml", "J51.txt");

@@ -767,7 +767,7 @@ public class LobbyCardDecomposeAllPopup : Popup
                         default:
                             SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
                             PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"),
-                                receiveProto.proto_card_decompose_all_res.result.ToString(),
+                                string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), receiveProto.proto_card_decompose_all_res.result.result),
                                 global::Popup.ButtonKind.eOne_Button, null);
                             break;
                     }

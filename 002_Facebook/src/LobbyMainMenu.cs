@@ -738,7 +738,7 @@ public class LobbyMainMenu : MonoBehaviour
     {
         DeActivation();
 
-        SingletonMonoBehaviour<LobbyManager>.Instance.lobbyDeckSkin.Activation();
+        SingletonMonoBehaviour<LobbyManager>.Instance.lobbyDeckSkin.Activation(true, true);
     }
 
     //

@@ -405,6 +405,7 @@ public class LobbyProfile : MonoBehaviour
 
                         ExObject.SetActive(checkSign, isPublicDeck);
                         ExObject.SetActive(buttonPublicDeck.gameObject, true);
+                        ExObject.SetActive(buttonFlag.gameObject, true);
                     }
                     else
                     {   // 내 프로필이 아닌 경우

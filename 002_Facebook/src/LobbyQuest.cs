@@ -156,6 +156,7 @@ public class LobbyQuest : MonoBehaviour
 										ExObject.SetActive(buttonComplete.gameObject, false);
 
 										buttonMove.onClick.RemoveAllListeners();
+										buttonMove.onClick.AddListener(() => { OnButtonMove(questIndex); });
 									}
 									else
 									{
