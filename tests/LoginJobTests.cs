@@ -15,6 +15,8 @@ using Xunit;
 public class LoginJobTests
 {
     const string MainMenu = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Lobby_Main_Menu(Clone)";
+    /// <summary>The id of the player whom the sign-in stand-in (Social.localUser) signs in.</summary>
+    const string GooglePlayer = "100200300400500600700";
 
     /// <summary>A data folder as a phone keeps it, with these ExPlayerPrefs (the file "I207O"; plain JSON is read as it is).</summary>
     static string DataFolder(string exPlayerPrefs)
@@ -76,36 +78,32 @@ public class LoginJobTests
         GameRun first = Job("J03");
         GameRun next = Job("J03", first.DataFolder);
 
-        // a new install: Google Play fails, so a guest with a new id; the next start signs in with it
+        // a new install signs in with Google Play's player; so does the next start
         ProtoLobby_Connect.ProtoConnect_Req_v14 made = SignIn(first), kept = SignIn(next);
-        Assert.Equal(100, made.account_type);
-        Assert.True(Guid.TryParse(made.account_uuid, out _), made.account_uuid);
-        Assert.Equal(100, kept.account_type);
-        Assert.Equal(made.account_uuid, kept.account_uuid);
+        Assert.Equal((2, GooglePlayer), (made.account_type, made.account_uuid));
+        Assert.Equal((2, GooglePlayer), (kept.account_type, kept.account_uuid));
         Assert.Contains(MainMenu + "/Top_Menu/Object_User_Info/Text_User_Name: Guest", next.Screens.Last());
     }
 
     [Fact]
-    public void J04_GooglePlaySignInFailsAndTheKeptGoogleIdSignsIn()
+    public void J04_GooglePlaySignsInWithTheSignedInPlayersId()
     {
         GameRun run = Job("J04", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":2,\"accountID\":\"g-1234\"}"));
 
         ProtoLobby_Connect.ProtoConnect_Req_v14 signIn = SignIn(run);
         Assert.Equal(2, signIn.account_type);
-        Assert.Equal("g-1234", signIn.account_uuid);
+        Assert.Equal(GooglePlayer, signIn.account_uuid);
         Assert.Contains(MainMenu + "/Object_Hero_Info/Text_Name: Knight", run.Screens.Last());
     }
 
     [Fact]
-    public void J05_GameCenterSignInFailsAndTheTitleStays()
+    public void J05_GameCenterSignsInWithTheSignedInPlayersId()
     {
         GameRun run = Job("J05", DataFolder("{\"TermsOfService\":1,\"PrivacyPolicy\":1,\"accountType\":3}"));
 
-        // the sign-in stand-in fails: the client hides its "Connecting" box and connects nowhere
-        Assert.Empty(run.Requests);
-        string screen = Assert.Single(run.Screens);
-        Assert.Contains("/UI_Title(Clone)/Text_Ver: v 1.0", screen);
-        Assert.DoesNotContain("Text_Loading", screen);
+        ProtoLobby_Connect.ProtoConnect_Req_v14 signIn = SignIn(run);
+        Assert.Equal((3, GooglePlayer), (signIn.account_type, signIn.account_uuid));
+        Assert.Contains(MainMenu + "/Object_Hero_Info/Text_Name: Knight", Assert.Single(run.Screens));
     }
 
     [Fact]
@@ -138,7 +136,7 @@ public class LoginJobTests
         ReceivedRequest enroll = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect && r.PacketIndex == 1538);
         ProtoLobby_Connect.ProtoEnroll_Req_v14 sent = ((ProtoLobby_Connect)enroll.Message).proto_enroll_req_v14;
         Assert.Equal("Hero77", sent.user_name);
-        Assert.Equal(100, sent.account_type);
+        Assert.Equal(2, sent.account_type);
         Assert.Equal(1, sent.accept_terms_of_service);
         Assert.Equal(1, sent.accept_privacy_policy);
         Assert.Contains(MainMenu + "/Top_Menu/Object_User_Info/Text_User_Name: Hero77", run.Screens[3]);

@@ -70,19 +70,21 @@ public class SettingsJobTests
     }
 
     [Fact]
-    public void J69_GooglePlayLinkIsCheckedThenStopsAtTheFailedSignIn()
+    public void J69_GooglePlayLinkIsCheckedThenSentWithTheSignedInPlayersId()
     {
         GameRun run = GameRun.File("J69.xml", "J69.txt");
 
         // the loading box shown on Yes may be gone already by the next screen: the lobby answers at once
         Assert.True(run.Screens.Count == 3, run.Output);
         Assert.Contains("Text_Contents: Link this account to Google Play?", run.Screens[0]);
+        Assert.Contains("/Object_Menu_2/Text_Account_ID: Guest", run.Screens[0]);
         Assert.DoesNotContain("Text_Loading", run.Screens[2]);
-        Assert.Contains("/Object_Menu_2/Text_Account_ID: Guest", run.Screens[2]);
+        Assert.Contains("UI_Common_Popup/Text_Contents: The account was linked.", run.Screens[2]);
+        Assert.Contains("/Object_Menu_2/Text_Account_ID: Robin", run.Screens[2]);
 
-        var check = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu);
-        Assert.Equal((int)ProtoLobby_ExtensionMenu.EnumPacketIndex.eAccount_Change_Check, check.PacketIndex);
-        Assert.Equal(2, ((ProtoLobby_ExtensionMenu)check.Message).proto_account_change_check_req.account_type);
+        Assert.Equal(2, Assert.Single(run.Sent<ProtoLobby_ExtensionMenu>(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, 1537)).proto_account_change_check_req.account_type);
+        var change = Assert.Single(run.Sent<ProtoLobby_ExtensionMenu>(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, 1025)).proto_account_change_req;
+        Assert.Equal((2, "100200300400500600700"), (change.account_type, change.account_id));
     }
 
     [Fact]

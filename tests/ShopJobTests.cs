@@ -8,14 +8,15 @@ using Xunit;
 public class ShopJobTests
 {
     [Fact]
-    public void J12_TappingTheVideoButtonFindsNoVideoReadyAndAsksNoReward()
+    public void J12_TheWatchedVideoIsRewardedWithTheAnswersJewels()
     {
         GameRun run = GameRun.File("ad-video.xml", "ad-video.txt");
 
         Assert.Contains(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 3585);
-        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
-        run.Shows(0, "/Object_Ad/Text_Time: 00:00");
-        run.Shows(0, "/Top_Menu/Text_Jewel: 100");
+        Assert.Contains("Advertisement: Show ", run.Output);
+        Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
+        run.Shows(0, "/Top_Menu/Text_Jewel: 110");
+        run.Shows(0, "/Object_Ad/Text_Time: 10:00");
         Assert.DoesNotContain("UI_Popup", run.Screens[0]);
     }
 

@@ -1,7 +1,7 @@
 // Stand-in for the Google Play Games plug-in's missing part: PlayGamesPlatform (the plug-in's
 // present part is in the client's GooglePlayGames and Com/Google folders). There is no game
 // service here: Activate makes the platform the active one (it is logged), sign-in goes through
-// Social.localUser, which the engine stand-in reports as failed, and achievements are only logged
+// Social.localUser, whom the engine stand-in signs in (its one player), and achievements are only logged
 // (ReportProgress logs the report and answers false to its callback, if one is given;
 // ShowAchievementsUI logs the screen it would show).
 using System;

@@ -1,4 +1,4 @@
-// Part of the headless stand-in for the Unity engine: a SIGN-IN STAND-IN that never signs in.
+// Part of the headless stand-in for the Unity engine: a SIGN-IN STAND-IN that always signs in.
 // UnityEngine.SocialPlatforms.ILocalUser, the local player as Social.localUser reports it.
 using System;
 

@@ -1,6 +1,6 @@
-// Part of the headless stand-in for the Unity engine: a SIGN-IN STAND-IN that never signs in.
-// UnityEngine.Social: there is no game service here, so Authenticate reports failure at once and the
-// local user stays unauthenticated, with an empty id and name.
+// Part of the headless stand-in for the Unity engine: a SIGN-IN STAND-IN that always signs in.
+// UnityEngine.Social: the local user is one player, id "100200300400500600700" and name "Robin";
+// Authenticate signs that player in at once and reports success.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -8,17 +8,17 @@ namespace UnityEngine
 {
 	public static class Social
 	{
-		static readonly ILocalUser user = new SignedOutUser();
+		static readonly ILocalUser user = new StandInUser();
 
 		public static ILocalUser localUser { get { return user; } }
 
-		sealed class SignedOutUser : ILocalUser
+		sealed class StandInUser : ILocalUser
 		{
-			public string id { get { return ""; } }
-			public string userName { get { return ""; } }
-			public bool authenticated { get { return false; } }
-			public void Authenticate(Action<bool> callback) { callback(false); }
-			public void Authenticate(Action<bool, string> callback) { callback(false, "no game service here"); }
+			public string id { get { return "100200300400500600700"; } }
+			public string userName { get { return "Robin"; } }
+			public bool authenticated { get; private set; }
+			public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
+			public void Authenticate(Action<bool, string> callback) { authenticated = true; callback(true, null); }
 		}
 	}
 }
