@@ -206,6 +206,17 @@ public class BattleJobTests
     }
 
     [Fact]
+    public void B6_AUnitMadeTwiceDealsItsAttackOnce()
+    {
+        GameRun run = Played("B6-hero.xml", "B6-hero.txt");
+
+        // Slinger's cancelled placement made its unit once more; its attack of 2 takes the enemy hero from 10 to 8
+        ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(run.Sent<ProtoInGame_Unit>(EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
+        Assert.Equal(("c2", "hero-op"), (attack.attack_unit_uuid, attack.target_unit_uuid));
+        run.Shows(0, Arena + "UI_Arena_Face_1/HP: 8");
+    }
+
+    [Fact]
     public void B7_TheHeroSkillIsUsedOnceATurn()
     {
         GameRun run = Battle("B7.txt");

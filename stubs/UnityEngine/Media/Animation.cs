@@ -70,8 +70,15 @@ namespace UnityEngine
 		public bool isPlaying { get { return current != null; } }
 		public bool IsPlaying(string name) { return current != null && current.name == name; }
 
+		// Under a new name the state holds its own copy of the clip, events included, as Unity makes one.
 		public void AddClip(AnimationClip clip, string newName)
 		{
+			if (clip.name != newName)
+			{
+				AnimationClip own = new AnimationClip { name = newName, length = clip.length, wrapMode = clip.wrapMode };
+				own.events.AddRange(clip.events);
+				clip = own;
+			}
 			states.RemoveAll(s => s.name == newName);
 			states.Add(new AnimationState(clip, newName));
 		}
