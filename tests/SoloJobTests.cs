@@ -66,6 +66,8 @@ public class SoloJobTests
         Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_InGame_Tutorial && r.PacketIndex == 513);
         run.Shows(0, Guide + "Object_Introduce/Text_Dialogue: Your opponent is ready.");
         run.Shows(0, Guide + "Object_Introduce/Text_Name: Opponent");
+        // the guide's hiding of the HUD switches off its camera alone: the damage numbers still start
+        Assert.DoesNotContain("Coroutine couldn't be started", run.Output);
         // the guide's steps: a card onto the field (the tutorial places it, line 0 position 1), an attack, the card it asks for
         run.Shows(1, Guide + "Object_Description/Text_Description: Drag a unit card from your hand onto the field.");
         Assert.DoesNotContain("UI_Hand_1", run.Screens[1]);
