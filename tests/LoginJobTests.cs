@@ -16,7 +16,7 @@ public class LoginJobTests
 {
     const string MainMenu = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Lobby_Main_Menu(Clone)";
     /// <summary>The id of the player whom the sign-in stand-in (Social.localUser) signs in.</summary>
-    const string GooglePlayer = "100200300400500600700";
+    internal const string GooglePlayer = "100200300400500600700";
 
     /// <summary>A data folder as a phone keeps it, with these ExPlayerPrefs (the file "I207O"; plain JSON is read as it is).</summary>
     static string DataFolder(string exPlayerPrefs)

@@ -84,7 +84,7 @@ public class SettingsJobTests
 
         Assert.Equal(2, Assert.Single(run.Sent<ProtoLobby_ExtensionMenu>(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, 1537)).proto_account_change_check_req.account_type);
         var change = Assert.Single(run.Sent<ProtoLobby_ExtensionMenu>(EnumPacketGroup.ePacket_Group_Lobby_Extension_Menu, 1025)).proto_account_change_req;
-        Assert.Equal((2, "100200300400500600700"), (change.account_type, change.account_id));
+        Assert.Equal((2, LoginJobTests.GooglePlayer), (change.account_type, change.account_id));
     }
 
     [Fact]
