@@ -242,7 +242,7 @@ public class ArenaDirectingManager : SingletonMonoBehaviour<ArenaDirectingManage
 
         if (arenaDirecting != null)
         {
-            for (int i = 0; i < arenaDirecting.intro.hero.Count; ++i)
+            for (int i = 0; i < arenaDirecting.result.hero.Count; ++i)
             {
                 HeroObject heroObject = SingletonMonoBehaviour<HeroManager>.Instance.GetHero(i);
 
