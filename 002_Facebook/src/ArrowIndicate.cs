@@ -38,7 +38,7 @@ public class ArrowIndicate : MonoBehaviour
 	/// Holds the segment count from the last frame, so visibility is only rebuilt when the count
 	/// changes.
 	/// </summary>
-	private int tmpCnt;
+	private int tmpCnt = -1;
 	private float movePos;
 
 	public void Init()
