@@ -246,7 +246,7 @@ public class CardObject : EntityBase
 				var power = SingletonMonoBehaviour<CharacterManager>.Instance.GetTeamMagicPower(camp);
 				if (power > 0)
 				{
-					message += string.Format("\n<color=#00ff00>(*{0} : +{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.InGame, "text_6"), SingletonMonoBehaviour<CharacterManager>.Instance.GetTeamMagicPower(camp));
+					message += string.Format("\n<color=#00ff00>(*{0} : +{1})</color>", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.InGame, "text_6"), SingletonMonoBehaviour<CharacterManager>.Instance.GetTeamMagicPower(camp));
 				}
 			}
 		}
