@@ -165,7 +165,7 @@ public class DateTimeControl
 		if (timeSpan.TotalSeconds <= correctSec) return 0;
 		
 		// expiredTime - recvTime - passedTime
-		return (int)timeSpan.TotalSeconds + correctSec;
+		return (int)timeSpan.TotalSeconds - correctSec;
 	}
 	
 	public static int GetDiffTime(TimeServer serverIndex, string expireDateTime)
