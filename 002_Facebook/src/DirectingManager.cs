@@ -78,6 +78,7 @@ public class DirectingManager : MonoBehaviour {
                 this.finishedEvent = finishedEvent;
             }
                 
+            cameraAnimator.AnimationFinishedEvent -= CameraFinishedEvent;
             cameraAnimator.AnimationFinishedEvent += CameraFinishedEvent;
             cameraAnimator.Seek(0);
             cameraAnimator.Play();
