@@ -79,7 +79,7 @@ public class ExFile {
 						return string.Empty;
 
 					byte[] decryptData = fileCrypto.Decrypt(real);
-					result = System.Text.Encoding.Default.GetString(decryptData);
+					result = System.Text.Encoding.UTF8.GetString(decryptData);
 				}
 				else {
 					result = System.Text.Encoding.Default.GetString(read);
