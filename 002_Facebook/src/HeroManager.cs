@@ -6,6 +6,17 @@ public class HeroManager : SingletonMonoBehaviour<HeroManager>
 {
 	public	Dictionary<eCamp, HeroObject>	heros;
 	public bool availableHeroAbility = false;
+	private Dictionary<eCamp, RenderTexture> renderTextures = new Dictionary<eCamp, RenderTexture>();
+
+	private void ReleaseRenderTexture( eCamp camp )
+	{
+		RenderTexture oldTexture;
+		if( renderTextures.TryGetValue( camp, out oldTexture ) && oldTexture != null )
+		{
+			UnityEngine.Object.Destroy( oldTexture );
+		}
+		renderTextures.Remove( camp );
+	}
 	
 	public void BindComponent()
 	{
@@ -28,6 +39,7 @@ public class HeroManager : SingletonMonoBehaviour<HeroManager>
 		{
 			GameObject.Destroy( keyValuePair.Value.modelPrefab );
 			GameObject.Destroy( keyValuePair.Value.model );
+			ReleaseRenderTexture( keyValuePair.Key );
 			keyValuePair.Value.Destroy();
 		}
 		
@@ -132,7 +144,9 @@ public class HeroManager : SingletonMonoBehaviour<HeroManager>
 			cameraObject.cullingMask	= cullingMask;
 			lightObject.cullingMask		= 1 << layer;
 			
+			ReleaseRenderTexture( camp );
 			RenderTexture renderTexture			= new RenderTexture( 512, 512, 24 );
+			renderTextures[camp]					= renderTexture;
 			cameraObject.targetTexture				= renderTexture;
 
 			GameObject canvas		= SingletonMonoBehaviour<ArenaUIMain>.Instance.GetCanvas();
