@@ -190,7 +190,8 @@ public class HeroObject : CharacterObject
         #endregion
 
 		CurAT               = 0;
-		MaxHP               = CurHP = hp;
+		MaxHP               = hp;
+		CurHP               = hp;
         onlyOneTurnAT       = 0;
 
         isDie               = false;
@@ -517,7 +518,7 @@ public class HeroObject : CharacterObject
         while (timer < duration)
         {
             Color colorValue = Color.Lerp(colorTo, colorFrom, Mathf.SmoothStep(0.0f, 1.0f, timer / duration));
-            timer += Time.deltaTime * Time.timeScale;
+            timer += Time.deltaTime;
 
 			SetMeshRendererColor(colorValue);
             yield return null;
