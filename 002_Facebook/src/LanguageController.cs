@@ -215,7 +215,7 @@ public class LanguageController : Singleton<LanguageController>
         // Every cell separator and every CRLF line break becomes a comma. Example:
         // "a,b\r\nc,,\r\n" becomes "a,b,c,,,", then "a,b,c,," after the single-pass ",," collapse.
         // It splits into a, b, c and two empty entries, which the loop skips.
-        string CSVData = csv.text.ToString().Replace("\r\n", ",");
+        string CSVData = (csv != null ? csv.text : string.Empty).Replace("\r\n", ",");
         CSVData = CSVData.Replace(",,", ",");
 
         //1.행에 대한 분리
@@ -238,7 +238,7 @@ public class LanguageController : Singleton<LanguageController>
 
         TextAsset csvBadIDs = ResourceLoader.Load<TextAsset>("Language", string.Format("Language/{0}", ExEnum.GetStringValue(langType)), name, ResourceLoader.eResourceLocation.External);
 
-        string CSVBadIDsData = csvBadIDs.text.ToString().Replace("\r\n", ",");
+        string CSVBadIDsData = (csvBadIDs != null ? csvBadIDs.text : string.Empty).Replace("\r\n", ",");
         CSVBadIDsData = CSVBadIDsData.Replace(",,", ",");
 
         //1.행에 대한 분리
