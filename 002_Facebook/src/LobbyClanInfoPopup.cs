@@ -159,6 +159,11 @@ public class LobbyClanInfoPopup : Popup
 					this.textTrophy.text = protoLobby_Clan.proto_clan_info_res.clan_trophy.ToString();
 					this.textTerms.text = protoLobby_Clan.proto_clan_info_res.terms.ToString();
 				}
+				else
+				{
+					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
+					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), num), global::Popup.ButtonKind.eOne_Button, null);
+				}
 			}
 		}
 	}
