@@ -247,6 +247,11 @@ public class LobbyClanMakePopup : Popup
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10025"), global::Popup.ButtonKind.eOne_Button, null);
 				}
+				else
+				{
+					this.SetButtonInteractable();
+					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), result), global::Popup.ButtonKind.eOne_Button, null);
+				}
 			}
 		}
 	}
