@@ -43,7 +43,12 @@ public class LobbyFriend : MonoBehaviour
         GoogleAnalyticsHelper.LogScreen("Friends");
         ExObject.SetActive(gameObject, true);
         CNetworkManager.servers[CNetworkManager.eServer.LobbyServer].server.appcallback_on_message_scene_only += new FreeNetUnity.CFreeNetUnityService.MessageHandler(this.on_message);
+        if (tabs.curTabIndex == 0)
+        {
+            RequestFriendList();
+        }
         OnButtonTab(tabs[0]);
+        buttonSearch.interactable = true;
         InvokeRepeating("OnTimer", 5f, 5f);
         SingletonMonoBehaviour<Scenes>.Instance.PushBackAction(OnButtonBack);
     }
@@ -56,6 +61,7 @@ public class LobbyFriend : MonoBehaviour
     private void Show()
     {
         ExObject.SetActive(gameObject, true);
+        buttonSearch.interactable = true;
     }
 
     private void AlarmCheck(ProtoBufLobby_MainMenu.ProtoLobby_MainMenu.ProtoAlarm_Res alarm)
