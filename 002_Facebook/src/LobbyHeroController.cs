@@ -88,7 +88,8 @@ public class LobbyHeroController : SingletonMonoBehaviour<LobbyHeroController>
 			}
 		}
 
-		heros[index].heroGameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0f, 0f));
+		if( heros[index].heroGameObject != null )
+			heros[index].heroGameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0f, 0f));
 
 		return heros[index];
 	}
@@ -97,6 +98,9 @@ public class LobbyHeroController : SingletonMonoBehaviour<LobbyHeroController>
 	{
 		if (heros.ContainsKey(index))
 		{
+			if( heros[index].coAni != null )
+				StopCoroutine(heros[index].coAni);
+
 			Destroy(heros[index].heroGameObject);
 
 			heros.Remove(index);
