@@ -209,7 +209,7 @@ public class SocialJobTests
 		Assert.Equal(new[] { "12 / 30", "7 / 30" }, Texts(run.Screens[2], "Text_Clan_Member_Count"));
 		Assert.DoesNotContain("Element_Clan", run.Screens[3]);
 		var ranking = run.Requests.Where(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Ranking).Select(r => (ProtoBufLobby_Ranking.ProtoLobby_Ranking)r.Message);
-		Assert.Equal(new[] { "513 0", "1026 1", "1026 0", "1537 1", "1537 0" }, ranking.Select(r => r.packet_index + " " + (r.proto_player_rank_info_req?.is_current_season ?? r.proto_player_ranking_req_v14?.is_current_season ?? r.proto_clan_ranking_req.is_current_season)));
+		Assert.Equal(new[] { "513 1", "1026 1", "1026 0", "1537 1", "1537 0" }, ranking.Select(r => r.packet_index + " " + (r.proto_player_rank_info_req?.is_current_season ?? r.proto_player_ranking_req_v14?.is_current_season ?? r.proto_clan_ranking_req.is_current_season)));
 	}
 
 	static string[] Times(int count, params string[] lines)

@@ -131,7 +131,7 @@ public class LobbyRanking : MonoBehaviour
 
         seasonTabs.Select(0);
 
-        RequestPlayerOwnRankInfo(0);
+        RequestPlayerOwnRankInfo(1);
 
         RequestPlayerRanking(1);
 
