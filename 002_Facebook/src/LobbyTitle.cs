@@ -713,6 +713,8 @@ public class LobbyTitle : MonoBehaviour
 								connRecvPacket.proto_room_playing_check_res.room_port.ToString(),
 								false);
 
+							CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_room_server_message;
+							CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_status_changed_scene_only -= on_room_server_status_changed;
 							CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only += on_room_server_message;
 							CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_status_changed_scene_only += on_room_server_status_changed;
 						}
@@ -858,6 +860,16 @@ public class LobbyTitle : MonoBehaviour
 			case NETWORK_EVENT.disconnected:
 				break;
 			case NETWORK_EVENT.connect_failed:
+				{
+					CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_room_server_message;
+					CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_status_changed_scene_only -= on_room_server_status_changed;
+					
+					StaticVariable.lobbyState = EnumUserConnectionState.eLobby;
+					ChangeConnectionState.Change(StaticVariable.lobbyState);
+					
+					DeActivation();
+					LobbyManager.Instance.lobbyMainMenu.Activation(true);
+				}
 				break;
 		}
 	}
