@@ -156,9 +156,10 @@ public class MainCameraManager : SingletonMonoBehaviour<MainCameraManager>
 			// SmoothStep eases the blend. With time 1, at timer 0.5 the factor is 0.5, giving the
 			// midpoint between the start FOV and curFov.
 			curCamera.fieldOfView = Mathf.Lerp(from, curFov, Mathf.SmoothStep(0f, 1f, timer / time));
-			timer += Time.deltaTime* Time.timeScale;
+			timer += Time.deltaTime;
 			yield return null;
 		}
+		curCamera.fieldOfView = curFov;
 	}
 	
 	System.Collections.IEnumerator DelayAction( Action action, float time )
