@@ -44,6 +44,7 @@ public class MaterialBlendMode
 			}
 			else
 			{
+				material.SetFloat("_Mode", 1f);
 				material.SetInt("_SrcBlend", 1);
 				material.SetInt("_DstBlend", 0);
 				material.SetInt("_ZWrite", 1);
