@@ -42,7 +42,7 @@ public class MaterialChanger : MonoBehaviour {
 			skinnedMeshRenderer.material.SetFloat("_SliceAmount", 0);
 
 			while (_time < dissolveTime) {
-				_time += Time.deltaTime * Time.timeScale;
+				_time += Time.deltaTime;
 				// Slice amount is elapsed time over total time: with dissolveTime 2, after 0.5
 				// seconds it is 0.25.
 				sliceAmount = _time / dissolveTime;
@@ -66,7 +66,7 @@ public class MaterialChanger : MonoBehaviour {
 			skinnedMeshRenderer.material.SetFloat("_SliceAmount", 1);
 			
 			while (_time < dissolveTime) {
-				_time += Time.deltaTime * Time.timeScale;
+				_time += Time.deltaTime;
 				sliceAmount = _time / dissolveTime;
 				skinnedMeshRenderer.material.SetFloat("_SliceAmount", 1-sliceAmount);
 				yield return null;
@@ -76,6 +76,7 @@ public class MaterialChanger : MonoBehaviour {
 		// Runs after either branch, so the mesh always ends on its captured material before the
 		// callback fires.
 		skinnedMeshRenderer.material = orgMatarial;
+		Destroy(material);
 
 		if (action != null) {
 			action();
