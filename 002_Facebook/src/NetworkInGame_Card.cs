@@ -111,7 +111,7 @@ public class NetworkInGame_Card : Singleton<NetworkInGame_Card>
             }
         }
 
-		if (!SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(_protoCard.proto_put_card_noti.user_game_uuid) || StaticVariable.isReplay || StaticVariable.isObserve)
+		if (cardObject != null && (!SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(_protoCard.proto_put_card_noti.user_game_uuid) || StaticVariable.isReplay || StaticVariable.isObserve))
 		{
 			SingletonMonoBehaviour<CardManager>.Instance.ShowCard(_protoCard.proto_put_card_noti.card_index, _protoCard.proto_put_card_noti.at, _protoCard.proto_put_card_noti.hp, 
                 _protoCard.proto_put_card_noti.cost, cardObject.userCamp.camp.Code());
