@@ -87,7 +87,7 @@ public class NetworkInGame_Hero : Singleton<NetworkInGame_Hero>
             SingletonMonoBehaviour<CardManager>.Instance.WriteHistory(protoNoti.ability_name, heroObject.userCamp.camp);
         }
 
-        if (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(protoNoti.user_game_uuid) == false || StaticVariable.isReplay == true)
+        if (characterObject != null && (SingletonMonoBehaviour<ArenaCommon>.Instance.CheckUUID(protoNoti.user_game_uuid) == false || StaticVariable.isReplay == true))
         {
             SingletonMonoBehaviour<CardManager>.Instance.ShowCard(protoNoti.ability_name, 0, 0, 0, ExtensionCamp.Code(characterObject.userCamp.camp));
             yield return new WaitForSeconds(1.0f);
