@@ -99,9 +99,12 @@ public partial class ObjectPool<T> where T : Component
 		if (prepareCount > 0)
 		{
 			objectInfo.loadedObject = ResourceLoader.Load<GameObject>(bundle, path, name, ResourceLoader.eResourceLocation.External);
-			T t = this.InstantiateObject(objectInfo.loadedObject, keyName, objectInfo.onCreate);
-			ExObject.SetActive(t.gameObject, false);
-			this.objectPool[keyName].Push(t);
+			for (int i = 0; i < prepareCount; i++)
+			{
+				T t = this.InstantiateObject(objectInfo.loadedObject, keyName, objectInfo.onCreate);
+				ExObject.SetActive(t.gameObject, false);
+				this.objectPool[keyName].Push(t);
+			}
 		}
 		else
 		{
