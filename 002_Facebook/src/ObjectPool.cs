@@ -99,9 +99,12 @@ public class ObjectPool
 		if (prepareCount > 0)
 		{
 			objectInfo.loadedObject = ResourceLoader.Load<GameObject>(bundle, path, name, ResourceLoader.eResourceLocation.External);
-			GameObject gameObject = this.InstantiateObject(objectInfo.loadedObject, keyName, objectInfo.onCreate);
-			ExObject.SetActive(gameObject, false);
-			this.objectPool[keyName].Push(gameObject);
+			for (int i = 0; i < prepareCount; i++)
+			{
+				GameObject gameObject = this.InstantiateObject(objectInfo.loadedObject, keyName, objectInfo.onCreate);
+				ExObject.SetActive(gameObject, false);
+				this.objectPool[keyName].Push(gameObject);
+			}
 		}
 		else
 		{
@@ -119,6 +122,12 @@ public class ObjectPool
 		objectInfo.onCreate = null;
 		objectInfo.loadedObject = loadedObject;
 		this.objectPool.Add(keyName, new Stack<GameObject>());
+		for (int i = 0; i < prepareCount; i++)
+		{
+			GameObject gameObject = this.InstantiateObject(objectInfo.loadedObject, keyName, objectInfo.onCreate);
+			ExObject.SetActive(gameObject, false);
+			this.objectPool[keyName].Push(gameObject);
+		}
 		this.objectInfos.Add(keyName, objectInfo);
 	}
 
