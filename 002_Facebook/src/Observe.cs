@@ -50,8 +50,8 @@ public class Observe : Singleton<Observe>
         clone.transform.SetParent(SingletonMonoBehaviour<ArenaUIMain>.Instance.uiCanvas.transform, false);
 
         var image = ExObject.GetComponentInChild<Image>(clone, "Image_Result");
-        ExObject.SetActive(panel, false);
-        ExObject.SetActive(panel, true);
+        ExObject.SetActive(clone, false);
+        ExObject.SetActive(clone, true);
 
         if(SingletonMonoBehaviour<HeroManager>.Instance.GetHero(eCamp.Camp1).CurHP <= 0)
         {
