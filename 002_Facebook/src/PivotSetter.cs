@@ -1,7 +1,7 @@
 /*
  * Whenever it is enabled, even in the editor, sizes the sibling Image to native size and sets the
  * RectTransform pivot to the sprite's pivot divided by that size. It does nothing unless both
- * components are present.
+ * components are present and the Image has a sprite.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,7 +14,7 @@ public class PivotSetter : MonoBehaviour {
 			return;
 
 		Image _image = this.GetComponent<Image>();
-		if (_image == null)
+		if (_image == null || _image.sprite == null)
 			return;
 
 		_image.SetNativeSize();
