@@ -118,7 +118,8 @@ public class PopupCommon : Popup
         // duplicate key. The newest popup of a type always replaces the older one.
         if (popups.ContainsKey(popupID))
         {
-            Destroy(popups[popupID]);
+            if (popups[popupID] != null)
+                Destroy(popups[popupID].gameObject);
             popups.Remove(popupID);
         }
         popups.Add(popupID, popup);
