@@ -286,6 +286,9 @@ public class PopupRewardBox : PopupBase
                                     SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
                                 }
                                 break;
+                            default:
+                                buttonUnlock.interactable = true;
+                                break;
                         }
                     }
                     break;
