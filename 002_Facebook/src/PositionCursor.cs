@@ -35,7 +35,7 @@ public class PositionCursor : MonoBehaviour {
 					ExObject.SetActive (cursorObject [(int)type], true);
 				}
 			}else{
-				if( cursorObject[i].activeInHierarchy ){
+				if( cursorObject[i].activeSelf ){
 					ExObject.SetActive (cursorObject [i], false);
 				}
 			}
@@ -47,7 +47,7 @@ public class PositionCursor : MonoBehaviour {
 	/// </summary>
 	public void HideCursor(){
 		for (int i = 0; i < cursorObject.Length; i++) {
-			if( cursorObject[i].activeInHierarchy ){
+			if( cursorObject[i].activeSelf ){
 				ExObject.SetActive (cursorObject [i], false);
 			}
 		}
