@@ -118,6 +118,7 @@ public class ResourceCheck : MonoBehaviour
 						StartCoroutine(CheckResource());
 						ExObject.SetActive(popup, false);
 					});
+				www.Dispose();
 				yield break;
 			}
 
@@ -276,6 +277,7 @@ public class ResourceCheck : MonoBehaviour
 						StartCoroutine(CoroutineResourceDownload(assetData));
 						ExObject.SetActive(popup, false);
 					});
+				www.Dispose();
 				yield break;
 			}
 			if (www.isDone)
