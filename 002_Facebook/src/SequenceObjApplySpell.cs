@@ -274,6 +274,7 @@ public class SequenceObjApplySpell : SequenceInfoBase
                         ExCoroutine.Instance.StartCoroutine(DelaySoundPlay(effectObject.sounds[i].soundDelayTime, effectObject.sounds[i].soundName));
                     }
 
+                    Apply(damageName);
                     SingletonMonoBehaviour<SequenceManager>.Instance.QueueLock(false);
                 }
             }
