@@ -292,6 +292,7 @@ public class SequenceObjContainer : SequenceInfoBase
                     {
                         ExCoroutine.Instance.StartCoroutine(DelaySoundPlay(effectObject.sounds[i].soundDelayTime, effectObject.sounds[i].soundName));
                     }
+                    Apply(damageName);
                     SingletonMonoBehaviour<SequenceManager>.Instance.QueueLock(false, 0);
                 }
             }
