@@ -62,6 +62,7 @@ public class SpriteGrayScale : MonoBehaviour {
 	{
 		if (!isInitialize) {
 			Init();
+			isInitialize = true;
 		}
 
 		for (int i = 0; i < images.Length; i++) {
@@ -81,6 +82,7 @@ public class SpriteGrayScale : MonoBehaviour {
 
 	public void Cancel()
 	{
+		isInitialize = false;
 		if (images != null) {
 			for (int i = 0; i < images.Length; i++) {
 				images [i].material = null;
