@@ -354,6 +354,9 @@ public class Tutorial : MonoBehaviour {
 				SoundManager.Instance.StopTutorialSFX(audioSource);
 				if(pathAni != null) {
 					pathAni.Stop();
+					pathAni.AnimationFinishedEvent -= StepComplete;
+					Destroy(pathAni.gameObject);
+					pathAni = null;
 				}
 				ExObject.SetActive(rootIntroduce, false);
 				MainCameraManager.Instance.UpdateTransform(null, 0);
