@@ -78,6 +78,7 @@ public class UIMulligan : MonoBehaviour
 		ExObject.SetActive(this.gameObject, true);
 
 		#region 서버 메시지 수신 처리
+		CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_message;
 		CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only += on_message;
 		#endregion
 
@@ -236,6 +237,7 @@ public class UIMulligan : MonoBehaviour
 
 	void OnDestroy()
 	{
+		CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_message;
 	}
 
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
