@@ -7,6 +7,7 @@ public class UnitEventControl : MonoBehaviour
 	private  CharacterObject         unitObject   = null;
     private	 UnitAnimationEvent      unitEvent    = null;
 	private  Dictionary<string, GameObject>	effectObjects= new Dictionary<string, GameObject>();
+	private  Dictionary<GameObject, Coroutine>	effectCoroutines = new Dictionary<GameObject, Coroutine>();
 
 	public class UnitDamageInfo
 	{
@@ -107,8 +108,11 @@ public class UnitEventControl : MonoBehaviour
 		ExObject.SetActive(effectObjects[animationEvent.stringParameter], false);
 		ExObject.SetActive(effectObjects[animationEvent.stringParameter], true);
 
-        StopCoroutine("DelayEffectDisable");
-        StartCoroutine("DelayEffectDisable", effectObjects[animationEvent.stringParameter]);
+        GameObject effectItem = effectObjects[animationEvent.stringParameter];
+        Coroutine running;
+        if (effectCoroutines.TryGetValue(effectItem, out running) && running != null)
+            StopCoroutine(running);
+        effectCoroutines[effectItem] = StartCoroutine(DelayEffectDisable(effectItem));
     }
 
 	public		void	AnimationEventAttack( AnimationEvent animationEvent )
