@@ -5,6 +5,9 @@ public class UnitHide : MonoBehaviour
 {
     private SkinnedMeshRenderer skinnedMeshRenderer;
     private Material			material;
+    private MaterialChanger     matChanger;
+    private Material            matChangerOrg;
+    private Material            matChangerMat;
     private UnitObject          unitObject = null;
     public	Color               transparentColor;
 
@@ -23,18 +26,22 @@ public class UnitHide : MonoBehaviour
         if (this.transform.parent != null)
         {
             unitObject = this.transform.parent.GetComponent<UnitObject>();
+            matChanger = null;
             if (unitObject != null)
             {
-                Texture curtexture = unitObject.skinnedMeshRenderer.material.GetTexture("_MainTex");
+                Texture curtexture = unitObject.skinnedMeshRenderer.sharedMaterial.GetTexture("_MainTex");
 
-                unitObject.skinnedMeshRenderer.material = new Material(SingletonMonoBehaviour<UnitManager>.Instance.matUnitTransparent);
-                unitObject.skinnedMeshRenderer.material.SetTexture("_MainTex", curtexture);
+                material = new Material(SingletonMonoBehaviour<UnitManager>.Instance.matUnitTransparent);
+                material.SetTexture("_MainTex", curtexture);
+                unitObject.skinnedMeshRenderer.sharedMaterial = material;
 
-                MaterialChanger matChanger = unitObject.GetComponentInChildren<MaterialChanger>();
+                matChanger = unitObject.GetComponentInChildren<MaterialChanger>();
                 if (matChanger != null)
                 {
-                    matChanger.orgMatarial = new Material(SingletonMonoBehaviour<UnitManager>.Instance.matUnitTransparent);
-                    matChanger.orgMatarial.SetTexture("_MainTex", curtexture);
+                    matChangerOrg = matChanger.orgMatarial;
+                    matChangerMat = new Material(SingletonMonoBehaviour<UnitManager>.Instance.matUnitTransparent);
+                    matChangerMat.SetTexture("_MainTex", curtexture);
+                    matChanger.orgMatarial = matChangerMat;
                 }
             }
         }
@@ -45,6 +52,22 @@ public class UnitHide : MonoBehaviour
         if (unitObject != null)
         {
             unitObject.skinnedMeshRenderer.material = unitObject.orgMaterial;
+        }
+        if (matChanger != null)
+        {
+            matChanger.orgMatarial = matChangerOrg;
+        }
+        matChanger = null;
+        matChangerOrg = null;
+        if (material != null)
+        {
+            Destroy(material);
+            material = null;
+        }
+        if (matChangerMat != null)
+        {
+            Destroy(matChangerMat);
+            matChangerMat = null;
         }
     }
 
