@@ -379,7 +379,7 @@ public class UnitManager : SingletonMonoBehaviour<UnitManager> {
                 }
                 else
                 {
-                    this.unitLineInfo[(int)ExtensionCamp.GetTeam(userCamp)][j][k].SetPositionIndex(k, line, this.unitLineInfo[(int)ExtensionCamp.GetTeam(userCamp)][j].Count-1, null, false);
+                    this.unitLineInfo[(int)ExtensionCamp.GetTeam(userCamp)][j][k].SetPositionIndex(k, j, this.unitLineInfo[(int)ExtensionCamp.GetTeam(userCamp)][j].Count-1, null, false);
                 }
                 this.unitLineInfo[(int)ExtensionCamp.GetTeam(userCamp)][j][k].transform.localRotation = Quaternion.identity;
             }
