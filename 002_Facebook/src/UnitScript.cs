@@ -44,6 +44,14 @@ public class UnitScript : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        if (trailRoot != null)
+        {
+            Destroy(trailRoot);
+        }
+    }
+
     public void ChangeTrailPivot(ePivot pivot)
     {
         if (trailRoot != null && pivotObjects.ContainsKey(pivot))
@@ -68,7 +76,7 @@ public class UnitScript : MonoBehaviour
         if (effectObject != null)
         {
             GameObject instanceEffect = Instantiate(effectObject) as GameObject;
-            instanceEffect.transform.SetParent(targetObject.transform, false);
+            instanceEffect.transform.SetParent((targetObject != null ? targetObject : gameObject).transform, false);
 
             Destroy(instanceEffect, 2.0f);
         }
@@ -79,6 +87,10 @@ public class UnitScript : MonoBehaviour
         float timer = 0;
 
         SkinnedMeshRenderer meshRenderer = SharePlace.targetObject.GetComponentInChildren<SkinnedMeshRenderer>();
+        if (meshRenderer == null)
+        {
+            yield break;
+        }
         meshRenderer.material.EnableKeyword("_EMISSION");
         meshRenderer.material.SetColor("_EmissionColor", colorTo);
 
@@ -96,7 +108,7 @@ public class UnitScript : MonoBehaviour
 
     private EffectManager.EffectTable.EffectTuple FindEffect(string name)
     {
-        EffectManager.EffectTable.EffectTuple find = SharePlace.effectCollection[EffectManager.eEffectCategory.Damage.ToString()].Find(obj => true);
+        EffectManager.EffectTable.EffectTuple find = SharePlace.effectCollection[EffectManager.eEffectCategory.Damage.ToString()].Find(obj => obj.name == name);
         return find;
     }
     void AnimationEventAttack(AnimationEvent animationEvent)
