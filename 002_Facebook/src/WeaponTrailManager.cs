@@ -36,6 +36,12 @@ public class WeaponTrailManager : MonoBehaviour
                 weaponTrailManagerGo = new GameObject("WeaponTrailManager");
                 weaponTrailManager = weaponTrailManagerGo.AddComponent<WeaponTrailManager>();
             }
+            else
+            {
+                weaponTrailManager = weaponTrailManagerGo.GetComponent<WeaponTrailManager>();
+                if (weaponTrailManager == null)
+                    weaponTrailManager = weaponTrailManagerGo.AddComponent<WeaponTrailManager>();
+            }
         }
     }
 
@@ -80,7 +86,9 @@ public class WeaponTrailManager : MonoBehaviour
     {
         yield return null;
         float curTime = Time.time;
-        WeaponTrailInfo weaponTrailInfo = weaponTrailList[weaponTrailUtil.GetInstanceID()];
+        WeaponTrailInfo weaponTrailInfo;
+        if (!weaponTrailList.TryGetValue(weaponTrailUtil.GetInstanceID(), out weaponTrailInfo))
+            yield break;
         weaponTrailInfo.weaponTrailUtil.weaponTrail.desiredTime = weaponTrailInfo.weaponTrailUtil.desiredTime;
         weaponTrailInfo.weaponTrailUtil.weaponTrail.time = weaponTrailInfo.weaponTrailUtil.desiredTime;
 
