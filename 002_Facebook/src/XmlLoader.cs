@@ -15,15 +15,20 @@ public class XmlLoader
 		settings.CloseOutput = true;
 
 		XmlWriter w = XmlWriter.Create(fileName, settings);
-		XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
-		ns.Add(string.Empty, string.Empty);
+		try
+		{
+			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+			ns.Add(string.Empty, string.Empty);
 
-		XmlSerializer x = new XmlSerializer(typeof(TValue));
-		w.WriteStartElement("Item");
-		x.Serialize(w, c, ns);
-		w.WriteEndElement();
-
-		w.Close();
+			XmlSerializer x = new XmlSerializer(typeof(TValue));
+			w.WriteStartElement("Item");
+			x.Serialize(w, c, ns);
+			w.WriteEndElement();
+		}
+		finally
+		{
+			w.Close();
+		}
 	}
 
 	public static T ReadClass<T>(byte[] bytes)
@@ -36,7 +41,7 @@ public class XmlLoader
 
 		MemoryStream ms = new MemoryStream(bytes);
 
-		XmlReader r = XmlReader.Create(ms);
+		XmlReader r = XmlReader.Create(ms, readerSettings);
 
 		if(r.IsEmptyElement == true)
 		{
