@@ -19,6 +19,9 @@ public struct enInt64{
 	}
 
 	long operation() {
+		if (value == null) {
+			return 0;
+		}
 		byte[] temp = new byte[value.Length];
 		for (int i = 0; i < value.Length; i++) {
 			temp [i] = (byte)(value [i] ^ encryptKey [i]);			
