@@ -531,7 +531,7 @@ public class UnitObject : CharacterObject
             while (timer < duration)
             {
                 Color colorValue = Color.Lerp(colorTo, colorFrom, Mathf.SmoothStep(0.0f, 1.0f, timer / duration));
-                timer += Time.deltaTime * Time.timeScale;
+                timer += Time.deltaTime;
                 skinnedMeshRenderer.material.SetColor("_EmissionColor", colorValue);
                 yield return null;
             }
@@ -550,7 +550,7 @@ public class UnitObject : CharacterObject
 			while (timer < duration)
 			{
 				Color colorValue = Color.Lerp(colorFrom, colorTo, Mathf.SmoothStep(0.0f, 1.0f, timer / duration));
-				timer += Time.deltaTime * Time.timeScale;
+				timer += Time.deltaTime;
 				skinnedMeshRenderer.material.SetColor("_EmissionColor", colorValue);
 				yield return null;
 			}
