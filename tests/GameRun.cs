@@ -66,6 +66,14 @@ public sealed class GameRun
         return Run(scenario, path, null, dataFolder, develop, paidStore);
     }
 
+    /// <summary>A scenario built on one of stubs/GameServer/scenarios with these lobby requests (a temp file).</summary>
+    public static string Scenario(string include, string lobby)
+    {
+        string path = Path.Combine(Path.GetTempPath(), "scenario-" + Guid.NewGuid().ToString("N") + ".xml");
+        System.IO.File.WriteAllText(path, "<Scenario include=\"" + Path.Combine(GameServer.Folder, "scenarios", include) + "\"><Lobby>" + lobby + "</Lobby></Scenario>");
+        return path;
+    }
+
     /// <summary>Runs a scenario with input lines given here (fed to the Player's standard input).</summary>
     public static GameRun Lines(string scenario, string dataFolder, params string[] lines)
     {

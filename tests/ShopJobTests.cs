@@ -214,14 +214,6 @@ public class ShopJobTests
 /// <summary>Issue 12's rules that the job tests do not reach: refusals and failure answers, related cases grouped.</summary>
 public class ShopRuleTests
 {
-    /// <summary>A scenario built on one of stubs/GameServer/scenarios with these lobby requests (a temp file).</summary>
-    static string Scenario(string include, string lobby)
-    {
-        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scenario-" + System.Guid.NewGuid().ToString("N") + ".xml");
-        System.IO.File.WriteAllText(path, "<Scenario include=\"" + System.IO.Path.Combine(GameServerStandIn.GameServer.Folder, "scenarios", include) + "\"><Lobby>" + lobby + "</Lobby></Scenario>");
-        return path;
-    }
-
     static string[] LoggedIn(params string[] lines)
     {
         return new[] { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait UI_Lobby_Main_Menu" }.Concat(lines).ToArray();
@@ -235,7 +227,7 @@ public class ShopRuleTests
     [InlineData("OLDCODE", -120009003, "This coupon has expired.")]
     public void CouponRefusalsShowTheirMessageAndTheSameCodeIsNotSentTwiceInARow(string code, int lobbyCode, string message)
     {
-        string scenario = Scenario("login.xml", "<Request group=\"Lobby_Extension_Menu\" index=\"513\"><Answer group=\"Lobby_Extension_Menu\"><ProtoLobby_ExtensionMenu><packet_index>513</packet_index>"
+        string scenario = GameRun.Scenario("login.xml", "<Request group=\"Lobby_Extension_Menu\" index=\"513\"><Answer group=\"Lobby_Extension_Menu\"><ProtoLobby_ExtensionMenu><packet_index>513</packet_index>"
             + "<proto_coupon_confirm_res><result><result>-2</result><code>" + lobbyCode + "</code></result></proto_coupon_confirm_res></ProtoLobby_ExtensionMenu></Answer></Request>");
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Object_Menu/Button_Menu_1", "click Object_Menu/Button_Coupon",
             "type InputField_Coupon " + code, "click Button_Confirm", "wait Text_Error: " + message, "click Button_Confirm", "screen"));
@@ -251,7 +243,7 @@ public class ShopRuleTests
     [InlineData(-1, 0, "/Text_Contents: An error occurred.(-1)")]
     public void CardPackPurchaseRefusedByTheLobbyShowsWhyAndOpensNothing(int result, int code, string shown)
     {
-        string scenario = Scenario("shop-card-pack.xml", "<Request group=\"Lobby_Shop\" index=\"11001\"><Answer group=\"Lobby_Shop\"><ProtoLobby_Shop><packet_index>11001</packet_index>"
+        string scenario = GameRun.Scenario("shop-card-pack.xml", "<Request group=\"Lobby_Shop\" index=\"11001\"><Answer group=\"Lobby_Shop\"><ProtoLobby_Shop><packet_index>11001</packet_index>"
             + "<proto_buy_card_pack_res><result><result>" + result + "</result><code>" + code + "</code></result></proto_buy_card_pack_res></ProtoLobby_Shop></Answer></Request>");
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("click Down_Menu/Button_Shop", "click Button_CardPack", "click Object_Card_Pack_1/Button_Product",
             "click Button_Yes", "wait UI_Common_Popup/Text_Contents", "screen"));
@@ -266,7 +258,7 @@ public class ShopRuleTests
     [InlineData(-1, 0, "/Text_Contents: The purchase could not be checked.(-1)")]
     public void PaidReceiptRefusedByTheLobbyIsNotCheckedAndSaysSo(int result, int code, string shown)
     {
-        string scenario = Scenario("shop-receipt.xml", "<Request group=\"Lobby_InAppPurchase\" index=\"513\"><Answer group=\"Lobby_InAppPurchase\"><ProtoLobby_InAppPurchase><packet_index>513</packet_index>"
+        string scenario = GameRun.Scenario("shop-receipt.xml", "<Request group=\"Lobby_InAppPurchase\" index=\"513\"><Answer group=\"Lobby_InAppPurchase\"><ProtoLobby_InAppPurchase><packet_index>513</packet_index>"
             + "<proto_receipt_info_res><result><result>" + result + "</result><code>" + code + "</code></result><receipt_seq>7</receipt_seq></proto_receipt_info_res></ProtoLobby_InAppPurchase></Answer></Request>");
         string input = System.IO.Path.ChangeExtension(scenario, ".txt");
         System.IO.File.WriteAllLines(input, LoggedIn("click Down_Menu/Button_Shop", "click Button_Jewel", "click Object_Jewel_Box1/Image_Jewel",
@@ -281,7 +273,7 @@ public class ShopRuleTests
     [Fact]
     public void VideoButtonAtTheDailyLimitSaysSoInsteadOfLookingForAVideo()
     {
-        string scenario = Scenario("ad-video.xml", "<Request group=\"Lobby_MainMenu\" index=\"3585\"><Answer group=\"Lobby_MainMenu\"><ProtoLobby_MainMenu><packet_index>3585</packet_index>"
+        string scenario = GameRun.Scenario("ad-video.xml", "<Request group=\"Lobby_MainMenu\" index=\"3585\"><Answer group=\"Lobby_MainMenu\"><ProtoLobby_MainMenu><packet_index>3585</packet_index>"
             + "<proto_advertisement_res><result><result>-2</result><code>-103109002</code></result></proto_advertisement_res></ProtoLobby_MainMenu></Answer></Request>");
         GameRun run = GameRun.Lines(scenario, null, LoggedIn("wait Object_Ad/Text_Time: 00:00", "click Object_Ad/Button_Ad", "screen"));
 
