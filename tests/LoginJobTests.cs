@@ -194,6 +194,23 @@ public class LoginJobTests
     }
 
     [Fact]
+    public void AGameWhoseRoomCannotBeReachedAtLoginGoesOnToTheMainMenu()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        string scenario = GameRun.Scenario("login.xml", "<Request group=\"Lobby_Connect\" index=\"10001\"><Answer group=\"Lobby_Connect\"><ProtoLobby_Connect><packet_index>10001</packet_index>"
+            + "<proto_room_playing_check_res><result><result>1</result></result><state>eBattle</state><room_ip>{Host}</room_ip><room_port>" + closedPort
+            + "</room_port><room_uuid>room-1</room_uuid><room_key>game-me</room_key></proto_room_playing_check_res></ProtoLobby_Connect></Answer></Request>");
+        GameRun run = GameRun.Lines(scenario, null, "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait Object_User_Info/Text_User_Name: Guest", "screen");
+        File.Delete(scenario);
+
+        Assert.Contains(MainMenu + "/Top_Menu/Object_User_Info/Text_User_Name: Guest", Assert.Single(run.Screens));
+        Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Connect_Room);
+    }
+
+    [Fact]
     public void J10_MainMenuAsksItsInfoAndShowsTheChatPreviewItKeepsAskingFor()
     {
         GameRun run = Job("J10");
