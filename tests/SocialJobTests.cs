@@ -232,6 +232,17 @@ public class SocialJobTests
 	}
 
 	[Fact]
+	public void J33_J34_Rules_TheFriendsScreenOpenedAgainAsksForItsListAndSearchesAfterALeaveWithinASecond()
+	{
+		GameRun run = Run("J34.xml", "click Button_Menu_4", "click UI_Friend/Button_Back", "wait UI_Lobby_Main_Menu", "click Button_Menu_4",
+			"click Button_Tab_Search", "type InputField_Search Car", "click Button_Search", "click UI_Friend/Button_Back", "wait UI_Lobby_Main_Menu",
+			"click Button_Menu_4", "click Button_Tab_Search", "type InputField_Search Car", "click Button_Search", "wait Element_Search_Info{Carol}");
+
+		Assert.Equal(3, run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 2050).Length);
+		Assert.Equal(2, run.Sent<ProtoLobby_Friend>(EnumPacketGroup.ePacket_Group_Lobby_Friend, 514).Length);
+	}
+
+	[Fact]
 	public void J35_Rules_EachRefusedAnswerShowsItsMessage()
 	{
 		GameRun run = Run("J35-refused.xml", new[] { "click Button_Menu_4", "click Button_Tab_Request", "wait Element_Request_Info{Dave}" }
