@@ -270,6 +270,32 @@ public class ClanRuleTests
     }
 
     [Fact]
+    public void ARefusedClanInfoClosesThePopupWithItsMessage()
+    {
+        string scenario = GameRun.Scenario("J43-refused.xml", "<Request group=\"Lobby_Clan_Nonmember\" index=\"2561\"><Answer group=\"Lobby_Clan_Nonmember\"><ProtoLobby_Clan><packet_index>2561</packet_index>"
+            + "<proto_clan_info_res><result><result>-1</result></result></proto_clan_info_res></ProtoLobby_Clan></Answer></Request>");
+        GameRun run = Run(scenario, new[] { "click Button_Clan", "wait Element_Clan_Info", "click Element_Clan_Info", "wait UI_Popup", "screen" });
+        System.IO.File.Delete(scenario);
+
+        AssertMessages(run, new[] { "An error occurred.(-1)" });
+        Assert.DoesNotContain("Popup_Clan_Info", run.Screens[0]);
+    }
+
+    [Fact]
+    public void ARefusedClanSettingsSaveShowsItsMessageAndCanBeSavedAgain()
+    {
+        string scenario = GameRun.Scenario("J45.xml", "<Request group=\"Lobby_Clan_Member_Manager\" index=\"513\"><Answer group=\"Lobby_Clan_Member_Manager\"><ProtoLobby_ClanMemberManager><packet_index>513</packet_index>"
+            + "<proto_modify_info_res><result><result>-1</result></result></proto_modify_info_res></ProtoLobby_ClanMemberManager></Answer></Request>");
+        GameRun run = Run(scenario, new[] { "click Button_Clan", "wait Text_Online_Member", "click Button_Clan_Admin", "type InputField_Clan_Introduce Hunt as one",
+            "click Popup_Clan_Make/Button_Yes", "wait UI_Popup", "screen", "click UI_Popup/Button_Ok", "click Popup_Clan_Make/Button_Yes", "wait UI_Popup" });
+        System.IO.File.Delete(scenario);
+
+        AssertMessages(run, new[] { "An error occurred.(-1)" });
+        Assert.Contains("/Popup_Clan_Make(Clone)/Object_Make/InputField_Clan_Introduce [input]: Hunt as one", run.Screens[0]);
+        Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager && r.PacketIndex == 513));
+    }
+
+    [Fact]
     public void ClanSearchRefusesShortAndForbiddenWordsAndDoesNotRepeatASearch()
     {
         GameRun run = Run("J42.xml", new[]
