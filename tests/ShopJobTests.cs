@@ -280,6 +280,18 @@ public class ShopRuleTests
         run.Shows(0, "/Text_Contents: No more videos today.");
         Assert.DoesNotContain(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_MainMenu && r.PacketIndex == 10001);
     }
+
+    [Fact]
+    public void J16_ARefusedUnlockLeavesTheUnlockButtonToBeTappedAgain()
+    {
+        string scenario = GameRun.Scenario("reward-box.xml", "<Request group=\"Lobby_RewardBox\" index=\"513\"><Answer group=\"Lobby_RewardBox\"><ProtoLobby_RewardBox><packet_index>513</packet_index>"
+            + "<proto_unlock_start_res><result><result>-1</result></result></proto_unlock_start_res></ProtoLobby_RewardBox></Answer></Request>");
+        GameRun run = GameRun.Lines(scenario, null, LoggedIn("wait Reward_Box_2/Object_Box", "click Down_Menu/Button_Reward", "click Reward_Box_1/Object_Box/Image_Box",
+            "click Button_Unlock", "wait 1s", "click Button_Unlock", "wait 1s"));
+        System.IO.File.Delete(scenario);
+
+        Assert.Equal(2, run.Requests.Count(r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 513));
+    }
 }
 
 /// <summary>A store that pays every purchase, for J31 only: the store stand-in itself never pays.</summary>
