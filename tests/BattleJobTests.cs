@@ -16,7 +16,7 @@ using ProtoGameRoom;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>Issue 15's jobs: a ranked battle from matchmaking to the result, each run from the start (the room server's
+/// <summary>The battle jobs: a ranked battle from matchmaking to the result, each run from the start (the room server's
 /// side of one short game is stubs/GameServer/scenarios/battle.xml), and the rules the jobs rest on.</summary>
 public class BattleJobTests
 {

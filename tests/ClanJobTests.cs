@@ -8,7 +8,7 @@ using ProtoBufLobby_ClanMemberManager;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>The clan jobs of issue 13 (jobs-lobby.md G: J41-J46, J48-J50), each from the title, logged in.</summary>
+/// <summary>The clan jobs, each from the title, logged in.</summary>
 public class ClanJobTests
 {
     internal static readonly string[] ToMainMenu = { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait Object_User_Grade" };

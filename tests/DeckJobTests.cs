@@ -6,7 +6,7 @@ using ProtoBufLobby_DeckSkin;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>The hero, deck and card jobs (issue 11), each from the start through the login scenario.</summary>
+/// <summary>The hero, deck and card jobs, each from the start through the login scenario.</summary>
 public class DeckJobTests
 {
     const string Deck = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Deck_Skin(Clone)/UI_Deck/";

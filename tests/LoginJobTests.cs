@@ -8,7 +8,7 @@ using ProtoHeaderPackage;
 using Xunit;
 
 /// <summary>
-/// Issue 10: the title, the login and the main menu, with the lobby's background services. Each job
+/// The title, the login and the main menu, with the lobby's background services. Each job
 /// runs as a user runs it: its scenario (stubs/GameServer/scenarios/Jnn.xml) and input
 /// (stubs/Player/inputs/Jnn.txt), then what the client shows or sends.
 /// </summary>

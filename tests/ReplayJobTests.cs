@@ -14,7 +14,7 @@ using ProtoCommon;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>Issue 17's jobs: watching a friend's game, and replays (mine from my profile, one shared in clan chat, sharing one), each run from the start, logged in.</summary>
+/// <summary>The jobs of watching a friend's game, and replays (mine from my profile, one shared in clan chat, sharing one), each run from the start, logged in.</summary>
 public class ReplayJobTests
 {
 	internal const string Arena = "UI_Root_Arena(Clone)/UI_Canvas_Arena/";

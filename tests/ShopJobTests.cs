@@ -4,7 +4,7 @@ using ProtoHeaderPackage;
 using UnityEngine.Purchasing;
 using Xunit;
 
-/// <summary>Issue 12's jobs: shop, purchases, rewards, missions and coupons, each run from the start, logged in.</summary>
+/// <summary>The shop, purchase, reward, mission and coupon jobs, each run from the start, logged in.</summary>
 public class ShopJobTests
 {
     [Fact]
@@ -211,7 +211,7 @@ public class ShopJobTests
     }
 }
 
-/// <summary>Issue 12's rules that the job tests do not reach: refusals and failure answers, related cases grouped.</summary>
+/// <summary>The shop rules that the job tests do not reach: refusals and failure answers, related cases grouped.</summary>
 public class ShopRuleTests
 {
     static string[] LoggedIn(params string[] lines)

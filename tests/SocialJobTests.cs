@@ -7,7 +7,7 @@ using ProtoBufManager_Relation;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>Issue 13's friends, friendly-match, profile, lobby-chat and ranking jobs, each run from the start, logged in.</summary>
+/// <summary>The friends, friendly-match, profile, lobby-chat and ranking jobs, each run from the start, logged in.</summary>
 public class SocialJobTests
 {
 	static readonly string[] Login = { "wait Object_Title_Image", "click Button_Agree", "click Object_Title_Image", "wait UI_Lobby_Main_Menu" };

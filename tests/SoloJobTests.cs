@@ -7,7 +7,7 @@ using ProtoGameRoom;
 using ProtoHeaderPackage;
 using Xunit;
 
-/// <summary>Issue 16's jobs: the tutorial, the single-player stages and the offline battle, each from the start.</summary>
+/// <summary>The solo jobs: the tutorial, the single-player stages and the offline battle, each from the start.</summary>
 public class SoloJobTests
 {
     const string Stages = "UI_Root_Lobby/UI_Canvas_Lobby/UI_Single(Clone)/Scroll View_Stage/Viewport/Content/";

@@ -1,6 +1,5 @@
-// Part of the stand-in for the game's servers: the contract envelope class of each packet group
-// (notes/network-and-data.md A.5.4), for decoding requests, and the lookup of an envelope class by
-// its name, for the scenario file. Both come from the contracts assembly (001_ProtoResult).
+// Part of the stand-in for the game's servers: the contract envelope class of each packet group, for
+// decoding requests, and the lookup of an envelope class by its name, for the scenario file. Both come from the contracts assembly (001_ProtoResult).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stands in for the FreeNet networking library's CPacket, written from its callers here: one packet,
-// a byte buffer with a read/write cursor, little-endian. Layout (notes/network-and-data.md A.3):
+// a byte buffer with a read/write cursor, little-endian. Layout:
 // int16 total size | int16 protocol id | int32 enType (1) | int32 version (1) | uint32 checksum | body.
 // create writes the header but the size; record_size writes the size and the checksum (the client's
 // Crc32Wrap CRC-32 of the body; the client never checks it). pop_packet_size rewinds to 0 first, so
