@@ -262,7 +262,7 @@ public class LanguageController : Singleton<LanguageController>
 
             TextAsset csv_Eng = ResourceLoader.Load<TextAsset>("Language", string.Format("Language/{0}", eCountry.English), name, ResourceLoader.eResourceLocation.External);
 
-            string CSVData_Eng = csv_Eng.text.ToString().Replace("\r\n", ",");
+            string CSVData_Eng = csv_Eng.text.Replace("\r\n", ",");
             CSVData_Eng = CSVData_Eng.Replace(",,", ",");
 
             //1.행에 대한 분리
@@ -282,7 +282,7 @@ public class LanguageController : Singleton<LanguageController>
 
             TextAsset csvBadIDs_Eng = ResourceLoader.Load<TextAsset>("Language", string.Format("Language/{0}", eCountry.English), name, ResourceLoader.eResourceLocation.External);
 
-            string CSVBadIDsData_Eng = csvBadIDs_Eng.text.ToString().Replace("\r\n", ",");
+            string CSVBadIDsData_Eng = csvBadIDs_Eng.text.Replace("\r\n", ",");
             CSVBadIDsData_Eng = CSVBadIDsData_Eng.Replace(",,", ",");
 
             //1.행에 대한 분리
