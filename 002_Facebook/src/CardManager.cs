@@ -77,9 +77,9 @@ public class CardManager : SingletonMonoBehaviour<CardManager>
 	{
 		eCardType cardtype = (eCardType)entity.type;
 		CardObject returnValue;
-		if (entity.type == 1)
+		if (entity.type == (int)eCardType.UnitCard)
 		{
-			if (entity.grade == 5)
+			if (entity.grade == (int)eGrade.Legend_1)
 			{
 				returnValue = cardObjectPool.Pop(eCardType.UnitCard_Legend.ToString());
 			}
@@ -109,9 +109,9 @@ public class CardManager : SingletonMonoBehaviour<CardManager>
 	{
 		eCardType cardtype = (eCardType)entity.type;
 		CardObject returnValue;
-		if (entity.type == 1)
+		if (entity.type == (int)eCardType.UnitCard)
 		{
-			if (entity.grade == 5)
+			if (entity.grade == (int)eGrade.Legend_1)
 			{
 				returnValue = cardObjectPool.Pop(eCardType.UnitCard_Legend.ToString());
 			}
@@ -380,7 +380,7 @@ public class CardManager : SingletonMonoBehaviour<CardManager>
 
 				if (!StaticVariable.isNet)
 				{
-					if (cardEntity.type == 2)
+					if (cardEntity.type == (int)eCardType.SpellCard)
 					{
 						spellObject.own = SingletonMonoBehaviour<HeroManager>.Instance.GetHero(camp);
 

@@ -235,7 +235,7 @@ public class CardObject : EntityBase
 		var message = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.CardDescription, cardIndex);
 		var entity = Singleton<TableManager>.Instance.cardTable[cardIndex];
 
-		if (entity.type == 2)
+		if (entity.type == (int)eCardType.SpellCard)
 		{
 			if (SpellObject.HasCommand(cardIndex, eSpellCommand.c0201) ||
 				SpellObject.HasCommand(cardIndex, eSpellCommand.c0202) ||

@@ -80,7 +80,7 @@ public abstract class CharacterObject : EntityBase
 	
 	public bool IsCandidate()
 	{
-		if( SingletonMonoBehaviour<InputManager>.Instance.cardObject != null && SingletonMonoBehaviour<InputManager>.Instance.cardObject.entity.type == 2 &&
+		if( SingletonMonoBehaviour<InputManager>.Instance.cardObject != null && SingletonMonoBehaviour<InputManager>.Instance.cardObject.entity.type == (int)eCardType.SpellCard &&
 			Singleton<SpellManager>.Instance.IsSelectType( SingletonMonoBehaviour<InputManager>.Instance.cardObject.spellObject ) &&
 			!Singleton<SpellManager>.Instance.IsNoneUnitTargetType( SingletonMonoBehaviour<InputManager>.Instance.cardObject.spellObject ) &&
 			Singleton<SpellManager>.Instance.AvailableSpell( SingletonMonoBehaviour<InputManager>.Instance.cardObject.spellObject, this ) )

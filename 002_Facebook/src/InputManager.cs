@@ -874,7 +874,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
             bool unitSelectType = true;
 
 
-            if (this.cardObject.entity.type == 2) { // Spell Type
+            if (this.cardObject.entity.type == (int)eCardType.SpellCard) { // Spell Type
                 if (Singleton<SpellManager>.Instance.IsSelectType(this.cardObject.spellObject)) {
                     if (Singleton<SpellManager>.Instance.AvailableSpell(this.cardObject.spellObject, this.targetCharacter) == false) {
                         this.cardObject = null;
@@ -890,7 +890,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                 }
             
             }
-            else if (this.cardObject.entity.type == 1) { // Unit Type
+            else if (this.cardObject.entity.type == (int)eCardType.UnitCard) { // Unit Type
                 if (this.cardObject.spellObject.IsUnitSelectType() && Singleton<SpellManager>.Instance.AvailableSelectTypeSpell(cardObject.spellObject)) {
                     unitSelectType = false;
                 }
@@ -934,7 +934,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
             }
             else
             {
-                if (this.cardObject.entity.type == 1 && this.cardObject.spellObject.IsUnitSelectType()) {
+                if (this.cardObject.entity.type == (int)eCardType.UnitCard && this.cardObject.spellObject.IsUnitSelectType()) {
 					this.unitSelectTypeCard = new InnerClassUsedCard();
 					this.unitSelectTypeCard.spellObject = this.cardObject.spellObject;
 					unitSelectTypeCard.lastHandPosition = this.cardObject.transform.parent;
@@ -1101,7 +1101,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
 
         float positionY = 190f;
 
-		if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == 1) {
+		if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == (int)eCardType.UnitCard) {
 			SingletonMonoBehaviour<ArenaUIMain>.Instance.ShowAttackType(card.transform, new Vector3(positionX, 210f, 0f), 1f, cardIndex);
 			positionY = 230f;
         }

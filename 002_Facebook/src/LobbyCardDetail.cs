@@ -163,7 +163,7 @@ public class LobbyCardDetail : MonoBehaviour
             isNew = true;
         }
 
-        if (card.cardEntity.type == 2)
+        if (card.cardEntity.type == (int)eCardType.SpellCard)
         {
             ExObject.SetActive(rootSpellCard, true);
             ExObject.SetActive(rootUnitCard, false);
@@ -171,7 +171,7 @@ public class LobbyCardDetail : MonoBehaviour
 
             cardInfoObject.transform.SetParent(pivotSpellCard.transform, false);
         }
-        else if (card.cardEntity.type == 1)
+        else if (card.cardEntity.type == (int)eCardType.UnitCard)
         {
             ExObject.SetActive(rootSpellCard, false);
             ExObject.SetActive(rootUnitCard, true);
@@ -406,7 +406,7 @@ public class LobbyCardDetail : MonoBehaviour
 
         float posX = -300.0f;
         float posY = 190.0f;
-        if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == 1)
+        if (Singleton<TableManager>.Instance.cardTable[cardIndex].type == (int)eCardType.UnitCard)
         {
             ShowAttackType(parent.transform, new Vector3(posX, 210, 0), 1.0f, cardIndex);
             posY = 230.0f;

@@ -58,11 +58,11 @@ public class LobbyDeckInfo : MonoBehaviour
 				costs[(cardTuple.cost)-1]++;
 			}
 
-			if( cardTuple.type == 1)
+			if( cardTuple.type == (int)eCardType.UnitCard)
 			{
 				figures[0]++;
 			}
-			else if(cardTuple.type == 2)
+			else if(cardTuple.type == (int)eCardType.SpellCard)
 			{
 				figures[1]++;
 			}
