@@ -11,7 +11,7 @@ public class ChangeConnectionState
 	public static void Change(ProtoCommon.EnumUserConnectionState state)
 	{
 		ProtoManager_Notice ProtoManager_Notice = new ProtoManager_Notice();
-		ProtoManager_Notice.packet_index = 1025;
+		ProtoManager_Notice.packet_index = (int)ProtoManager_Notice.EnumPacketIndex.eChangeConnectionState;
 		ProtoManager_Notice.proto_change_connection_state_req = new ProtoManager_Notice.ProtoChangeConnectionState_Req();
 		ProtoManager_Notice.proto_change_connection_state_req.connect_state = state;
 		FreeNet.CPacket packet = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Manager_Notice, ProtoManager_Notice);

@@ -723,7 +723,7 @@ public class HeroObject : CharacterObject
         if( StaticVariable.isNet == true )
         {
             ProtoInGame_Hero    casting = new ProtoInGame_Hero();
-            casting.packet_index		= 513;
+            casting.packet_index		= (int)ProtoInGame_Hero.EnumPacketIndex.eHero_Ability;
             casting.proto_hero_ability_req = new ProtoInGame_Hero.ProtoHeroAbility_Req();
 
             if( target == null  )

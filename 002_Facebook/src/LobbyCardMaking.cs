@@ -223,7 +223,7 @@ public class LobbyCardMaking : MonoBehaviour
 
 		switch (protoMessage.packet_index)
 		{
-			case 513:	// card list
+			case (int)ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eUser_Card_List:	// card list
 					if (protoMessage.proto_user_card_list_res.result.result != (int)ProtoResult.EnumResult.eSuccess)
 							break;
 
@@ -273,7 +273,7 @@ public class LobbyCardMaking : MonoBehaviour
 
 		ProtoBufLobby_CardMaking.ProtoLobby_CardMaking sendMessage = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking();
 
-		sendMessage.packet_index = 513;
+		sendMessage.packet_index = (int)ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.EnumPacketIndex.eUser_Card_List;
 		sendMessage.proto_user_card_list_req = new ProtoBufLobby_CardMaking.ProtoLobby_CardMaking.ProtoUserCardList_Req();
 		sendMessage.proto_user_card_list_req.refresh = 1;
 

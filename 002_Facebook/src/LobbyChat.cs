@@ -94,7 +94,7 @@ public class LobbyChat : MonoBehaviour
 
 		switch (protoMessage.packet_index)
 		{
-			case 1025:	// write chat
+			case (int)ProtoBufLobby_Chat.ProtoLobby_Chat.EnumPacketIndex.eWrite_Chat:	// write chat
 				{
 					buttonSend.interactable = true;
 					switch (protoMessage.proto_write_chat_res.result.result)
@@ -112,7 +112,7 @@ public class LobbyChat : MonoBehaviour
 				}
 				break;
 
-			case 514:	// chat list
+			case (int)ProtoBufLobby_Chat.ProtoLobby_Chat.EnumPacketIndex.eChat_List_v14:	// chat list
 				{
                     if (protoMessage.proto_chat_list_res_v14.result.result != (int)ProtoResult.EnumResult.eSuccess)
                         break;
@@ -149,7 +149,7 @@ public class LobbyChat : MonoBehaviour
 	{
 		ProtoBufLobby_Chat.ProtoLobby_Chat sendMessage = new ProtoBufLobby_Chat.ProtoLobby_Chat();
 
-		sendMessage.packet_index = 514;
+		sendMessage.packet_index = (int)ProtoBufLobby_Chat.ProtoLobby_Chat.EnumPacketIndex.eChat_List_v14;
 		sendMessage.proto_chat_list_req_v14 = new ProtoBufLobby_Chat.ProtoLobby_Chat.ProtoChatList_Req_v14();
         sendMessage.proto_chat_list_req_v14.req = 1;
 
@@ -191,7 +191,7 @@ public class LobbyChat : MonoBehaviour
 
 		ProtoBufLobby_Chat.ProtoLobby_Chat sendMessage = new ProtoBufLobby_Chat.ProtoLobby_Chat();
 
-		sendMessage.packet_index = 1025;
+		sendMessage.packet_index = (int)ProtoBufLobby_Chat.ProtoLobby_Chat.EnumPacketIndex.eWrite_Chat;
 		sendMessage.proto_write_chat_req = new ProtoBufLobby_Chat.ProtoLobby_Chat.ProtoWriteChat_Req();
 		sendMessage.proto_write_chat_req.msg = message;
 

@@ -184,7 +184,7 @@ public class PopupRewardBox : PopupBase
     {
         button.interactable = false;
         ProtoBufLobby_RewardBox.ProtoLobby_RewardBox req = new ProtoBufLobby_RewardBox.ProtoLobby_RewardBox();
-        req.packet_index                = 1025;
+        req.packet_index                = (int)ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.EnumPacketIndex.eOpen_Box;
         req.proto_open_box_req          = new ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoOpenBox_Req();
         req.proto_open_box_req.product_seq = (int)rewardBoxes[arrayIndex].productSeq;
         req.proto_open_box_req.client_jewel_count = GetOpenCost(rewardBoxes[arrayIndex]);
@@ -202,7 +202,7 @@ public class PopupRewardBox : PopupBase
     {
         button.interactable = false;
         ProtoBufLobby_RewardBox.ProtoLobby_RewardBox req = new ProtoBufLobby_RewardBox.ProtoLobby_RewardBox();
-        req.packet_index                = 513;
+        req.packet_index                = (int)ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.EnumPacketIndex.eUnlock_Start;
         req.proto_unlock_start_req      = new ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.ProtoUnlockStart_Req();
         req.proto_unlock_start_req.product_seq = (int)rewardBoxes[arrayIndex].productSeq;
         FreeNet.CPacket packet          = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_RewardBox, req);
@@ -231,7 +231,7 @@ public class PopupRewardBox : PopupBase
         {
             switch (netHeader.packet_index)
             {
-                case 1025:
+                case (int)ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.EnumPacketIndex.eOpen_Box:
                     {
                         int result = netHeader.proto_open_box_res.result.result;
                         switch (result)
@@ -275,7 +275,7 @@ public class PopupRewardBox : PopupBase
                         }
                     }
                     break;
-                case 513:
+                case (int)ProtoBufLobby_RewardBox.ProtoLobby_RewardBox.EnumPacketIndex.eUnlock_Start:
                     {
                         int result = netHeader.proto_unlock_start_res.result.result;
                         switch(result)

@@ -52,7 +52,7 @@ public class RoomManager : MonoBehaviour
         {
             switch (message_room_result.packet_index)
             {
-                case 2049:
+                case (int)ProtoGameRoom.ProtoLobby_GameRoom.EnumPacketIndex.eStart_Game:
                     {
                         if (message_room_result.proto_start_game_res.result.result == 1)
                         {
@@ -89,7 +89,7 @@ public class RoomManager : MonoBehaviour
             switch (message_room_connect.packet_index)
             {
                 //게임서버 접속 응답
-                case 1025:
+                case (int)ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom.EnumPacketIndex.eRoom_Connect:
                     {
                         if(message_room_connect.proto_room_connect_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
                         {
@@ -98,7 +98,7 @@ public class RoomManager : MonoBehaviour
                     }
                     break;
                 //게임 룸 서버 IP, Port 통보
-                case 513:
+                case (int)ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom.EnumPacketIndex.eRoom_Server_Info:
                     {
                         //게임 룸 서버 IP, Port 정보 받았음
                         connectType = ConnectType.Normal;
@@ -128,7 +128,7 @@ public class RoomManager : MonoBehaviour
                         {
                             //로비서버에 게임 룸서버 인증 요청
                             ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom req = new ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom();
-                            req.packet_index                            = 1025;
+                            req.packet_index                            = (int)ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom.EnumPacketIndex.eRoom_Connect;
                             req.proto_room_connect_req                  = new ProtoBufLobby_ConnectRoom.ProtoLobby_ConnectRoom.ProtoRoomConnect_Req();
                             req.proto_room_connect_req.room_uuid        = StaticVariable.roomUUID;
                             req.proto_room_connect_req.room_key         = StaticVariable.gameUUID;

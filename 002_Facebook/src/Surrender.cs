@@ -62,14 +62,14 @@ public class Surrender : PopupBase {
 		} else if(StaticVariable.isNet) {
 			if(StaticVariable.isObserve) {
 				ProtoBufInGame_Info.ProtoInGame_Info protocol = new ProtoBufInGame_Info.ProtoInGame_Info();
-				protocol.packet_index = 2561;
+				protocol.packet_index = (int)ProtoBufInGame_Info.ProtoInGame_Info.EnumPacketIndex.eObserver_Exit;
 				protocol.proto_observer_exit_req = new ProtoBufInGame_Info.ProtoInGame_Info.ProtoObserverExit_Req();
 				protocol.proto_observer_exit_req.req = 1;
 				FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Info, protocol);
 				SingletonMonoBehaviour<CNetworkManager>.Instance.send( CNetworkManager.eServer.RoomServer, packet );
 			} else {
 				ProtoBufInGame_Manager.ProtoInGame_Manager protocol = new ProtoBufInGame_Manager.ProtoInGame_Manager();
-				protocol.packet_index = 1537;
+				protocol.packet_index = (int)ProtoBufInGame_Manager.ProtoInGame_Manager.EnumPacketIndex.eExit_Game;
 				protocol.proto_exit_game_req = new ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req();
 				protocol.proto_exit_game_req._exit_type = ProtoBufInGame_Manager.ProtoInGame_Manager.ProtoExitGame_Req.EnumExitType.eNormalExit;
 				FreeNet.CPacket packet = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Manager, protocol);

@@ -182,7 +182,7 @@ public class TurnManager : Singleton<TurnManager>
         if (StaticVariable.isNet)
         {
             ProtoBufInGame_Turn.ProtoInGame_Turn proto = new ProtoBufInGame_Turn.ProtoInGame_Turn();
-            proto.packet_index = 513;
+            proto.packet_index = (int)ProtoBufInGame_Turn.ProtoInGame_Turn.EnumPacketIndex.eTurn_End;
             proto.proto_turn_end_req = new ProtoBufInGame_Turn.ProtoInGame_Turn.ProtoTurnEnd_Req();
             proto.proto_turn_end_req.trun = 1;
             proto.proto_turn_end_req.is_turn_expired = 0;
@@ -300,7 +300,7 @@ public class TurnManager : Singleton<TurnManager>
         if (myTurn && !StaticVariable.isEndGame)
         {
             ProtoInGame_Hero proto = new ProtoInGame_Hero();
-            proto.packet_index = 1025;
+            proto.packet_index = (int)ProtoInGame_Hero.EnumPacketIndex.eHero_Message;
             proto.proto_hero_message_req = new ProtoInGame_Hero.ProtoHeroMessage_Req();
             proto.proto_hero_message_req.message_index = 50;
             FreeNet.CPacket sendPacket = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_InGame_Hero, proto);
