@@ -268,7 +268,7 @@ public class LobbyTitle : MonoBehaviour
 		Scenes.Instance.OnBackButton();
 		
 		ProtoLobby_Connect approf = new ProtoLobby_Connect();
-		approf.packet_index = 1538;
+		approf.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eEnroll_v14;
 		approf.proto_enroll_req_v14 = new ProtoLobby_Connect.ProtoEnroll_Req_v14();
 		approf.proto_enroll_req_v14.user_name = inputFieldID.text;
 		approf.proto_enroll_req_v14.account_type = (int)accountType;
@@ -343,7 +343,7 @@ public class LobbyTitle : MonoBehaviour
 			// 로비 서버 연결
 			{
 				ProtoLobby_Connect approf = new ProtoLobby_Connect();
-				approf.packet_index = 514;
+				approf.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eConnect_v14;
 				approf.proto_connect_req_v14 = new ProtoLobby_Connect.ProtoConnect_Req_v14();
 
 				ExPlayerPrefs.SetInt("accountType", (int)accountType);
@@ -491,7 +491,7 @@ public class LobbyTitle : MonoBehaviour
 					{
 						// MW 버전 GW전용 패킷
 						ProtoLobby_Connect approf = new ProtoLobby_Connect();
-						approf.packet_index = 20001;
+						approf.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eChange_Server;
 						approf.proto_change_server_req = new ProtoLobby_Connect.ProtoChangeServer_Req();
 						approf.proto_change_server_req.req = 1;
 						
@@ -515,7 +515,7 @@ public class LobbyTitle : MonoBehaviour
 						// 로비 서버 연결
 						{
 							ProtoLobby_Connect approf = new ProtoLobby_Connect();
-							approf.packet_index = 514;
+							approf.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eConnect_v14;
 							approf.proto_connect_req_v14 = new ProtoLobby_Connect.ProtoConnect_Req_v14();
 
 							ExPlayerPrefs.SetInt("accountType", (int)accountType);
@@ -561,11 +561,11 @@ public class LobbyTitle : MonoBehaviour
 		{
 			switch (connRecvPacket.packet_index)
 			{
-				case 514:
+				case (int)ProtoLobby_Connect.EnumPacketIndex.eConnect_v14:
 				{
 					switch (connRecvPacket.proto_connect_res_v14.result.result)
 					{
-						case -101010001:
+						case (int)ProtoResult.EnumResult.eConnect_NotExist:
 							// 아이디 없음
 							LoadingProgress.Hide();
 							if (connRecvPacket.proto_connect_res_v14.server_paramSpecified == true)
@@ -583,7 +583,7 @@ public class LobbyTitle : MonoBehaviour
 								PlayerPrefs.SetInt("Install_NickName", 1);
 							}
 							break;
-						case 1:
+						case (int)ProtoResult.EnumResult.eSuccess:
 							{
 								// 로그인 성공
 								if (StaticVariable.restartParam != null &&
@@ -609,7 +609,7 @@ public class LobbyTitle : MonoBehaviour
 								// 여기서 로비 메인 GET하자.
 								{
 									ProtoLobby_MainMenu approf = new ProtoLobby_MainMenu();
-									approf.packet_index = 514;
+									approf.packet_index = (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_v14;
 									approf.proto_main_menu_req_v14 = new ProtoLobby_MainMenu.ProtoMainMenu_Req_v14();
 									approf.proto_main_menu_req_v14.refresh = ProtoLobby_MainMenu.ProtoMainMenu_Req_v14.RefreshType.eRefresh;
 									
@@ -618,7 +618,7 @@ public class LobbyTitle : MonoBehaviour
 								}
 							}
 							break;
-						case -2:
+						case (int)ProtoResult.EnumResult.eDBError:
 							// 다중 로그인
 							{
 								// 팝업 메시지
@@ -638,7 +638,7 @@ public class LobbyTitle : MonoBehaviour
 					}
 				}
 				break;
-				case 2561:
+				case (int)ProtoLobby_Connect.EnumPacketIndex.eSync_Server_Param:
 				{
 					if (connRecvPacket.proto_sync_server_param_noti.server_timeSpecified == true)
 					{
@@ -654,21 +654,21 @@ public class LobbyTitle : MonoBehaviour
 					StaticVariable.cs_code = connRecvPacket.proto_sync_server_param_noti.cs_code;
 				}
 					break;
-				case 1538:
+				case (int)ProtoLobby_Connect.EnumPacketIndex.eEnroll_v14:
 				{
 					switch (connRecvPacket.proto_enroll_res_v14.result.result)
 					{
-						case -101030001: 
+						case (int)ProtoResult.EnumResult.eConnect_Exist_Name: 
 							// 닉네임 중복
 							buttonConnect.interactable = true;
 							StartCoroutine(CoroutineInvalidInput(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "title_10007")));
 							break;
-						case -4001:
+						case (int)ProtoResult.EnumResult.eInvalid_Text:
 							// 입력 후 특수문자
 							buttonConnect.interactable = true;
 							StartCoroutine(CoroutineInvalidInput(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "input_10003")));
 							break;
-						case 1:
+						case (int)ProtoResult.EnumResult.eSuccess:
 							StaticVariable.userName = inputFieldID.text;
 							if ((int)accountType == 100)
 							{
@@ -679,11 +679,11 @@ public class LobbyTitle : MonoBehaviour
 				}
 					break;
 				// 입장 체크
-				case 10001:
+				case (int)ProtoLobby_Connect.EnumPacketIndex.eRoom_Playing_Check:
 				{
 					// 이거 트렌잭션 순서에 의도하지 않게 꼬여서 응답이 옴으로
 					// 1 대기중 혹은 2 로 들어왔을때만 처리를 하자.
-					if ((int)connRecvPacket.proto_room_playing_check_res.state == 301 || (int)connRecvPacket.proto_room_playing_check_res.state == 302)
+					if (connRecvPacket.proto_room_playing_check_res.state == EnumUserConnectionState.eBattle || connRecvPacket.proto_room_playing_check_res.state == EnumUserConnectionState.eBattle_Single)
 					{
 						if (connRecvPacket.proto_room_playing_check_res.room_port == 0)
 						{
@@ -705,8 +705,8 @@ public class LobbyTitle : MonoBehaviour
 							StaticVariable.gameUUID = connRecvPacket.proto_room_playing_check_res.room_key;
 							
 							CNetworkManager.Instance.Disconnect(CNetworkManager.eServer.RoomServer);
-							StaticVariable.roomIP = (string)connRecvPacket.proto_room_playing_check_res.room_ip;
-							StaticVariable.roomPort = (int)connRecvPacket.proto_room_playing_check_res.room_port;
+							StaticVariable.roomIP = connRecvPacket.proto_room_playing_check_res.room_ip;
+							StaticVariable.roomPort = connRecvPacket.proto_room_playing_check_res.room_port;
 							
 							CNetworkManager.Instance.Connect(CNetworkManager.eServer.RoomServer,
 								connRecvPacket.proto_room_playing_check_res.room_ip.ToString(),
@@ -731,10 +731,10 @@ public class LobbyTitle : MonoBehaviour
 					}
 				}
 					break;
-				case 20001:
+				case (int)ProtoLobby_Connect.EnumPacketIndex.eChange_Server:
 				{
 					StaticVariable.changeServerIP = connRecvPacket.proto_change_server_res.host_name;
-					StaticVariable.changeServerPort = (int)connRecvPacket.proto_change_server_res.host_port;
+					StaticVariable.changeServerPort = connRecvPacket.proto_change_server_res.host_port;
 					
 					CNetworkManager.Instance.Disconnect(CNetworkManager.eServer.Gateway);
 					CNetworkManager.Instance.Connect(CNetworkManager.eServer.LobbyServer, connRecvPacket.proto_change_server_res.host_name, connRecvPacket.proto_change_server_res.host_port.ToString(), false);
@@ -755,11 +755,11 @@ public class LobbyTitle : MonoBehaviour
 		{
 			switch (lobbyMainMenu.packet_index)
 			{
-				case 514:
+				case (int)ProtoLobby_MainMenu.EnumPacketIndex.eMain_Menu_v14:
 				{
 					switch (lobbyMainMenu.proto_main_menu_res_v14.result.result)
 					{
-						case 1:
+						case (int)ProtoResult.EnumResult.eSuccess:
 							{
 								ProtoLobby_MainMenu.ProtoMainMenu_Res_v14 resMsg = lobbyMainMenu.proto_main_menu_res_v14;
 								StaticVariable.heroJob = resMsg.hero_job;
@@ -779,7 +779,7 @@ public class LobbyTitle : MonoBehaviour
 									LoadingProgress.Hide();
 									// 게임 시작시 여기 타는지
 									ProtoLobby_GameRoom msg = new ProtoLobby_GameRoom();
-									msg.packet_index = 2049;
+									msg.packet_index = (int)ProtoLobby_GameRoom.EnumPacketIndex.eStart_Game;
 									msg.proto_start_game_req = new ProtoLobby_GameRoom.ProtoStartGame_Req();
 									msg.proto_start_game_req.play_type = EnumBattleType.eTutorial;
 									msg.proto_start_game_req.stage = 0;
@@ -791,7 +791,7 @@ public class LobbyTitle : MonoBehaviour
 								{
 									// 이미 방에 들어가 있던 유저 처리
 									ProtoLobby_Connect smsg = new ProtoLobby_Connect();
-									smsg.packet_index = 10001;
+									smsg.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eRoom_Playing_Check;
 									smsg.proto_room_playing_check_req = new ProtoLobby_Connect.ProtoRoomPlayingCheck_Req();
 									smsg.proto_room_playing_check_req.check = 1;
 									
@@ -811,7 +811,7 @@ public class LobbyTitle : MonoBehaviour
 	void SendUserData()
 	{
 		ProtoLobby_Connect approf = new ProtoLobby_Connect();
-		approf.packet_index = 2050;
+		approf.packet_index = (int)ProtoLobby_Connect.EnumPacketIndex.eUpdate_User_Info_v14;
 		approf.proto_update_user_info_req_v14 = new ProtoLobby_Connect.ProtoUpdateUserInfo_Req_v14();
 		
 		approf.proto_update_user_info_req_v14.platform = 1;
@@ -848,7 +848,7 @@ public class LobbyTitle : MonoBehaviour
 				{
 					// 방에 들어가자.
 					ProtoLobby_ConnectRoom userToGameRoommsg = new ProtoLobby_ConnectRoom();
-					userToGameRoommsg.packet_index = 2049;
+					userToGameRoommsg.packet_index = (int)ProtoLobby_ConnectRoom.EnumPacketIndex.eRoom_New_Connect;
 					userToGameRoommsg.proto_room_new_connect_req = new ProtoLobby_ConnectRoom.ProtoRoomNewConnect_Req();
 					userToGameRoommsg.proto_room_new_connect_req.room_uuid = StaticVariable.roomUUID;
 					userToGameRoommsg.proto_room_new_connect_req.room_key = StaticVariable.gameUUID;
@@ -892,13 +892,13 @@ public class LobbyTitle : MonoBehaviour
 			LoadingProgress.Hide();
 			switch (gameRoomRecvPacket.packet_index)
 			{
-				case 2561:
+				case (int)ProtoLobby_GameRoom.EnumPacketIndex.eContinue_Game:
 				{
 					// 게임 접속 끝났으니 연결 끊
 					CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_message_scene_only -= on_room_server_message;
 					CNetworkManager.servers[CNetworkManager.eServer.RoomServer].server.appcallback_on_status_changed_scene_only -= on_room_server_status_changed;
 					
-					if (gameRoomRecvPacket.proto_continue_game_res.result.result == 1)
+					if (gameRoomRecvPacket.proto_continue_game_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
 					{
 						StaticVariable.startGameParam = gameRoomRecvPacket.proto_continue_game_res.start_game;
 						
