@@ -30,23 +30,23 @@ public class LobbyClanInfoPopup : Popup
 		{
 			LobbyClanInfoPopup.loadedObject = ResourceLoader.Load<GameObject>("UI", "UI/Lobby", "Popup_Clan_Info.prefab", ResourceLoader.eResourceLocation.External);
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(LobbyClanInfoPopup.loadedObject, SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCanvas.transform, false);
-		LobbyClanInfoPopup lobbyClanInfoPopup = gameObject.AddComponent<LobbyClanInfoPopup>();
-		lobbyClanInfoPopup.Init(clanName, isRegister);
-		return lobbyClanInfoPopup;
+		GameObject popupObject = UnityEngine.Object.Instantiate<GameObject>(LobbyClanInfoPopup.loadedObject, SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCanvas.transform, false);
+		LobbyClanInfoPopup popup = popupObject.AddComponent<LobbyClanInfoPopup>();
+		popup.Init(clanName, isRegister);
+		return popup;
 	}
 
 	public void Init(string clanName, bool isRegister)
 	{
 		this.clanName = clanName;
-		GameObject gameObject = base.gameObject.FindChild("Object_Info", false);
-		this.textClanName = TextBinder.FindObjectByName(gameObject, "Text_Clan_Name", false);
-		this.textClanIntroduce = TextBinder.FindObjectByName(gameObject, "Text_Clan_Introduce", false);
-		GameObject gameObject2 = gameObject.FindChild("Image_Box", false);
-		this.textLeaderName = TextBinder.FindObjectByName(gameObject2, "Text_Leader_Name", false);
-		this.textMemberCount = TextBinder.FindObjectByName(gameObject2, "Text_Member_Count", false);
-		this.textTrophy = TextBinder.FindObjectByName(gameObject2, "Text_Trophy", false);
-		this.textTerms = TextBinder.FindObjectByName(gameObject2, "Text_Terms", false);
+		GameObject infoObject = base.gameObject.FindChild("Object_Info", false);
+		this.textClanName = TextBinder.FindObjectByName(infoObject, "Text_Clan_Name", false);
+		this.textClanIntroduce = TextBinder.FindObjectByName(infoObject, "Text_Clan_Introduce", false);
+		GameObject imageBox = infoObject.FindChild("Image_Box", false);
+		this.textLeaderName = TextBinder.FindObjectByName(imageBox, "Text_Leader_Name", false);
+		this.textMemberCount = TextBinder.FindObjectByName(imageBox, "Text_Member_Count", false);
+		this.textTrophy = TextBinder.FindObjectByName(imageBox, "Text_Trophy", false);
+		this.textTerms = TextBinder.FindObjectByName(imageBox, "Text_Terms", false);
 		this.textClanName.text = string.Empty;
 		this.textClanIntroduce.text = string.Empty;
 		this.textLeaderName.text = string.Empty;
@@ -65,11 +65,11 @@ public class LobbyClanInfoPopup : Popup
 				SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 			});
 		}
-		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = new ProtoBufLobby_Clan.ProtoLobby_Clan();
-		protoLobby_Clan.packet_index = 2561;
-		protoLobby_Clan.proto_clan_info_req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoClanInfo_Req();
-		protoLobby_Clan.proto_clan_info_req.clan_name = clanName;
-		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
+		ProtoBufLobby_Clan.ProtoLobby_Clan request = new ProtoBufLobby_Clan.ProtoLobby_Clan();
+		request.packet_index = (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eClan_Info;
+		request.proto_clan_info_req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoClanInfo_Req();
+		request.proto_clan_info_req.clan_name = clanName;
+		CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, request);
 		SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		CNetworkManager.servers[CNetworkManager.eServer.LobbyServer].server.appcallback_on_message_scene_only += new CFreeNetUnityService.MessageHandler(this.on_message);
 	}
@@ -85,12 +85,12 @@ public class LobbyClanInfoPopup : Popup
 	{
 		if (b)
 		{
-			ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = new ProtoBufLobby_Clan.ProtoLobby_Clan();
-			protoLobby_Clan.packet_index = 2049;
-			ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req protoEnroll_Req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req();
-			protoEnroll_Req.clan_name = this.clanName;
-			protoLobby_Clan.proto_enroll_req = protoEnroll_Req;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
+			ProtoBufLobby_Clan.ProtoLobby_Clan request = new ProtoBufLobby_Clan.ProtoLobby_Clan();
+			request.packet_index = (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eEnroll;
+			ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req enrollReq = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoEnroll_Req();
+			enrollReq.clan_name = this.clanName;
+			request.proto_enroll_req = enrollReq;
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, request);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -101,22 +101,22 @@ public class LobbyClanInfoPopup : Popup
 
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
-		bool flag = false;
-		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out flag);
-		if (flag)
+		bool found = false;
+		ProtoBufLobby_Clan.ProtoLobby_Clan clanPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out found);
+		if (found)
 		{
-			int packet_index = protoLobby_Clan.packet_index;
-			if (packet_index == 2049)
+			int packetIndex = clanPacket.packet_index;
+			if (packetIndex == (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eEnroll)
 			{
-				int num = protoLobby_Clan.proto_enroll_res.result.result;
-				if (num == 1)
+				int result = clanPacket.proto_enroll_res.result.result;
+				if (result == (int)ProtoResult.EnumResult.eSuccess)
 				{
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 					SingletonMonoBehaviour<LobbyManager>.Instance.lobbyClan.RequestClanInfo();
 				}
-				else if (num == -2)
+				else if (result == (int)ProtoResult.EnumResult.eDBError)
 				{
-					int code = protoLobby_Clan.proto_enroll_res.result.code;
+					int code = clanPacket.proto_enroll_res.result.code;
 					switch (code)
 					{
 					case -110019001:
@@ -137,32 +137,32 @@ public class LobbyClanInfoPopup : Popup
 						break;
 					default:
 						SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
-						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), protoLobby_Clan.proto_enroll_res.result.code), global::Popup.ButtonKind.eOne_Button, null);
+						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), clanPacket.proto_enroll_res.result.code), global::Popup.ButtonKind.eOne_Button, null);
 						break;
 					}
 				}
 				else
 				{
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
-					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), protoLobby_Clan.proto_enroll_res.result.result), global::Popup.ButtonKind.eOne_Button, null);
+					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), clanPacket.proto_enroll_res.result.result), global::Popup.ButtonKind.eOne_Button, null);
 				}
 			}
-			else if (packet_index == 2561)
+			else if (packetIndex == (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eClan_Info)
 			{
-				int num = protoLobby_Clan.proto_clan_info_res.result.result;
-				if (num == 1)
+				int result = clanPacket.proto_clan_info_res.result.result;
+				if (result == (int)ProtoResult.EnumResult.eSuccess)
 				{
-					this.textClanName.text = protoLobby_Clan.proto_clan_info_res.name;
-					this.textClanIntroduce.text = Singleton<LanguageController>.Instance.FilteredString(protoLobby_Clan.proto_clan_info_res.introduce);
-					this.textLeaderName.text = protoLobby_Clan.proto_clan_info_res.leader_name;
-					this.textMemberCount.text = string.Format("{0} / {1}", protoLobby_Clan.proto_clan_info_res.member_count, protoLobby_Clan.proto_clan_info_res.limit_member_count);
-					this.textTrophy.text = protoLobby_Clan.proto_clan_info_res.clan_trophy.ToString();
-					this.textTerms.text = protoLobby_Clan.proto_clan_info_res.terms.ToString();
+					this.textClanName.text = clanPacket.proto_clan_info_res.name;
+					this.textClanIntroduce.text = Singleton<LanguageController>.Instance.FilteredString(clanPacket.proto_clan_info_res.introduce);
+					this.textLeaderName.text = clanPacket.proto_clan_info_res.leader_name;
+					this.textMemberCount.text = string.Format("{0} / {1}", clanPacket.proto_clan_info_res.member_count, clanPacket.proto_clan_info_res.limit_member_count);
+					this.textTrophy.text = clanPacket.proto_clan_info_res.clan_trophy.ToString();
+					this.textTerms.text = clanPacket.proto_clan_info_res.terms.ToString();
 				}
 				else
 				{
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
-					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), num), global::Popup.ButtonKind.eOne_Button, null);
+					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), result), global::Popup.ButtonKind.eOne_Button, null);
 				}
 			}
 		}

@@ -26,45 +26,45 @@ public class LobbyClanMakePopup : Popup
 		{
 			LobbyClanMakePopup.loadedObject = ResourceLoader.Load<GameObject>("UI", "UI/Lobby", "Popup_Clan_Make.prefab", ResourceLoader.eResourceLocation.External);
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(LobbyClanMakePopup.loadedObject, SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCanvas.transform, false);
-		LobbyClanMakePopup lobbyClanMakePopup = gameObject.AddComponent<LobbyClanMakePopup>();
-		lobbyClanMakePopup.Init(clanInfo);
-		return lobbyClanMakePopup;
+		GameObject popupObject = UnityEngine.Object.Instantiate<GameObject>(LobbyClanMakePopup.loadedObject, SingletonMonoBehaviour<LobbyManager>.Instance.lobbyCanvas.transform, false);
+		LobbyClanMakePopup popup = popupObject.AddComponent<LobbyClanMakePopup>();
+		popup.Init(clanInfo);
+		return popup;
 	}
 
 	public void Init(ProtoLobby_ClanMember.ProtoClanInfo_Res.InnerClanInfo clanInfo)
 	{
-		GameObject gameObject = base.gameObject.FindChild("Object_Make", false);
-		TextBinder textBinder = TextBinder.FindObjectByName(base.gameObject, "Text_Title", false);
-		this.clanName = TextInputFieldBinder.FindObjectByName(gameObject, "InputField_Clan_Name", false);
-		this.clanIntroduce = TextInputFieldBinder.FindObjectByName(gameObject, "InputField_Clan_Introduce", false);
-		GameObject gameObject2 = gameObject.FindChild("Object_Clan_Terms_Cost", false);
-		this.clanTerms = TextBinder.FindObjectByName(gameObject2, "Text_Cost", false);
-		Button componentInChild = gameObject.GetComponentInChild<Button>("Button_Left", false);
-		Button componentInChild2 = gameObject.GetComponentInChild<Button>("Button_Right", false);
+		GameObject makeObject = base.gameObject.FindChild("Object_Make", false);
+		TextBinder titleText = TextBinder.FindObjectByName(base.gameObject, "Text_Title", false);
+		this.clanName = TextInputFieldBinder.FindObjectByName(makeObject, "InputField_Clan_Name", false);
+		this.clanIntroduce = TextInputFieldBinder.FindObjectByName(makeObject, "InputField_Clan_Introduce", false);
+		GameObject termsCostObject = makeObject.FindChild("Object_Clan_Terms_Cost", false);
+		this.clanTerms = TextBinder.FindObjectByName(termsCostObject, "Text_Cost", false);
+		Button buttonLeft = makeObject.GetComponentInChild<Button>("Button_Left", false);
+		Button buttonRight = makeObject.GetComponentInChild<Button>("Button_Right", false);
 		this.termsTrophy = 0;
-		componentInChild.onClick.AddListener(delegate
+		buttonLeft.onClick.AddListener(delegate
 		{
 			this.SetLimitTerms(0);
 		});
-		componentInChild2.onClick.AddListener(delegate
+		buttonRight.onClick.AddListener(delegate
 		{
 			this.SetLimitTerms(1);
 		});
 		if (clanInfo == null)
 		{
-			textBinder.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10014");
+			titleText.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10014");
 			base.Init(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10015"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "common_3"), new Action<Popup, bool>(this.OnButtonMake));
 		}
 		else
 		{
-			textBinder.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10016");
-			Image component = this.clanName.gameObject.GetComponent<Image>();
-			component.enabled = false;
+			titleText.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10016");
+			Image clanNameImage = this.clanName.gameObject.GetComponent<Image>();
+			clanNameImage.enabled = false;
 			this.clanName.interactable = false;
 			this.clanName.readOnly = true;
-			GameObject gameObject3 = gameObject.FindChild("Object_Making_Price", false);
-			ExObject.SetActive(gameObject3, false);
+			GameObject makingPriceObject = makeObject.FindChild("Object_Making_Price", false);
+			ExObject.SetActive(makingPriceObject, false);
 			this.termsTrophy = clanInfo.terms;
 			this.clanName.text = clanInfo.name;
 			this.clanIntroduce.text = Singleton<LanguageController>.Instance.FilteredString(clanInfo.introduce);
@@ -125,13 +125,13 @@ public class LobbyClanMakePopup : Popup
 				return;
 			}
 			string introduce = this.clanIntroduce.text;
-			ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = new ProtoBufLobby_Clan.ProtoLobby_Clan();
-			protoLobby_Clan.packet_index = 1025;
-			protoLobby_Clan.proto_make_clan_req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoMakeClan_Req();
-			protoLobby_Clan.proto_make_clan_req.name = this.clanName.text;
-			protoLobby_Clan.proto_make_clan_req.introduce = introduce;
-			protoLobby_Clan.proto_make_clan_req.terms = this.termsTrophy;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, protoLobby_Clan);
+			ProtoBufLobby_Clan.ProtoLobby_Clan request = new ProtoBufLobby_Clan.ProtoLobby_Clan();
+			request.packet_index = (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eMake_Clan;
+			request.proto_make_clan_req = new ProtoBufLobby_Clan.ProtoLobby_Clan.ProtoMakeClan_Req();
+			request.proto_make_clan_req.name = this.clanName.text;
+			request.proto_make_clan_req.introduce = introduce;
+			request.proto_make_clan_req.terms = this.termsTrophy;
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, request);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -164,13 +164,13 @@ public class LobbyClanMakePopup : Popup
 				return;
 			}
 			string introduce = this.clanIntroduce.text;
-			ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager protoLobby_ClanMemberManager = new ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager();
-			protoLobby_ClanMemberManager.packet_index = 513;
-			ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req protoModifyInfo_Req = new ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req();
-			protoModifyInfo_Req.introduce = introduce;
-			protoModifyInfo_Req.terms = this.termsTrophy;
-			protoLobby_ClanMemberManager.proto_modify_info_req = protoModifyInfo_Req;
-			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, protoLobby_ClanMemberManager);
+			ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager request = new ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager();
+			request.packet_index = (int)ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.EnumPacketIndex.eModify_Info;
+			ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req modifyInfoReq = new ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.ProtoModifyInfo_Req();
+			modifyInfoReq.introduce = introduce;
+			modifyInfoReq.terms = this.termsTrophy;
+			request.proto_modify_info_req = modifyInfoReq;
+			CPacket msg = ProtocolUtility.MakePacket(EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, request);
 			SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 		}
 		else
@@ -181,22 +181,22 @@ public class LobbyClanMakePopup : Popup
 
 	private void on_protobuf_message(ProtoHeaderPackage.ProtoHeader protoHeader)
 	{
-		bool flag = false;
-		ProtoBufLobby_Clan.ProtoLobby_Clan protoLobby_Clan = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out flag);
-		if (flag)
+		bool found = false;
+		ProtoBufLobby_Clan.ProtoLobby_Clan clanPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_Clan.ProtoLobby_Clan>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Nonmember, out found);
+		if (found)
 		{
-			int packet_index = protoLobby_Clan.packet_index;
-			if (packet_index == 1025)
+			int clanPacketIndex = clanPacket.packet_index;
+			if (clanPacketIndex == (int)ProtoBufLobby_Clan.ProtoLobby_Clan.EnumPacketIndex.eMake_Clan)
 			{
-				int num = protoLobby_Clan.proto_make_clan_res.result.result;
-				if (num == 1)
+				int result = clanPacket.proto_make_clan_res.result.result;
+				if (result == (int)ProtoResult.EnumResult.eSuccess)
 				{
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
 					SingletonMonoBehaviour<LobbyManager>.Instance.lobbyClan.RequestClanInfo();
 				}
-				else if (num == -2)
+				else if (result == (int)ProtoResult.EnumResult.eDBError)
 				{
-					int code = protoLobby_Clan.proto_make_clan_res.result.code;
+					int code = clanPacket.proto_make_clan_res.result.code;
 					switch (code)
 					{
 					case -109029001:
@@ -213,16 +213,16 @@ public class LobbyClanMakePopup : Popup
 						break;
 					default:
 						this.SetButtonInteractable();
-						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), protoLobby_Clan.proto_make_clan_res.result.code), global::Popup.ButtonKind.eOne_Button, null);
+						PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}(DB:{1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), clanPacket.proto_make_clan_res.result.code), global::Popup.ButtonKind.eOne_Button, null);
 						break;
 					}
 				}
-				else if (num == -4001)
+				else if (result == (int)ProtoResult.EnumResult.eInvalid_Text)
 				{
 					this.SetButtonInteractable();
 					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "input_10003"), global::Popup.ButtonKind.eOne_Button, null);
 				}
-				else if (num == -1001)
+				else if (result == (int)ProtoResult.EnumResult.eNot_Enough_Jewel)
 				{
 					this.SetButtonInteractable();
 					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10004"), global::Popup.ButtonKind.eOne_Button, null);
@@ -230,18 +230,18 @@ public class LobbyClanMakePopup : Popup
 				else
 				{
 					this.SetButtonInteractable();
-					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), protoLobby_Clan.proto_make_clan_res.result.result), global::Popup.ButtonKind.eOne_Button, null);
+					PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format("{0}({1})", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "error_10001"), clanPacket.proto_make_clan_res.result.result), global::Popup.ButtonKind.eOne_Button, null);
 				}
 			}
 		}
-		ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager protoLobby_ClanMemberManager = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, out flag);
-		if (flag)
+		ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager managerPacket = ProtocolUtility.ProtoBufHeaderProcess<ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager>(protoHeader, EnumPacketGroup.ePacket_Group_Lobby_Clan_Member_Manager, out found);
+		if (found)
 		{
-			int packet_index2 = protoLobby_ClanMemberManager.packet_index;
-			if (packet_index2 == 513)
+			int managerPacketIndex = managerPacket.packet_index;
+			if (managerPacketIndex == (int)ProtoBufLobby_ClanMemberManager.ProtoLobby_ClanMemberManager.EnumPacketIndex.eModify_Info)
 			{
-				int result = protoLobby_ClanMemberManager.proto_modify_info_res.result.result;
-				if (result == 1)
+				int result = managerPacket.proto_modify_info_res.result.result;
+				if (result == (int)ProtoResult.EnumResult.eSuccess)
 				{
 					SingletonMonoBehaviour<LobbyManager>.Instance.lobbyClan.ModifyClanInfo(this.clanIntroduce.text, this.termsTrophy);
 					SingletonMonoBehaviour<Scenes>.Instance.OnBackButton();
