@@ -121,10 +121,10 @@ public class LobbyFriend : MonoBehaviour
             if (b)
             {
                 ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-                lobby_Friend.packet_index = 0xc01;
+                lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Ban;
                 lobby_Friend.proto_friend_ban_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendBan_Req();
                 lobby_Friend.proto_friend_ban_req.name = userName;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -147,10 +147,10 @@ public class LobbyFriend : MonoBehaviour
                 buttonSearch.interactable = false;
 
                 ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-                lobby_Friend.packet_index = 0x202;
+                lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Search_v14;
                 lobby_Friend.proto_friend_search_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendSearch_Req_v14();
                 lobby_Friend.proto_friend_search_req_v14.name = inputSearch.text;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
 
                 StartCoroutine(CoroutineSearchButtonActive());
@@ -177,11 +177,11 @@ public class LobbyFriend : MonoBehaviour
             if (b)
             {
                 ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-                lobby_Friend.packet_index = 0xa01;
+                lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Response;
                 lobby_Friend.proto_friend_response_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendResponse_Req();
                 lobby_Friend.proto_friend_response_req.name = userName;
                 lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eAccept;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -194,11 +194,11 @@ public class LobbyFriend : MonoBehaviour
             if (b)
             {
                 ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-                lobby_Friend.packet_index = 0xa01;
+                lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Response;
                 lobby_Friend.proto_friend_response_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendResponse_Req();
                 lobby_Friend.proto_friend_response_req.name = userName;
                 lobby_Friend.proto_friend_response_req.type = ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eRefuse;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
 
@@ -212,10 +212,10 @@ public class LobbyFriend : MonoBehaviour
             if (b)
             {
                 ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-                lobby_Friend.packet_index = 0x401;
+                lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Request;
                 lobby_Friend.proto_friend_request_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendRequest_Req();
                 lobby_Friend.proto_friend_request_req.name = userName;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
             }
         });
@@ -251,29 +251,29 @@ public class LobbyFriend : MonoBehaviour
             if (b)
             {
                 ProtoBufManager_Relation.ProtoManager_Relation manager_Relation = new ProtoBufManager_Relation.ProtoManager_Relation();
-                manager_Relation.packet_index = 0x201;
+                manager_Relation.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request;
                 manager_Relation.proto_friendly_match_request_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequest_Req();
                 manager_Relation.proto_friendly_match_request_req.name = userName;
                 manager_Relation.proto_friendly_match_request_req.relation_type = ProtoCommon.EnumRelationType.eFriend;
-                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, (object)manager_Relation);
+                CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, manager_Relation);
                 SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
                 cancelCoroutine = StartCoroutine(CoroutineClosePopup(20f, userName));
                 ProtoNotice.instance.delegateFriendlyMatchResult = CancelMatch;
-                string str2 = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10003");
-                PopupCommon.Popup(PopupCommon.PopupType.eFriendMatch_Request, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(str2, userName), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "common_3"), delegate (Popup popup2, bool b2)
+                string waitingFormat = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10003");
+                PopupCommon.Popup(PopupCommon.PopupType.eFriendMatch_Request, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(waitingFormat, userName), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "common_3"), delegate (Popup popup2, bool b2)
                 {
                     if (cancelCoroutine != null)
                     {
                         StopCoroutine(cancelCoroutine);
                     }
                     cancelCoroutine = null;
-                    ProtoBufManager_Relation.ProtoManager_Relation manager_Relation2 = new ProtoBufManager_Relation.ProtoManager_Relation();
-                    manager_Relation2.packet_index = 0x801;
-                    manager_Relation2.proto_friendly_match_request_cancel_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequestCancel_Req();
-                    manager_Relation2.proto_friendly_match_request_cancel_req.name = userName;
-                    manager_Relation2.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.eFriend;
-                    CPacket packet2 = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, (object)manager_Relation2);
-                    SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, packet2);
+                    ProtoBufManager_Relation.ProtoManager_Relation cancelRelation = new ProtoBufManager_Relation.ProtoManager_Relation();
+                    cancelRelation.packet_index = (int)ProtoBufManager_Relation.ProtoManager_Relation.EnumPacketIndex.eFriendly_Match_Request_Cancel;
+                    cancelRelation.proto_friendly_match_request_cancel_req = new ProtoBufManager_Relation.ProtoManager_Relation.ProtoFriendlyMatchRequestCancel_Req();
+                    cancelRelation.proto_friendly_match_request_cancel_req.name = userName;
+                    cancelRelation.proto_friendly_match_request_cancel_req.relation_type = ProtoCommon.EnumRelationType.eFriend;
+                    CPacket cancelMsg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Manager_Relation, cancelRelation);
+                    SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, cancelMsg);
                 });
             }
         });
@@ -296,17 +296,17 @@ public class LobbyFriend : MonoBehaviour
 
     public void Initialize()
     {
-        Button componentInChild = ExObject.GetComponentInChild<Button>(base.gameObject, "Button_Back", false);
-        componentInChild.onClick.AddListener(new UnityEngine.Events.UnityAction(SingletonMonoBehaviour<Scenes>.Instance.OnBackButton));
-        GameObject obj3 = ExObject.FindChild(base.gameObject, "Object_Tab", false);
-        for (int i = 0; i < obj3.transform.childCount; i++)
+        Button buttonBack = ExObject.GetComponentInChild<Button>(base.gameObject, "Button_Back", false);
+        buttonBack.onClick.AddListener(new UnityEngine.Events.UnityAction(SingletonMonoBehaviour<Scenes>.Instance.OnBackButton));
+        GameObject tabRoot = ExObject.FindChild(base.gameObject, "Object_Tab", false);
+        for (int i = 0; i < tabRoot.transform.childCount; i++)
         {
             TabInfo tab = new TabInfo();
             tab.seq = i;
-            tab.tabObject = obj3.transform.GetChild(i).gameObject;
-            tab.changer = new TabInfo.Changer(obj3.transform.GetChild(i).gameObject);
-            Button button2 = obj3.transform.GetChild(i).gameObject.GetComponent<Button>();
-            button2.onClick.AddListener(delegate {
+            tab.tabObject = tabRoot.transform.GetChild(i).gameObject;
+            tab.changer = new TabInfo.Changer(tabRoot.transform.GetChild(i).gameObject);
+            Button tabButton = tabRoot.transform.GetChild(i).gameObject.GetComponent<Button>();
+            tabButton.onClick.AddListener(delegate {
                 this.OnButtonTab(tab);
             });
             this.tabs.Add(tab);
@@ -356,8 +356,8 @@ public class LobbyFriend : MonoBehaviour
 
         switch (friend.packet_index)
         {
-            case 0x202:
-                if (friend.proto_friend_search_res_v14.result.result == 1)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Search_v14:
+                if (friend.proto_friend_search_res_v14.result.result == (int)ProtoResult.EnumResult.eSuccess)
                 {
                     foreach (Transform transform in scrollSearchResult.content)
                     {
@@ -366,49 +366,49 @@ public class LobbyFriend : MonoBehaviour
 
                     for (int i = 0; i < friend.proto_friend_search_res_v14.search_result.Count; i++)
                     {
-                        GameObject obj2 = Instantiate<GameObject>(elementSearchInfo);
-                        ExObject.SetActive(obj2, true);
+                        GameObject searchElement = Instantiate<GameObject>(elementSearchInfo);
+                        ExObject.SetActive(searchElement, true);
                         int heroJob = friend.proto_friend_search_res_v14.search_result[i].hero_job;
                         int heroSkin = friend.proto_friend_search_res_v14.search_result[i].hero_skin;
                         string userName = friend.proto_friend_search_res_v14.search_result[i].user_name;
                         string clanName = friend.proto_friend_search_res_v14.search_result[i].clan_name;
                         int trophy = friend.proto_friend_search_res_v14.search_result[i].trophy;
-                        int flag = friend.proto_friend_search_res_v14.search_result[i].flag;
-                        GameObject go = ExObject.FindChild(obj2, "Object_Box", false);
-                        GameObject obj4 = ExObject.FindChild(go, "Object_User_Info", false);
-                        Image componentInChild = ExObject.GetComponentInChild<Image>(obj4, "Image_Portrait", false);
-                        componentInChild.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[heroJob][heroSkin].heroIndex);
-                        TextBinder binder = TextBinder.FindObjectByName(obj4, "Text_User_Name", false);
-                        binder.text = userName;
-                        TextBinder binder2 = TextBinder.FindObjectByName(obj4, "Text_Clan_Name", false);
-                        binder2.text = clanName;
-                        Image image2 = ExObject.GetComponentInChild<Image>(obj4, "Image_Flag", false);
-                        if (flag == 0)
+                        int flagId = friend.proto_friend_search_res_v14.search_result[i].flag;
+                        GameObject go = ExObject.FindChild(searchElement, "Object_Box", false);
+                        GameObject objectUserInfo = ExObject.FindChild(go, "Object_User_Info", false);
+                        Image imagePortrait = ExObject.GetComponentInChild<Image>(objectUserInfo, "Image_Portrait", false);
+                        imagePortrait.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[heroJob][heroSkin].heroIndex);
+                        TextBinder textUserName = TextBinder.FindObjectByName(objectUserInfo, "Text_User_Name", false);
+                        textUserName.text = userName;
+                        TextBinder textClanName = TextBinder.FindObjectByName(objectUserInfo, "Text_Clan_Name", false);
+                        textClanName.text = clanName;
+                        Image imageFlag = ExObject.GetComponentInChild<Image>(objectUserInfo, "Image_Flag", false);
+                        if (flagId == 0)
                         {
-                            ExObject.SetActive(image2.gameObject, false);
+                            ExObject.SetActive(imageFlag.gameObject, false);
                         }
                         else
                         {
-                            ExObject.SetActive(image2.gameObject, true);
-                            image2.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", flag), ResourceLoader.eResourceLocation.External);
+                            ExObject.SetActive(imageFlag.gameObject, true);
+                            imageFlag.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", flagId), ResourceLoader.eResourceLocation.External);
                         }
-                        TextBinder binder3 = TextBinder.FindObjectByName(go, "Text_Trophy", false);
-                        binder3.text = trophy.ToString();
-                        Button button = ExObject.GetComponentInChild<Button>(obj2, "Button_Request", false);
-                        button.onClick.AddListener(delegate {
+                        TextBinder textTrophy = TextBinder.FindObjectByName(go, "Text_Trophy", false);
+                        textTrophy.text = trophy.ToString();
+                        Button buttonRequest = ExObject.GetComponentInChild<Button>(searchElement, "Button_Request", false);
+                        buttonRequest.onClick.AddListener(delegate {
                             OnButtonRequest(userName);
                         });
-                        obj2.transform.SetParent(scrollSearchResult.content, false);
+                        searchElement.transform.SetParent(scrollSearchResult.content, false);
                     }
                 }
                 break;
 
-            case 0x401:
-                if (friend.proto_friend_request_res.result.result == 1)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Request:
+                if (friend.proto_friend_request_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
                 {
                     PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "friend_10003"));
                 }
-                else if (friend.proto_friend_request_res.result.result == -2)
+                else if (friend.proto_friend_request_res.result.result == (int)ProtoResult.EnumResult.eDBError)
                 {
                     if (friend.proto_friend_request_res.result.code == -114029001)
                     {
@@ -433,11 +433,11 @@ public class LobbyFriend : MonoBehaviour
                 }
                 break;
 
-            case 0xc01:
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Ban:
                 break;
 
-            case 0xa01:
-                if (friend.proto_friend_response_res.result.result == 1)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Response:
+                if (friend.proto_friend_response_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
                 {
                     if (friend.proto_friend_response_res.type == ProtoBufLobby_Friend.ProtoLobby_Friend.EnumResponseType.eAccept)
                     {
@@ -448,7 +448,7 @@ public class LobbyFriend : MonoBehaviour
                         PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "friend_10008"));
                     }
                 }
-                else if (friend.proto_friend_response_res.result.result == -2)
+                else if (friend.proto_friend_response_res.result.result == (int)ProtoResult.EnumResult.eDBError)
                 {
                     if (friend.proto_friend_response_res.result.code == -114059001)
                     {
@@ -469,58 +469,58 @@ public class LobbyFriend : MonoBehaviour
                 }
                 break;
 
-            case 0x602:
-                if (friend.proto_friend_request_list_res_v14.result.result == 1)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Request_List_v14:
+                if (friend.proto_friend_request_list_res_v14.result.result == (int)ProtoResult.EnumResult.eSuccess)
                 {
-                    foreach (Transform transform2 in scrollRequests.content)
+                    foreach (Transform child in scrollRequests.content)
                     {
-                        Destroy(transform2.gameObject);
+                        Destroy(child.gameObject);
                     }
                     this.textRequestCount.text = string.Format("{0}  [ {1} / {2} ]", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "friend_10002"), friend.proto_friend_request_list_res_v14.friend_list.Count, 50);
                     for (int j = 0; j < friend.proto_friend_request_list_res_v14.friend_list.Count; j++)
                     {
-                        GameObject obj3 = Instantiate<GameObject>(elementRequestInfo);
-                        ExObject.SetActive(obj3, true);
-                        int num5 = friend.proto_friend_request_list_res_v14.friend_list[j].hero_job;
-                        int num6 = friend.proto_friend_request_list_res_v14.friend_list[j].hero_skin;
-                        string item = friend.proto_friend_request_list_res_v14.friend_list[j].user_name;
-                        string str3 = friend.proto_friend_request_list_res_v14.friend_list[j].clan_name;
-                        int num7 = friend.proto_friend_request_list_res_v14.friend_list[j].trophy;
-                        int num8 = friend.proto_friend_request_list_res_v14.friend_list[j].flag;
-                        GameObject obj5 = ExObject.FindChild(obj3, "Object_Box", false);
-                        GameObject obj6 = ExObject.FindChild(obj5, "Object_User_Info", false);
-                        Image image3 = ExObject.GetComponentInChild<Image>(obj6, "Image_Portrait", false);
-                        image3.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[num5][num6].heroIndex);
-                        TextBinder binder4 = TextBinder.FindObjectByName(obj6, "Text_User_Name", false);
-                        binder4.text = item;
-                        TextBinder binder5 = TextBinder.FindObjectByName(obj6, "Text_Clan_Name", false);
-                        binder5.text = str3;
-                        Image image4 = ExObject.GetComponentInChild<Image>(obj6, "Image_Flag", false);
-                        if (num8 == 0)
+                        GameObject requestElement = Instantiate<GameObject>(elementRequestInfo);
+                        ExObject.SetActive(requestElement, true);
+                        int heroJob = friend.proto_friend_request_list_res_v14.friend_list[j].hero_job;
+                        int heroSkin = friend.proto_friend_request_list_res_v14.friend_list[j].hero_skin;
+                        string userName = friend.proto_friend_request_list_res_v14.friend_list[j].user_name;
+                        string clanName = friend.proto_friend_request_list_res_v14.friend_list[j].clan_name;
+                        int trophy = friend.proto_friend_request_list_res_v14.friend_list[j].trophy;
+                        int flagId = friend.proto_friend_request_list_res_v14.friend_list[j].flag;
+                        GameObject objectBox = ExObject.FindChild(requestElement, "Object_Box", false);
+                        GameObject objectUserInfo = ExObject.FindChild(objectBox, "Object_User_Info", false);
+                        Image imagePortrait = ExObject.GetComponentInChild<Image>(objectUserInfo, "Image_Portrait", false);
+                        imagePortrait.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[heroJob][heroSkin].heroIndex);
+                        TextBinder textUserName = TextBinder.FindObjectByName(objectUserInfo, "Text_User_Name", false);
+                        textUserName.text = userName;
+                        TextBinder textClanName = TextBinder.FindObjectByName(objectUserInfo, "Text_Clan_Name", false);
+                        textClanName.text = clanName;
+                        Image imageFlag = ExObject.GetComponentInChild<Image>(objectUserInfo, "Image_Flag", false);
+                        if (flagId == 0)
                         {
-                            ExObject.SetActive(image4.gameObject, false);
+                            ExObject.SetActive(imageFlag.gameObject, false);
                         }
                         else
                         {
-                            ExObject.SetActive(image4.gameObject, true);
-                            image4.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", num8), ResourceLoader.eResourceLocation.External);
+                            ExObject.SetActive(imageFlag.gameObject, true);
+                            imageFlag.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", flagId), ResourceLoader.eResourceLocation.External);
                         }
-                        TextBinder binder6 = TextBinder.FindObjectByName(obj5, "Text_Trophy", false);
-                        binder6.text = num7.ToString();
-                        Button button2 = ExObject.GetComponentInChild<Button>(obj3, "Button_Accept", false);
-                        button2.onClick.AddListener(delegate {
-                            OnButtonAccept(item);
+                        TextBinder textTrophy = TextBinder.FindObjectByName(objectBox, "Text_Trophy", false);
+                        textTrophy.text = trophy.ToString();
+                        Button buttonAccept = ExObject.GetComponentInChild<Button>(requestElement, "Button_Accept", false);
+                        buttonAccept.onClick.AddListener(delegate {
+                            OnButtonAccept(userName);
                         });
-                        Button button3 = ExObject.GetComponentInChild<Button>(obj3, "Button_Refuse", false);
-                        button3.onClick.AddListener(delegate {
-                            OnButtonRefuse(item);
+                        Button buttonRefuse = ExObject.GetComponentInChild<Button>(requestElement, "Button_Refuse", false);
+                        buttonRefuse.onClick.AddListener(delegate {
+                            OnButtonRefuse(userName);
                         });
-                        obj3.transform.SetParent(scrollRequests.content, false);
+                        requestElement.transform.SetParent(scrollRequests.content, false);
                     }
                 }
                 break;
 
-            case 0x2ee1:
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_State:
                 if (this.friendState.ContainsKey(friend.proto_friend_state_noti.name.ToLower()))
                 {
                     this.friendState[friend.proto_friend_state_noti.name.ToLower()] = friend.proto_friend_state_noti.state;
@@ -533,10 +533,10 @@ public class LobbyFriend : MonoBehaviour
                 this.SetFriendState();
                 break;
 
-            case 0x802:
-                foreach (Transform transform5 in scrollFriends.content)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_List_v14:
+                foreach (Transform child in scrollFriends.content)
                 {
-                    Destroy(transform5.gameObject);
+                    Destroy(child.gameObject);
                 }
 
                 friend.proto_friend_list_res_v14.friend_list.Sort((friend1, friend2) 
@@ -547,14 +547,14 @@ public class LobbyFriend : MonoBehaviour
 
                 for (int k = 0; k < friend.proto_friend_list_res_v14.friend_list.Count; k++)
                 {
-                    GameObject obj7 = Instantiate<GameObject>(elementFriendInfo);
-                    ExObject.SetActive(obj7, true);
-                    int num11 = friend.proto_friend_list_res_v14.friend_list[k].hero_job;
-                    int num12 = friend.proto_friend_list_res_v14.friend_list[k].hero_skin;
+                    GameObject friendElement = Instantiate<GameObject>(elementFriendInfo);
+                    ExObject.SetActive(friendElement, true);
+                    int heroJob = friend.proto_friend_list_res_v14.friend_list[k].hero_job;
+                    int heroSkin = friend.proto_friend_list_res_v14.friend_list[k].hero_skin;
                     string userName = friend.proto_friend_list_res_v14.friend_list[k].user_name;
                     string clanName = friend.proto_friend_list_res_v14.friend_list[k].clan_name;
                     int trophy = friend.proto_friend_list_res_v14.friend_list[k].trophy;
-                    int flag = friend.proto_friend_list_res_v14.friend_list[k].flag;
+                    int flagId = friend.proto_friend_list_res_v14.friend_list[k].flag;
                     string lastConnect = friend.proto_friend_list_res_v14.friend_list[k].last_connect_date;
 
                     if (k > 0 && friend.proto_friend_list_res_v14.friend_list[k - 1].trophy > trophy)
@@ -562,29 +562,29 @@ public class LobbyFriend : MonoBehaviour
                         rank++;
                     }
 
-                    GameObject parent = ExObject.FindChild(obj7, "Object_Box", false);
+                    GameObject parent = ExObject.FindChild(friendElement, "Object_Box", false);
                     GameObject go = ExObject.FindChild(parent, "Object_User_Info", false);
-                    Image image5 = ExObject.GetComponentInChild<Image>(go, "Image_Portrait", false);
-                    image5.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[num11][num12].heroIndex);
+                    Image imagePortrait = ExObject.GetComponentInChild<Image>(go, "Image_Portrait", false);
+                    imagePortrait.sprite = StaticVariable.GetHeroPortrait(Singleton<TableManager>.Instance.heroSkinList[heroJob][heroSkin].heroIndex);
 
-                    TextBinder binder7 = TextBinder.FindObjectByName(go, "Text_User_Name", false);
-                    binder7.text = userName;
+                    TextBinder textUserName = TextBinder.FindObjectByName(go, "Text_User_Name", false);
+                    textUserName.text = userName;
 
-                    TextBinder binder8 = TextBinder.FindObjectByName(go, "Text_Clan_Name", false);
-                    binder8.text = clanName;
+                    TextBinder textClanName = TextBinder.FindObjectByName(go, "Text_Clan_Name", false);
+                    textClanName.text = clanName;
 
-                    TextBinder binder9 = TextBinder.FindObjectByName(parent, "Text_Trophy", false);
-                    binder9.text = trophy.ToString();
+                    TextBinder textTrophy = TextBinder.FindObjectByName(parent, "Text_Trophy", false);
+                    textTrophy.text = trophy.ToString();
 
-                    Image image6 = ExObject.GetComponentInChild<Image>(go, "Image_Flag", false);
-                    if (flag == 0)
+                    Image imageFlag = ExObject.GetComponentInChild<Image>(go, "Image_Flag", false);
+                    if (flagId == 0)
                     {
-                        ExObject.SetActive(image6.gameObject, false);
+                        ExObject.SetActive(imageFlag.gameObject, false);
                     }
                     else
                     {
-                        ExObject.SetActive(image6.gameObject, true);
-                        image6.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", flag), ResourceLoader.eResourceLocation.External);
+                        ExObject.SetActive(imageFlag.gameObject, true);
+                        imageFlag.sprite = ResourceLoader.Load<Sprite>("Flags", "Flags", string.Format("{0:0000}.png", flagId), ResourceLoader.eResourceLocation.External);
                     }
 
                     Image tempImage = ExObject.GetComponentInChild<Image>(parent, "Image_Medal", false);
@@ -599,38 +599,38 @@ public class LobbyFriend : MonoBehaviour
                     TextBinder debug = TextBinder.FindObjectByName(tempImage.gameObject, "Text_Rank", false);
                     debug.text = rank.ToString();
 
-                    Button button5 = ExObject.GetComponentInChild<Button>(obj7, "Button_Ban", false);
-                    button5.onClick.AddListener(delegate {
+                    Button buttonBan = ExObject.GetComponentInChild<Button>(friendElement, "Button_Ban", false);
+                    buttonBan.onClick.AddListener(delegate {
                         OnButtonFriendBan(userName);
                     });
                     InnerFriendInfo info = new InnerFriendInfo();
-                    info.go = obj7;
+                    info.go = friendElement;
                     info.objectOnline = ExObject.FindChild(parent, "Image_Online", false);
-                    info.buttonBattle = ExObject.GetComponentInChild<Button>(obj7, "Button_Match", false);
-                    info.buttonView = ExObject.GetComponentInChild<Button>(obj7, "Button_View", false);
+                    info.buttonBattle = ExObject.GetComponentInChild<Button>(friendElement, "Button_Match", false);
+                    info.buttonView = ExObject.GetComponentInChild<Button>(friendElement, "Button_View", false);
                     info.buttonBattle.onClick.AddListener(delegate {
                         OnButtonBattle(userName);
                     });
                     info.buttonView.onClick.AddListener(delegate {
                         OnButtonView(userName);
                     });
-                    info.textState = TextBinder.FindObjectByName(obj7, "Text_Status", false);
+                    info.textState = TextBinder.FindObjectByName(friendElement, "Text_Status", false);
                     info.lastConnect = lastConnect;
-                    Button button6 = parent.GetComponent<Button>();
-                    button6.onClick.AddListener(delegate {
+                    Button buttonProfile = parent.GetComponent<Button>();
+                    buttonProfile.onClick.AddListener(delegate {
                         Hide();
                         SingletonMonoBehaviour<LobbyManager>.Instance.lobbyProfile.Activation(userName, null);
                         SingletonMonoBehaviour<LobbyManager>.Instance.lobbyProfile.returnPlace = Show;
 
                     });
                     this.friendsList.Add(userName, info);
-                    obj7.transform.SetParent(this.scrollFriends.content, false);
+                    friendElement.transform.SetParent(this.scrollFriends.content, false);
                 }
                 this.SetFriendState();
                 break;
 
-            case 0x2af9:
-                if (friend.proto_friend_check_state_res.result.result == 1)
+            case (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Check_State:
+                if (friend.proto_friend_check_state_res.result.result == (int)ProtoResult.EnumResult.eSuccess)
                 {
                     this.friendState.Clear();
                     for (int l = 0; l < friend.proto_friend_check_state_res.member_state.Count; l++)
@@ -653,10 +653,10 @@ public class LobbyFriend : MonoBehaviour
     private void RequestFriendList()
     {
         ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-        lobby_Friend.packet_index = 0x802;
+        lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_List_v14;
         lobby_Friend.proto_friend_list_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendList_Req_v14();
         lobby_Friend.proto_friend_list_req_v14.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
         this.CheckFriendState();
     }
@@ -664,20 +664,20 @@ public class LobbyFriend : MonoBehaviour
     private void RequestFriendRequestList()
     {
         ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-        lobby_Friend.packet_index = 0x602;
+        lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Request_List_v14;
         lobby_Friend.proto_friend_request_list_req_v14 = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendRequestList_Req_v14();
         lobby_Friend.proto_friend_request_list_req_v14.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
     private void CheckFriendState()
     {
         ProtoBufLobby_Friend.ProtoLobby_Friend lobby_Friend = new ProtoBufLobby_Friend.ProtoLobby_Friend();
-        lobby_Friend.packet_index = 0x2af9;
+        lobby_Friend.packet_index = (int)ProtoBufLobby_Friend.ProtoLobby_Friend.EnumPacketIndex.eFriend_Check_State;
         lobby_Friend.proto_friend_check_state_req = new ProtoBufLobby_Friend.ProtoLobby_Friend.ProtoFriendCheckState_Req();
         lobby_Friend.proto_friend_check_state_req.req = 1;
-        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, (object)lobby_Friend);
+        CPacket msg = ProtocolUtility.MakePacket(ProtoHeaderPackage.EnumPacketGroup.ePacket_Group_Lobby_Friend, lobby_Friend);
         SingletonMonoBehaviour<CNetworkManager>.Instance.send(CNetworkManager.eServer.LobbyServer, msg);
     }
 
@@ -695,106 +695,81 @@ public class LobbyFriend : MonoBehaviour
         friendCount = friendState.Count;
         textFriendCount.text = $"{Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Top, "friend_10001")}  [ {friendCount} / {50} ]";
         textOnlineFriends.text = onlineFriendCount.ToString();
-        foreach (KeyValuePair<string, InnerFriendInfo> pair2 in this.friendsList)
+        foreach (KeyValuePair<string, InnerFriendInfo> friend in this.friendsList)
         {
-            if (this.friendState.ContainsKey(pair2.Key.ToLower()))
+            if (this.friendState.ContainsKey(friend.Key.ToLower()))
             {
-                if (StaticVariable.userName.ToString().Equals(pair2.Key.ToLower(), StringComparison.OrdinalIgnoreCase))
+                if (StaticVariable.userName.ToString().Equals(friend.Key.ToLower(), StringComparison.OrdinalIgnoreCase))
                 {
-                    KeyValuePair<string, InnerFriendInfo> pair3 = pair2;
-                    ExObject.SetActive(pair3.Value.buttonBattle.gameObject, false);
+                    ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                    KeyValuePair<string, InnerFriendInfo> pair4 = pair2;
-                    ExObject.SetActive(pair4.Value.buttonView.gameObject, false);
+                    ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                    KeyValuePair<string, InnerFriendInfo> pair5 = pair2;
-                    ExObject.SetActive(pair5.Value.objectOnline, true);
+                    ExObject.SetActive(friend.Value.objectOnline, true);
 
-                    KeyValuePair<string, InnerFriendInfo> pair6 = pair2;
-                    ExObject.SetActive(pair6.Value.textState.gameObject, false);
+                    ExObject.SetActive(friend.Value.textState.gameObject, false);
                 }
                 else
                 {
-                    ProtoCommon.EnumUserConnectionState state = this.friendState[pair2.Key.ToLower()];
+                    ProtoCommon.EnumUserConnectionState state = this.friendState[friend.Key.ToLower()];
                     switch (state)
                     {
                         case ProtoCommon.EnumUserConnectionState.eOffline:
                             {
-                                KeyValuePair<string, InnerFriendInfo> pair7 = pair2;
-                                ExObject.SetActive(pair7.Value.buttonBattle.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair8 = pair2;
-                                ExObject.SetActive(pair8.Value.buttonView.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair9 = pair2;
-                                ExObject.SetActive(pair9.Value.objectOnline, false);
+                                ExObject.SetActive(friend.Value.objectOnline, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair10 = pair2;
-                                ExObject.SetActive(pair10.Value.textState.gameObject, true);
+                                ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair11 = pair2;
-                                TextBinder textState = pair11.Value.textState;
+                                TextBinder textState = friend.Value.textState;
                                 string format = "<color=#B7B7B7FF>{0} : {1}";
-                                string str2 = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10101");
-                                KeyValuePair<string, InnerFriendInfo> pair12 = pair2;
-                                textState.text = string.Format(format, str2, DateTimeControl.GetDateTime(DateTimeControl.TimeServer.eDB, pair12.Value.lastConnect));
+                                string offlineText = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10101");
+                                textState.text = string.Format(format, offlineText, DateTimeControl.GetDateTime(DateTimeControl.TimeServer.eDB, friend.Value.lastConnect));
                             }
                             break;
 
                         case ProtoCommon.EnumUserConnectionState.eBattle:
                             {
-                                KeyValuePair<string, InnerFriendInfo> pair13 = pair2;
-                                ExObject.SetActive(pair13.Value.buttonBattle.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair14 = pair2;
-                                ExObject.SetActive(pair14.Value.buttonView.gameObject, true);
+                                ExObject.SetActive(friend.Value.buttonView.gameObject, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair15 = pair2;
-                                ExObject.SetActive(pair15.Value.objectOnline, true);
+                                ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair16 = pair2;
-                                ExObject.SetActive(pair16.Value.textState.gameObject, true);
+                                ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair17 = pair2;
-                                pair17.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10103");
+                                friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10103");
                             }
                             break;
 
                         case ProtoCommon.EnumUserConnectionState.eBattle_Single:
                             {
-                                KeyValuePair<string, InnerFriendInfo> pair18 = pair2;
-                                ExObject.SetActive(pair18.Value.buttonBattle.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair19 = pair2;
-                                ExObject.SetActive(pair19.Value.buttonView.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair20 = pair2;
-                                ExObject.SetActive(pair20.Value.objectOnline, true);
+                                ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair21 = pair2;
-                                ExObject.SetActive(pair21.Value.textState.gameObject, true);
+                                ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair22 = pair2;
-                                pair22.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10104");
+                                friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10104");
                             }
                             break;
 
                         case ProtoCommon.EnumUserConnectionState.eUser_Exclusive:
                             {
-                                KeyValuePair<string, InnerFriendInfo> pair23 = pair2;
-                                ExObject.SetActive(pair23.Value.buttonBattle.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair24 = pair2;
-                                ExObject.SetActive(pair24.Value.buttonView.gameObject, false);
+                                ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                KeyValuePair<string, InnerFriendInfo> pair25 = pair2;
-                                ExObject.SetActive(pair25.Value.objectOnline, true);
+                                ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair26 = pair2;
-                                ExObject.SetActive(pair26.Value.textState.gameObject, true);
+                                ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                KeyValuePair<string, InnerFriendInfo> pair27 = pair2;
-                                pair27.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10108");
+                                friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10108");
                             }
                             break;
                         default:
@@ -802,97 +777,72 @@ public class LobbyFriend : MonoBehaviour
                             {
                                 case ProtoCommon.EnumUserConnectionState.eWaitRoom:
                                     {
-                                        KeyValuePair<string, InnerFriendInfo> pair28 = pair2;
-                                        ExObject.SetActive(pair28.Value.buttonBattle.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair29 = pair2;
-                                        ExObject.SetActive(pair29.Value.buttonView.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair30 = pair2;
-                                        ExObject.SetActive(pair30.Value.objectOnline, true);
+                                        ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair31 = pair2;
-                                        ExObject.SetActive(pair31.Value.textState.gameObject, true);
+                                        ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair32 = pair2;
-                                        pair32.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10102");
+                                        friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10102");
                                     }
                                     break;
 
                                 case ProtoCommon.EnumUserConnectionState.eObserve:
                                     {
-                                        KeyValuePair<string, InnerFriendInfo> pair33 = pair2;
-                                        ExObject.SetActive(pair33.Value.buttonBattle.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair34 = pair2;
-                                        ExObject.SetActive(pair34.Value.buttonView.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair35 = pair2;
-                                        ExObject.SetActive(pair35.Value.objectOnline, true);
+                                        ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair36 = pair2;
-                                        ExObject.SetActive(pair36.Value.textState.gameObject, true);
+                                        ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair37 = pair2;
-                                        pair37.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10105");
+                                        friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10105");
                                     }
                                     break;
 
                                 case ProtoCommon.EnumUserConnectionState.eReplay:
                                     {
-                                        KeyValuePair<string, InnerFriendInfo> pair38 = pair2;
-                                        ExObject.SetActive(pair38.Value.buttonBattle.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair39 = pair2;
-                                        ExObject.SetActive(pair39.Value.buttonView.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair40 = pair2;
-                                        ExObject.SetActive(pair40.Value.objectOnline, true);
+                                        ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair41 = pair2;
-                                        ExObject.SetActive(pair41.Value.textState.gameObject, true);
+                                        ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair42 = pair2;
-                                        pair42.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10106");
+                                        friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10106");
                                     }
                                     break;
 
                                 case ProtoCommon.EnumUserConnectionState.eDeckModify:
                                     {
-                                        KeyValuePair<string, InnerFriendInfo> pair43 = pair2;
-                                        ExObject.SetActive(pair43.Value.buttonBattle.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair44 = pair2;
-                                        ExObject.SetActive(pair44.Value.buttonView.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair45 = pair2;
-                                        ExObject.SetActive(pair45.Value.objectOnline, true);
+                                        ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair46 = pair2;
-                                        ExObject.SetActive(pair46.Value.textState.gameObject, true);
+                                        ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair47 = pair2;
-                                        pair47.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10107");
+                                        friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10107");
                                     }
                                     break;
 
                                 case ProtoCommon.EnumUserConnectionState.eLobby:
                                 case ProtoCommon.EnumUserConnectionState.eOnline:
                                     {
-                                        KeyValuePair<string, InnerFriendInfo> pair48 = pair2;
-                                        ExObject.SetActive(pair48.Value.buttonBattle.gameObject, true);
+                                        ExObject.SetActive(friend.Value.buttonBattle.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair49 = pair2;
-                                        ExObject.SetActive(pair49.Value.buttonView.gameObject, false);
+                                        ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair50 = pair2;
-                                        ExObject.SetActive(pair50.Value.objectOnline, true);
+                                        ExObject.SetActive(friend.Value.objectOnline, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair51 = pair2;
-                                        ExObject.SetActive(pair51.Value.textState.gameObject, true);
+                                        ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                                        KeyValuePair<string, InnerFriendInfo> pair52 = pair2;
-                                        pair52.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10001");
+                                        friend.Value.textState.text = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10001");
                                     }
                                     break;
                             }
@@ -902,21 +852,15 @@ public class LobbyFriend : MonoBehaviour
             }
             else
             {
-                KeyValuePair<string, InnerFriendInfo> pair53 = pair2;
-                ExObject.SetActive(pair53.Value.buttonBattle.gameObject, false);
+                ExObject.SetActive(friend.Value.buttonBattle.gameObject, false);
 
-                KeyValuePair<string, InnerFriendInfo> pair54 = pair2;
-                ExObject.SetActive(pair54.Value.buttonView.gameObject, false);
+                ExObject.SetActive(friend.Value.buttonView.gameObject, false);
 
-                KeyValuePair<string, InnerFriendInfo> pair55 = pair2;
-                ExObject.SetActive(pair55.Value.objectOnline, false);
+                ExObject.SetActive(friend.Value.objectOnline, false);
 
-                KeyValuePair<string, InnerFriendInfo> pair56 = pair2;
-                ExObject.SetActive(pair56.Value.textState.gameObject, true);
+                ExObject.SetActive(friend.Value.textState.gameObject, true);
 
-                KeyValuePair<string, InnerFriendInfo> pair57 = pair2;
-                KeyValuePair<string, InnerFriendInfo> pair58 = pair2;
-                pair57.Value.textState.text = string.Format("<color=#B7B7B7FF>{0} : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10101"), DateTimeControl.GetDateTime(DateTimeControl.TimeServer.eDB, pair58.Value.lastConnect));
+                friend.Value.textState.text = string.Format("<color=#B7B7B7FF>{0} : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "user_state_10101"), DateTimeControl.GetDateTime(DateTimeControl.TimeServer.eDB, friend.Value.lastConnect));
             }
         }
     }
