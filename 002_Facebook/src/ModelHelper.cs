@@ -11,43 +11,41 @@ public class ModelHelper
 
 	public static GameObject CreateModel(ModelHelper.eAniType ani, UnitTable.UnitTuple unitData)
 	{
-		GameObject gameObject = null;
-		gameObject = ResourceLoader.Load<GameObject>(unitData.unitBundle, unitData.unitPath, unitData.modelName, ResourceLoader.eResourceLocation.External);
-		if (gameObject != null)
+		GameObject prefab = ResourceLoader.Load<GameObject>(unitData.unitBundle, unitData.unitPath, unitData.modelName, ResourceLoader.eResourceLocation.External);
+		if (prefab != null)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-			gameObject2.transform.localScale = new Vector3(unitData.scale, unitData.scale, unitData.scale);
-			Animation component = gameObject2.GetComponent<Animation>();
-			string text = unitData.modelName.Substring(0, unitData.modelName.LastIndexOf('_'));
+			GameObject model = UnityEngine.Object.Instantiate<GameObject>(prefab);
+			model.transform.localScale = new Vector3(unitData.scale, unitData.scale, unitData.scale);
+			Animation modelAnimation = model.GetComponent<Animation>();
+			string modelNamePrefix = unitData.modelName.Substring(0, unitData.modelName.LastIndexOf('_'));
 			string unitPath = unitData.unitPath;
-			string text2 = string.Format("{0}/{1}", unitPath, "Animation");
-			string[] array = null;
-			ModelHelper.eAniType eAniType = ani;
-			if (eAniType != ModelHelper.eAniType.Ani_Unit)
+			string animationPath = string.Format("{0}/{1}", unitPath, "Animation");
+			string[] clipNames = null;
+			ModelHelper.eAniType aniType = ani;
+			if (aniType != ModelHelper.eAniType.Ani_Unit)
 			{
-				if (eAniType == ModelHelper.eAniType.Ani_Hero)
+				if (aniType == ModelHelper.eAniType.Ani_Hero)
 				{
-					array = ExEnum.GetStringValues(typeof(eHeroAnimation));
+					clipNames = ExEnum.GetStringValues(typeof(eHeroAnimation));
 				}
 			}
 			else
 			{
-				array = ExEnum.GetStringValues(typeof(eUnitAnimation));
+				clipNames = ExEnum.GetStringValues(typeof(eUnitAnimation));
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < clipNames.Length; i++)
 			{
-				AnimationClip animationClip = null;
-				animationClip = ResourceLoader.Load<AnimationClip>(unitData.unitBundle, text2, string.Format("{0}@{1}.anim", text, array[i]), ResourceLoader.eResourceLocation.External);
+				AnimationClip animationClip = ResourceLoader.Load<AnimationClip>(unitData.unitBundle, animationPath, string.Format("{0}@{1}.anim", modelNamePrefix, clipNames[i]), ResourceLoader.eResourceLocation.External);
 				if (animationClip != null)
 				{
-					component.AddClip(animationClip, array[i]);
+					modelAnimation.AddClip(animationClip, clipNames[i]);
 				}
 			}
 			string key = string.Empty;
-			eAniType = ani;
-			if (eAniType != ModelHelper.eAniType.Ani_Unit)
+			aniType = ani;
+			if (aniType != ModelHelper.eAniType.Ani_Unit)
 			{
-				if (eAniType == ModelHelper.eAniType.Ani_Hero)
+				if (aniType == ModelHelper.eAniType.Ani_Hero)
 				{
 					key = ExEnum.GetStringValue(eHeroAnimation.Ani_03_01);
 				}
@@ -56,12 +54,12 @@ public class ModelHelper
 			{
 				key = ExEnum.GetStringValue(eUnitAnimation.Idle);
 			}
-			if (component[key] != null)
+			if (modelAnimation[key] != null)
 			{
-				component[key].wrapMode = WrapMode.Loop;
-				component.clip = component[key].clip;
+				modelAnimation[key].wrapMode = WrapMode.Loop;
+				modelAnimation.clip = modelAnimation[key].clip;
 			}
-			return gameObject2;
+			return model;
 		}
 		return null;
 	}
