@@ -79,9 +79,9 @@ public class BigCardObject : MonoBehaviour
 		bigCardObject = this;
 
 		/// buff_info 버프에 대한 정보를 가지고 있는 오브젝트를 찾는다.
-		GameObject go = ExObject.FindChild(gameObject, string.Format("Buff_Info"), false);
+		GameObject buffInfoObject = ExObject.FindChild(gameObject, string.Format("Buff_Info"), false);
 		BuffDescription description = new BuffDescription();
-		description.descriptionGameObject = go;
+		description.descriptionGameObject = buffInfoObject;
 		buffDescription.Add(description);
 
 		for (int i = 0; i < 3; i++)
@@ -89,13 +89,13 @@ public class BigCardObject : MonoBehaviour
 			 //버프 정보를 출력하는 UI를 추가적으로 타운주기
 			//해야하는 이유는 여러개의 버프가 걸려있기 때문이다.
 			description = new BuffDescription();
-			description.descriptionGameObject = Object.Instantiate(go) as GameObject;
+			description.descriptionGameObject = Object.Instantiate(buffInfoObject) as GameObject;
 			buffDescription.Add(description);
 			//원래 위치를 기준으로 추가로 만들어질 버프 UI의 위치는 -= 30.0의 값이 된다.
-			description.descriptionGameObject.transform.SetParent(go.transform.parent, false);
-			description.descriptionGameObject.transform.localPosition = new Vector3(go.transform.localPosition.x, go.transform.localPosition.y - (i + 1) * 30, go.transform.localPosition.z);
+			description.descriptionGameObject.transform.SetParent(buffInfoObject.transform.parent, false);
+			description.descriptionGameObject.transform.localPosition = new Vector3(buffInfoObject.transform.localPosition.x, buffInfoObject.transform.localPosition.y - (i + 1) * 30, buffInfoObject.transform.localPosition.z);
 			// 추가로 만들어질 버프 UI의 Sibling Index를 원본 뒤로 차례대로 지정해준다.
-			description.descriptionGameObject.transform.SetSiblingIndex(go.transform.GetSiblingIndex() + i + 1);
+			description.descriptionGameObject.transform.SetSiblingIndex(buffInfoObject.transform.GetSiblingIndex() + i + 1);
 		}
 
 		for (int i = 0; i < buffDescription.Count; ++i)
@@ -204,16 +204,16 @@ public class BigCardObject : MonoBehaviour
 			if (spellObject.entity.tribe != 0)
 			{
 				tribe = string.Format("tribe_{0}", spellObject.entity.tribe);
-				string str = LanguageController.Instance.GetString(eLanguageGroup.Occupation, tribe);
-				textTribe.text = str;
+				string tribeName = LanguageController.Instance.GetString(eLanguageGroup.Occupation, tribe);
+				textTribe.text = tribeName;
 			}
 		}
 
 		string department = string.Format("job_{0:0000}", spellObject.entity.department);
 		// LanguageController를 사용하여 occupation XML에 키값에 문자열을 Get해온다..
-		string str2 = LanguageController.Instance.GetString(eLanguageGroup.Occupation, department);
+		string departmentName = LanguageController.Instance.GetString(eLanguageGroup.Occupation, department);
 		//문자열 출력
-		textDepartment.text = str2;
+		textDepartment.text = departmentName;
 		imageGrage.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", string.Format("sprite_0102_10{0:00}.png", spellObject.entity.grade), ResourceLoader.eResourceLocation.External);
 		imageAttackType.sprite = ResourceLoader.Load<Sprite>("Sprite", "Sprite", string.Format("sprite_0102_11{0:00}.png", spellObject.entity.attackType + 1), ResourceLoader.eResourceLocation.External);
 
@@ -286,15 +286,15 @@ public class BigCardObject : MonoBehaviour
 			ExObject.SetActive(buffDescription[i].descriptionGameObject, false);
 		}
 		int j = 0;
-		int num = 0;
-		while (num < unitObj.buffInfo.Count && j < 4)
+		int buffIndex = 0;
+		while (buffIndex < unitObj.buffInfo.Count && j < 4)
 		{
-			if (unitObj.buffInfo[num].commandyList.Count > 0)
+			if (unitObj.buffInfo[buffIndex].commandyList.Count > 0)
 			{
 				ExObject.SetActive(buffDescription[j].descriptionGameObject, true);
 				buffDescription[j].descriptionGameObject.transform.localPosition = new Vector3(xPos, buffDescription[j].descriptionGameObject.transform.localPosition.y, buffDescription[j].descriptionGameObject.transform.localPosition.z);
 
-				CardTable.CardTuple cardTuple = CardManager.Instance.GetCardTuple(unitObj.buffInfo[num].senderUnitIndex);
+				CardTable.CardTuple cardTuple = CardManager.Instance.GetCardTuple(unitObj.buffInfo[buffIndex].senderUnitIndex);
 				if (cardTuple == null)
 				{
 					buffDescription[j].thumbPortrait.sprite = null;
@@ -305,18 +305,18 @@ public class BigCardObject : MonoBehaviour
 				}
 				buffDescription[j].description.text = string.Empty;
 
-				for (int k = 0; k < unitObj.buffInfo[num].commandyList.Count; ++k)
+				for (int k = 0; k < unitObj.buffInfo[buffIndex].commandyList.Count; ++k)
 				{
-					string str = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("buff_{0}", unitObj.buffInfo[num].commandyList[k].command));
-					if (!string.IsNullOrEmpty(str))
+					string buffFormat = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("buff_{0}", unitObj.buffInfo[buffIndex].commandyList[k].command));
+					if (!string.IsNullOrEmpty(buffFormat))
 					{
-						buffDescription[j].description.text += string.Format(str, unitObj.buffInfo[num].commandyList[k].param1, unitObj.buffInfo[num].commandyList[k].param2, unitObj.buffInfo[num].commandyList[k].param3);
+						buffDescription[j].description.text += string.Format(buffFormat, unitObj.buffInfo[buffIndex].commandyList[k].param1, unitObj.buffInfo[buffIndex].commandyList[k].param2, unitObj.buffInfo[buffIndex].commandyList[k].param3);
 						buffDescription[j].description.text += "\n";
 					}
 				}
 				j++;
 			}
-			num++;
+			buffIndex++;
 		}
 
 		ArenaUIMain.Instance.ClearToolTip();
@@ -325,22 +325,22 @@ public class BigCardObject : MonoBehaviour
 		List<eSpellTrigger> triggerList = new List<eSpellTrigger>();
 		List<eSpellCondition> conditionList = new List<eSpellCondition>();
 
-		List<SpellTable.SpellTuple> list2 = SpellManager.Instance.GetCardSpell(unitObj.identity);
-		if (list2 != null)
+		List<SpellTable.SpellTuple> cardSpells = SpellManager.Instance.GetCardSpell(unitObj.identity);
+		if (cardSpells != null)
 		{
-			for (int k = 0; k < list2.Count; k++)
+			for (int k = 0; k < cardSpells.Count; k++)
 			{
-				if (!commandList.Contains(list2[k].command))
+				if (!commandList.Contains(cardSpells[k].command))
 				{
-					commandList.Add(list2[k].command);
+					commandList.Add(cardSpells[k].command);
 				}
-				if (!triggerList.Contains(list2[k].trigger))
+				if (!triggerList.Contains(cardSpells[k].trigger))
 				{
-					triggerList.Add(list2[k].trigger);
+					triggerList.Add(cardSpells[k].trigger);
 				}
-				if (!conditionList.Contains(list2[k].condition))
+				if (!conditionList.Contains(cardSpells[k].condition))
 				{
-					conditionList.Add(list2[k].condition);
+					conditionList.Add(cardSpells[k].condition);
 				}
 			}
 		}
@@ -358,29 +358,29 @@ public class BigCardObject : MonoBehaviour
 
 		for (int k = 0; k < triggerList.Count; k++)
 		{
-			string str = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", triggerList[k].ToString()));
-			if (!string.IsNullOrEmpty(str))
+			string tooltipText = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", triggerList[k].ToString()));
+			if (!string.IsNullOrEmpty(tooltipText))
 			{
-				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, str);
+				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, tooltipText);
 			}
 		}
 
 		for (int k = 0; k < conditionList.Count; k++)
 		{
-			string str = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", conditionList[k].ToString()));
-			if (!string.IsNullOrEmpty(str))
+			string tooltipText = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", conditionList[k].ToString()));
+			if (!string.IsNullOrEmpty(tooltipText))
 			{
-				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, str);
+				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, tooltipText);
 			}
 		}
 
 		for (int k = 0; k < commandList.Count; k++)
 		{
 
-			string str = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", commandList[k].ToString()));
-			if (!string.IsNullOrEmpty(str))
+			string tooltipText = LanguageController.Instance.GetString(eLanguageGroup.SpellToolTip, string.Format("tooltip_{0}", commandList[k].ToString()));
+			if (!string.IsNullOrEmpty(tooltipText))
 			{
-				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, str);
+				ArenaUIMain.Instance.AddToolTip(transform, new Vector3(xDesPos, 65f, 0f), DEFAULT_TARGET_SCALE, tooltipText);
 			}
 		}
 	}
