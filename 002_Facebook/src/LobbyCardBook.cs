@@ -445,20 +445,20 @@ public class LobbyCardBook : MonoBehaviour
 				{
 					card.transform.localScale = Vector3.one;
 
-					var item = card.cardInfo.cardIndex;
+					var cardIndex = card.cardInfo.cardIndex;
 					cardDeckInfo[card.cardInfo.cardIndex].count--;
 
 					if (cardDeckInfo[card.cardInfo.cardIndex].count <= 0)
 					{
-						Destroy( cardDeckInfo[item].cardElement.gameObject );
-						cardDeckInfo.Remove( item );
+						Destroy( cardDeckInfo[cardIndex].cardElement.gameObject );
+						cardDeckInfo.Remove( cardIndex );
 					}
 					else
 					{
 						cardDeckInfo[card.cardInfo.cardIndex].cardElement.DescriptionActivation( false );
 					}
 
-					cardInfo[item].cardState = CardInfo.eCardState.Available_Card;
+					cardInfo[cardIndex].cardState = CardInfo.eCardState.Available_Card;
 					ChangeCardStatus();
 					SetSelectedCardCount();
 				}
@@ -577,7 +577,7 @@ public class LobbyCardBook : MonoBehaviour
 
 			if (cardInfo[filteredUnitList[i + j]].count > 1)
 			{
-				GameObject objCardCount = (GameObject)Instantiate(loadedCardCountObject, cardDraggable.transform, false);
+				GameObject objCardCount = Instantiate(loadedCardCountObject, cardDraggable.transform, false);
 				objCardCount.transform.SetParent(cardDraggable.DescriptionObject().transform, true);
                 TextBinder textCount = TextBinder.FindObjectByName(objCardCount, "Text_Count");
 				textCount.text = string.Format("X{0}", cardInfo[filteredUnitList[i + j]].count);
@@ -586,7 +586,7 @@ public class LobbyCardBook : MonoBehaviour
 
 			if (cardInfo[filteredUnitList[i + j]].state == 1)
 			{
-				GameObject NewObj = (GameObject)Instantiate(loadNewObject, cardDraggable.DescriptionObject().transform, false);
+				GameObject NewObj = Instantiate(loadNewObject, cardDraggable.DescriptionObject().transform, false);
 				newObjects.Add(NewObj);
 			}
 		}

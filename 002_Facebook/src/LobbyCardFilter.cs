@@ -82,7 +82,7 @@ public class LobbyCardFilter : MonoBehaviour
                     if (validData == true && filter.grades.Count > 0)
                     {
                         validData = false;
-                        if (filter.grades.Contains((int)cardTuple.grade))
+                        if (filter.grades.Contains(cardTuple.grade))
                         {
                             validData = true;
                         }
@@ -128,16 +128,16 @@ public class LobbyCardFilter : MonoBehaviour
 
         filteredList.Sort((obj1, obj2) =>
         {
-            var c1 = Singleton<TableManager>.Instance.cardTable[obj1];
-            var c2 = Singleton<TableManager>.Instance.cardTable[obj2];
+            var card1 = Singleton<TableManager>.Instance.cardTable[obj1];
+            var card2 = Singleton<TableManager>.Instance.cardTable[obj2];
 
-            if (c1.cost == c2.cost)
+            if (card1.cost == card2.cost)
             {
-                return c1.cardIndex.CompareTo(c2.cardIndex);
+                return card1.cardIndex.CompareTo(card2.cardIndex);
             }
             else
             {
-                return c1.cost.CompareTo(c2.cost);
+                return card1.cost.CompareTo(card2.cost);
             }
         });
 

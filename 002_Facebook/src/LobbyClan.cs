@@ -205,8 +205,8 @@ public class LobbyClan :MonoBehaviour
             ExObject.SetActive(buttonReplay.gameObject, false);
         }
 
-        GameObject _object1 = ExObject.FindChild(_object, "Object_Player_1");
-        GameObject _object2 = ExObject.FindChild(_object, "Object_Player_2");
+        GameObject _player1Object = ExObject.FindChild(_object, "Object_Player_1");
+        GameObject _player2Object = ExObject.FindChild(_object, "Object_Player_2");
 
         TextBinder _textName = TextBinder.FindObjectByName(_object, "Text_User_Name");
         TextBinder _textHit = TextBinder.FindObjectByName(_object, "Text_Hit");
@@ -215,8 +215,8 @@ public class LobbyClan :MonoBehaviour
         _textName.text = string.Format("<color=#D9B45CFF>{0}</color> <size=15>{1}</size>", chatInfo.user_name, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10001"));
         _textHit.text = string.Format("{0} : {1}", Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Menu1, "clan_10002"),chatInfo.view_count);
         _textTime.text = DateTimeControl.GetDateTime(DateTimeControl.TimeServer.eDB, chatInfo.write_date);
-        SetReplayPlayerInfo(json.player[0], _object1, json.battle_type);
-        SetReplayPlayerInfo(json.player[1], _object2, json.battle_type);
+        SetReplayPlayerInfo(json.player[0], _player1Object, json.battle_type);
+        SetReplayPlayerInfo(json.player[1], _player2Object, json.battle_type);
     }
     
     void SetReplayPlayerInfo(PlayerJson player, GameObject playerObject, int battleType)
@@ -1094,8 +1094,8 @@ public class LobbyClan :MonoBehaviour
 
                 ProtoNotice.instance.delegateFriendlyMatchResult = CancelMatch;
 
-                string template_msg1 = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10003");
-                PopupCommon.Popup(PopupCommon.PopupType.eFriendMatch_Request, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(template_msg1, userName), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "common_3"), delegate (Popup popup1, bool b1) {
+                string template_wait_msg = Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "friendly_10003");
+                PopupCommon.Popup(PopupCommon.PopupType.eFriendMatch_Request, Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), string.Format(template_wait_msg, userName), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "common_3"), delegate (Popup popup1, bool b1) {
                     if (cancelCoroutine != null)
                     {
                         StopCoroutine(cancelCoroutine);

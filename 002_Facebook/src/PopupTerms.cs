@@ -20,10 +20,10 @@ public class PopupTerms : MonoBehaviour
 
     private void Init()
     {
-        Button button = ExObject.GetComponentInChild<Button>(gameObject, "Button_Terms_Of_Service", false);
-        Button button2 = ExObject.GetComponentInChild<Button>(gameObject, "Button_Privacy_Policy", false);
-        Button button3 = ExObject.GetComponentInChild<Button>(gameObject, "Button_Agree", false);
-        button.onClick.AddListener(() => {
+        Button termsButton = ExObject.GetComponentInChild<Button>(gameObject, "Button_Terms_Of_Service", false);
+        Button privacyButton = ExObject.GetComponentInChild<Button>(gameObject, "Button_Privacy_Policy", false);
+        Button agreeButton = ExObject.GetComponentInChild<Button>(gameObject, "Button_Agree", false);
+        termsButton.onClick.AddListener(() => {
             if (Application.systemLanguage.ToString() == "Korean")
             {
                 Application.OpenURL(string.Format(GameDefine.TermsOfServiceURL, "kr"));
@@ -33,7 +33,7 @@ public class PopupTerms : MonoBehaviour
                 Application.OpenURL(string.Format(GameDefine.TermsOfServiceURL, "en"));
             }
         });
-        button2.onClick.AddListener(() => {
+        privacyButton.onClick.AddListener(() => {
             if (Application.systemLanguage.ToString() == "Korean")
             {
                 Application.OpenURL(string.Format(GameDefine.PrivacyPolicyURL, "kr"));
@@ -43,7 +43,7 @@ public class PopupTerms : MonoBehaviour
                 Application.OpenURL(string.Format(GameDefine.PrivacyPolicyURL, "en"));
             }
         });
-        button3.onClick.AddListener(() => {
+        agreeButton.onClick.AddListener(() => {
             ExPlayerPrefs.SetInt("TermsOfService", 1);
             ExPlayerPrefs.SetInt("PrivacyPolicy", 1);
             SingletonMonoBehaviour<Scenes>.Instance.RemoveTopBackAction();
