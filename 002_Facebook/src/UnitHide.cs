@@ -26,7 +26,6 @@ public class UnitHide : MonoBehaviour
         if (this.transform.parent != null)
         {
             unitObject = this.transform.parent.GetComponent<UnitObject>();
-            matChanger = null;
             if (unitObject != null)
             {
                 Texture curtexture = unitObject.skinnedMeshRenderer.sharedMaterial.GetTexture("_MainTex");
