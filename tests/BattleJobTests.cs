@@ -174,10 +174,10 @@ public class BattleJobTests
         // onto the enemy Archer: cast at it; Archer takes 3 and dies, the spell points synced
         ProtoInGame_Card.ProtoPutCard_Req put = Assert.Single(run.Sent<ProtoInGame_Card>(EnumPacketGroup.ePacket_Group_InGame_Card, 513).Where(m => m.proto_put_card_req.card_uuid == "c3")).proto_put_card_req;
         Assert.Equal("o1", put.target_card_uuid);
-        Assert.DoesNotContain("Fire Bolt", HandOf(run, 1));
         run.Shows(1, "DamageHudPool/UI_HUD_Damage(Clone)/Text_Damage: -3");
-        Assert.DoesNotContain("3/2", UnitsOf(run, 1));
-        run.Shows(1, Arena + "UI_Arena_Mana_0/Text_Mana: 2/<size=60%>3</size>");
+        Assert.DoesNotContain("Fire Bolt", HandOf(run, 2));
+        Assert.DoesNotContain("3/2", UnitsOf(run, 2));
+        run.Shows(2, Arena + "UI_Arena_Mana_0/Text_Mana: 2/<size=60%>3</size>");
         // the aim was shown to the opponent from the own hero
         Assert.Contains(run.Sent<ProtoInGame_Gesture>(EnumPacketGroup.ePacket_Group_InGame_Gesture, 2561), m => m.proto_touch_start_req.start_uuid == "hero-me" && m.proto_touch_start_req.end_uuid == "o1");
     }
@@ -201,8 +201,10 @@ public class BattleJobTests
         ProtoInGame_Unit.ProtoGeneralAttack_Req attack = Assert.Single(run.Sent<ProtoInGame_Unit>(EnumPacketGroup.ePacket_Group_InGame_Unit, 1025)).proto_general_attack_req;
         Assert.Equal(("c5", "o2"), (attack.attack_unit_uuid, attack.target_unit_uuid));
         // War Hound (4/3 with Rally) is left with 2, Shield Guard (1/3) falls to its counter-attack
-        Assert.Equal(new[] { "4/2", "2/2" }, UnitsOf(run, 1));
+        Assert.Equal(new[] { "4/2", "2/2" }, UnitsOf(run, 2));
+        // the damage shown goes back to its pool once its tweens have played
         run.Shows(1, "UI_HUD_Damage(Clone)/Text_Damage: -1");
+        run.Lacks(2, "UI_HUD_Damage(Clone)/Text_Damage");
     }
 
     [Fact]

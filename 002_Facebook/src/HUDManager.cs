@@ -125,12 +125,11 @@ public class HUDManager : SingletonMonoBehaviour<HUDManager>
 	public void EnableDamageHUD(int damage, Vector3 position)
 	{
 		HUDDamage hud = damageHudPool.Pop(eHUDType.Damage.ToString());
+		ExObject.SetActive(hud.gameObject, false);
+		ExObject.SetActive(hud.gameObject, true);
 		hud.transform.position = position + hud.offset;
 
 		hud.SetDamage(damage);
-
-		ExObject.SetActive(hud.gameObject, false);
-		ExObject.SetActive(hud.gameObject, true);
 	}
 
 	public void DisableDamageHUD(HUDDamage damageObject)
