@@ -191,7 +191,8 @@ public class ShopJobTests
         var claim = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_Quest && r.PacketIndex == 1025);
         Assert.Equal(2, ((ProtoBufLobby_Quest.ProtoLobby_Quest)claim.Message).proto_quest_confirm_req.quest_index);
         run.Shows(1, "/Text_Contents: The reward was received.");
-        // the third quest's Move, once the second is claimed, goes to the deck screen
+        // the list is asked for again after the claim; the third quest's Move, now the second is claimed, goes to the deck screen
+        Assert.Equal(2, run.Sent<ProtoBufLobby_Quest.ProtoLobby_Quest>(EnumPacketGroup.ePacket_Group_Lobby_Quest, 513).Length);
         run.Shows(2, "/UI_Deck_Skin(Clone)/UI_Deck/");
         Assert.DoesNotContain("UI_Quest", run.Screens[2]);
     }

@@ -190,6 +190,7 @@ public class LobbyQuest : MonoBehaviour
 								{
 									StaticVariable.jewelCount = protobufObject.proto_quest_confirm_res.user_jewel_count;
 									PopupCommon.Popup(Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_title_10001"), Singleton<LanguageController>.Instance.GetString(eLanguageGroup.Lobby_Basic, "popup_content_10008"));
+									RequestQuestList();
 								}
 								break;
 							default:
