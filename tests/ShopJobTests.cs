@@ -40,6 +40,8 @@ public class ShopJobTests
         // the small box's popup, then its unlocking started (its time bar shows on the tray)
         run.Shows(1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Name: Small Box");
         run.Shows(1, "/Popup_Reward_Box(Clone)/Object_Image_Box/Text_Expire_Time: 01:00:00");
+        // the grades' odds it shows add up to 100%
+        run.Shows(1, "/Object_Probability/Text_1_1: 80.0%");
         var unlock = Assert.Single(run.Requests, r => r.Group == EnumPacketGroup.ePacket_Group_Lobby_RewardBox && r.PacketIndex == 513);
         Assert.Equal(11, ((ProtoBufLobby_RewardBox.ProtoLobby_RewardBox)unlock.Message).proto_unlock_start_req.product_seq);
         run.Shows(2, "/Image_Reward_Box/Reward_Box_1/Object_Box/Image_Text_Bar/Text_Time: ");

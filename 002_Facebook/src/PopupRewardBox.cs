@@ -91,7 +91,7 @@ public class PopupRewardBox : PopupBase
         TextBinder RareProbability         = TextBinder.FindObjectByName(objectProbabilityDetail, "Text_2_1", false);
         TextBinder EpicProbability         = TextBinder.FindObjectByName(objectProbabilityDetail, "Text_3_1", false);
         TextBinder LegendaryProbability    = TextBinder.FindObjectByName(objectProbabilityDetail, "Text_4_1", false);
-        NormalProbability.text             = string.Format("{0:F1}%", 90.0f);
+        NormalProbability.text             = string.Format("{0:F1}%", 80.0f);
         RareProbability.text               = string.Format("{0:F1}%", 18.0f);
         EpicProbability.text               = string.Format("{0:F1}%", 1.9f);
         LegendaryProbability.text          = string.Format("{0:F1}%", 0.1f);
