@@ -355,9 +355,9 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     public void PlayBGM2(string key, bool loop = true, bool force = false)
     {
         key = "Default_" + key;
-        // Asking again for the remembered track returns early and leaves it playing; force skips
-        // this check.
-        if (key.Equals(currentBMGName) && !force)
+        // Asking again for the remembered track while it plays returns early and leaves it playing;
+        // force skips this check.
+        if (key.Equals(currentBMGName) && !force && audioSourceBGM.isPlaying)
             return;
 
         // Stops before the key is checked, so an unknown key leaves silence.
